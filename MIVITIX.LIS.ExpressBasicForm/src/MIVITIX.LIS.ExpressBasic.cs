@@ -469,15 +469,15 @@ namespace MIVITIX.LIS.ExpressBasicForm
             // The grip is drawn only for Auto or Show; Hide leaves the plain skin border.
             if (c_SizeGripStyle != SizeGripStyle.Auto && c_SizeGripStyle != SizeGripStyle.Show)
                 return;
-            var obj = GetSizeGripInfo();
-            if (obj == null)
+            var sizeGripInfo = GetSizeGripInfo();
+            if (sizeGripInfo == null)
                 return;
-            var image = obj.Element.Image ?? obj.Element.Glyph;
+            var image = sizeGripInfo.Element.Image ?? sizeGripInfo.Element.Glyph;
             if (image == null)
                 return;
             var bounds = image.GetImageBounds(0);
             var cell = bounds.Size;
-            var info = obj;
+            var info = sizeGripInfo;
             bounds = this.FrameBottomPaintBounds;
             int x = bounds.Right - cell.Width - 3;
             bounds = this.FrameBottomPaintBounds;
@@ -522,12 +522,12 @@ namespace MIVITIX.LIS.ExpressBasicForm
                     ObjectPainter objectPainter = button.GetActualPainter(painter);
                     Size size = ObjectPainter.CalcObjectMinBounds(g, objectPainter, button).Size;
                     // MDI buttons get a 4 px margin from the edge; form buttons sit flush.
-                    int num = result.Right - size.Width - (isMdi ? 4 : 0);
+                    int buttonX = result.Right - size.Width - (isMdi ? 4 : 0);
                     if (base.ShouldInvertButtons)
                     {
-                        num = result.X + (isMdi ? 4 : 0);
+                        buttonX = result.X + (isMdi ? 4 : 0);
                     }
-                    Rectangle rectangle = new Rectangle(num, result.Y + (result.Height - size.Height) / 2, size.Width, size.Height);
+                    Rectangle rectangle = new Rectangle(buttonX, result.Y + (result.Height - size.Height) / 2, size.Width, size.Height);
                     if (!base.ShouldInvertButtons)
                     {
                         // A button that would cross the start of the area stops the layout. It and

@@ -33,11 +33,11 @@ namespace MIVITIX.LIS.Messaging.Email.Render
         {
             // OfType skips nulls and other types, so a mixed list of three orders and two invoices
             // renders only the three orders.
-            List<ReportRuleViewModel> list1 = items.OfType<ReportRuleViewModel>().ToList();
-            if (list1.Count > 0)
-                return this.BuildReportRuleMessageBodyForOrders(list1, header, attention);
-            List<InvoiceViewModel> list2 = items.OfType<InvoiceViewModel>().ToList();
-            return list2.Count > 0 ? this.BuildMessageBodyForInvoices(list2, header, baseUrl) : "";
+            List<ReportRuleViewModel> reportRuleItems = items.OfType<ReportRuleViewModel>().ToList();
+            if (reportRuleItems.Count > 0)
+                return this.BuildReportRuleMessageBodyForOrders(reportRuleItems, header, attention);
+            List<InvoiceViewModel> invoiceItems = items.OfType<InvoiceViewModel>().ToList();
+            return invoiceItems.Count > 0 ? this.BuildMessageBodyForInvoices(invoiceItems, header, baseUrl) : "";
         }
 
         public string BuildReportRuleMessageBodyForOrders(

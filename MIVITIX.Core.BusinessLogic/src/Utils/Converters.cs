@@ -22,11 +22,11 @@ namespace MIVITIX.Core.BusinessLogic.Utils
             var result = (double)0;
             for (var i = 0; i < bytes.Length; i++)
             {
-                var num = Convert.ToDouble(bytes[i]);
+                var byteValue = Convert.ToDouble(bytes[i]);
                 // Bytes are read big-endian as an 8-byte number: byte 0 is weighted 2^56 and byte
                 // 7 is weighted 1.
-                num *= Math.Pow(2, (7 - i) * 8);
-                result += num;
+                byteValue *= Math.Pow(2, (7 - i) * 8);
+                result += byteValue;
             }
 
             return result;

@@ -18,14 +18,14 @@ namespace MIVITIX.Core.BusinessLogic.Utils
 
             if (list1.Count != list2.Count) return false;
 
-            var flags = new bool[list1.Count];
+            var claimed = new bool[list1.Count];
 
             // Multiset match: each item in list1 must claim a distinct, still unused element of
             // list2. This takes O(n²) comparer calls.
             return list1.All(item => list2.Where((t, i) =>
             {
-                if (flags[i] || !comparer(item, t)) return false;
-                flags[i] = true;
+                if (claimed[i] || !comparer(item, t)) return false;
+                claimed[i] = true;
                 return true;
             }).Any());
         }

@@ -52,7 +52,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 
                 // The same data set name is used for both report types, and the returned builder
                 // is not used further.
-                IReportBuilderExpress result2 = this.AddDataSource(DataSets.EpidemiologyReport, result);
+                IReportBuilderExpress returnedBuilder = this.AddDataSource(DataSets.EpidemiologyReport, result);
             }
         }
 

@@ -3,13 +3,13 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
     public partial class LaboratoryResults : DevExpress.XtraReports.UI.XtraReport, Aoe.ILogoSettable {
         
         private void xrLabel1_PrintOnPage(object sender, DevExpress.XtraReports.UI.PrintOnPageEventArgs e) {
-            var obj = sender as DevExpress.XtraReports.UI.XRLabel;
+            var label = sender as DevExpress.XtraReports.UI.XRLabel;
 
-            if (obj != null) {
-                var flag = obj.Tag;
+            if (label != null) {
+                var watermarkTag = label.Tag;
 
-                if (flag != null) {
-                    if ((bool)flag && listWatermarks != null) {
+                if (watermarkTag != null) {
+                    if ((bool)watermarkTag && listWatermarks != null) {
                         listWatermarks.Add(e.PageIndex);
                     }
                 }

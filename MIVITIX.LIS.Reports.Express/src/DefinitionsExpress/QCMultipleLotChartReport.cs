@@ -89,9 +89,9 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                         diagram.AxisY.ConstantLines.Clear();
                         diagram.SecondaryAxesY.Clear();
                         diagram.SecondaryAxesX.Clear();
-                        foreach (ConstantLine obj in chartLines)
+                        foreach (ConstantLine limitLine in chartLines)
                         {
-                            diagram.AxisY.ConstantLines.Add(obj);
+                            diagram.AxisY.ConstantLines.Add(limitLine);
                         }
                         // Fixes the Y range to the group's MinValue and MaxValue instead of
                         // auto-scaling, so charts stay comparable. This and the limit lines only

@@ -471,21 +471,21 @@ namespace MIVITIX.LIS.Reports.Local.ViewModels
         {
             if (objeto is null)
                 return String.Empty;
-            var array = objeto.ToArray();
-            var amount = array.Count();
+            var physicianArray = objeto.ToArray();
+            var amount = physicianArray.Count();
             // amountOfPhysicians is recorded here as a side effect, so it stays null when the
             // physician list is null.
             this.amountOfPhysicians = amount;
             // A single physician is printed as the bare name, with no "[1.-" prefix. An empty list
             // falls through and yields an empty string, because the aggregate stays "".
             if (this.amountOfPhysicians == 1)
-                return array[0].FullName();
+                return physicianArray[0].FullName();
 
             var index = 0;
             // With two or more physicians the result is numbered, e.g. "[1.-Ann Lee, [2.-Bob Roe".
             // The prefix counter is 1-based, matching orderPhisicianIndex built in
             // SetResultValues.
-            var temp = array.Aggregate("", (current, m) => current + $"[{++index}.-{m.FullName()}, ");
+            var temp = physicianArray.Aggregate("", (current, m) => current + $"[{++index}.-{m.FullName()}, ");
             if(temp.Length > 1) temp = temp.Substring(0, temp.Length - 2);
             return temp;
         }
@@ -631,8 +631,8 @@ namespace MIVITIX.LIS.Reports.Local.ViewModels
                 // columns line up in a fixed-width font. For example, "ABC" (3 chars) gets 12
                 // spaces and fills 15 columns. A 15-char piece gets a full 15 spaces, because 15 %
                 // 15 is 0. Trailing padding is trimmed per line afterwards.
-                var temp2 = palabras.Aggregate(temp, (current, s) => current + (s + new String(' ', (15 - s.Length % 15))));
-                lineas[i] = temp2.TrimEnd();
+                var paddedLine = palabras.Aggregate(temp, (current, s) => current + (s + new String(' ', (15 - s.Length % 15))));
+                lineas[i] = paddedLine.TrimEnd();
             }
             return string.Join("\n", lineas);
         }

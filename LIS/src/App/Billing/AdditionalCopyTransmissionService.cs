@@ -90,13 +90,13 @@ namespace App.Billing
                         TransmissionTarget item = (destinationId.HasValue ? new TransmissionTarget(current.Destination) : new TransmissionTarget(current.Destination.Type, EnumHelper.ValueToString(current.Destination, true)));
                         ReportTransmission reportTransmission3 = new ReportTransmission(ReportTypeEnum.SLF_PATIENTORDERREPORT, item, new AdditionalCopyTransmissionItems(current));
                         reportTransmission3.Scope = TransmissionScope.Order;
-                        ReportTransmission item2 = reportTransmission3;
+                        ReportTransmission copyTransmission = reportTransmission3;
                         // Each delivery is tied to the order's patient client only.
-                        item2.Clients = new List<Client>
+                        copyTransmission.Clients = new List<Client>
                         {
                             _order.PatientClient
                         };
-                        yield return item2;
+                        yield return copyTransmission;
                     }
                 }
             }

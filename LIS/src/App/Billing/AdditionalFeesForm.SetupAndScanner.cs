@@ -58,18 +58,18 @@ namespace App.Billing
                 {
                     return false;
                 }
-                bool flag = false;
+                bool anyScannerFound = false;
                 // Every scanner found is logged; the result is true once any scanner is returned,
                 // false for none.
                 foreach (MIVITIX.LIS.Zebra.Scanners.Scanner current in MIVITIX.LIS.Zebra.Scanners.Services.ScannerService.Default.GetScanners())
                 {
-                    if (!flag)
+                    if (!anyScannerFound)
                     {
-                        flag = true;
+                        anyScannerFound = true;
                     }
                     MIVITIX.LIS.Logging.NLog.LISLogger.WriteInfoLog(new System.Text.StringBuilder().AppendLine(string.Format("Scanner Type: " + current.ScannerType.ToString() + Environment.NewLine, Array.Empty<object>())).AppendLine(string.Format("Model: " + current.Model + Environment.NewLine, Array.Empty<object>())).AppendLine(string.Format("Serial Number: " + current.SerialNumber + Environment.NewLine, Array.Empty<object>())).AppendLine(string.Format(string.Format("IP Address: {0}" + Environment.NewLine, current.Id), Array.Empty<object>())).AppendLine(string.Format("Firmware: " + current.Firmware + Environment.NewLine, Array.Empty<object>())).AppendLine(string.Format("GUID: " + current.Guid.ToString() + Environment.NewLine, Array.Empty<object>())).ToString());
                 }
-                return flag;
+                return anyScannerFound;
             }
             catch (Exception ex)
             {

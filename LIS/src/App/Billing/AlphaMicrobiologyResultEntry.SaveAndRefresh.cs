@@ -330,7 +330,7 @@ namespace App.Billing
 
             void IAsyncStateMachine.MoveNext()
             {
-                int num = State;
+                int currentState = State;
                 AlphaMicrobiologyResultEntry entry = Owner;
                 try
                 {
@@ -338,7 +338,7 @@ namespace App.Billing
                     string resultText;
                     List<MicrobiologyTestResult>.Enumerator enumerator;
                     TaskAwaiter awaiter;
-                    if (num != 0)
+                    if (currentState != 0)
                     {
                         scope = new ResultPersistScope();
                         scope.Owner = Owner;
@@ -370,7 +370,7 @@ namespace App.Billing
                         }
                         finally
                         {
-                            if (num < 0)
+                            if (currentState < 0)
                             {
                                 enumerator.Dispose();
                             }
@@ -382,7 +382,7 @@ namespace App.Billing
                         if (!awaiter.IsCompleted)
                         {
                             int awaitingState = 0;
-                            num = awaitingState;
+                            currentState = awaitingState;
                             State = awaitingState;
                             Awaiter = awaiter;
                             // The continuation resumes on the captured UI context, so the grid
@@ -396,7 +396,7 @@ namespace App.Billing
                         awaiter = Awaiter;
                         Awaiter = default(TaskAwaiter);
                         int runningState = -1;
-                        num = runningState;
+                        currentState = runningState;
                         State = runningState;
                     }
                     // Rethrows any save failure. Because this is async void, the exception goes to
@@ -446,12 +446,12 @@ namespace App.Billing
 
             void IAsyncStateMachine.MoveNext()
             {
-                int num = State;
+                int currentState = State;
                 AlphaMicrobiologyResultEntry result;
                 try
                 {
                     TaskAwaiter awaiter;
-                    if (num != 0)
+                    if (currentState != 0)
                     {
                         // The form is created before its orders are loaded; the caller gets it
                         // only after LoadOrdersAsync has finished.
@@ -462,7 +462,7 @@ namespace App.Billing
                         if (!awaiter.IsCompleted)
                         {
                             int awaitingState = 0;
-                            num = awaitingState;
+                            currentState = awaitingState;
                             State = awaitingState;
                             Awaiter = awaiter;
                             Builder.AwaitUnsafeOnCompleted(ref awaiter, ref this);
@@ -474,7 +474,7 @@ namespace App.Billing
                         awaiter = Awaiter;
                         Awaiter = default(TaskAwaiter);
                         int runningState = -1;
-                        num = runningState;
+                        currentState = runningState;
                         State = runningState;
                     }
                     awaiter.GetResult();

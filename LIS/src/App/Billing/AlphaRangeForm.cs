@@ -135,20 +135,20 @@ namespace App.Billing
                 .AddGridLoaded(CfgGridList);
         }
 
-        private void detailView1_SetNewEnaty(ClinicalRangeAlphaDetails obj)
+        private void detailView1_SetNewEnaty(ClinicalRangeAlphaDetails rangeDetails)
         {
-            txtDetailResult.Text = obj.Result;
-            if (obj.Flag != ResultFlagAlpha.Invalid)
+            txtDetailResult.Text = rangeDetails.Result;
+            if (rangeDetails.Flag != ResultFlagAlpha.Invalid)
             {
-               cbDetailFlag.EditValue = new EnumItem(EnumHelper.ValueToString(obj.Flag, true), obj.Flag);
+               cbDetailFlag.EditValue = new EnumItem(EnumHelper.ValueToString(rangeDetails.Flag, true), rangeDetails.Flag);
             }
             else
             {
                 cbDetailFlag.SelectedIndex = -1;
             }
-            dtpDetailEffective.Value = obj.EffectiveDate;
-            txtDetailReferenceRange.Text = string.IsNullOrEmpty(obj.ReferenceRange) ? "" : obj.ReferenceRange;
-            buttonComments.SetBadgeVisible(!string.IsNullOrEmpty(obj.ReportComment));
+            dtpDetailEffective.Value = rangeDetails.EffectiveDate;
+            txtDetailReferenceRange.Text = string.IsNullOrEmpty(rangeDetails.ReferenceRange) ? "" : rangeDetails.ReferenceRange;
+            buttonComments.SetBadgeVisible(!string.IsNullOrEmpty(rangeDetails.ReportComment));
         }
 
         private void detailView1_GetEntity(ClinicalRangeAlphaDetails dto, bool isUpdate)

@@ -106,9 +106,9 @@ namespace App.Billing
                 : EnumHelper.ValueToString(flag.Value, true);
         }
 
-        private static string GetStringState(bool flag)
+        private static string GetStringState(bool isCompliant)
         {
-            return !flag ? @"Sin cumplir" : @"Cumple";
+            return !isCompliant ? @"Sin cumplir" : @"Cumple";
         }
 
         /// <summary>

@@ -77,8 +77,8 @@ namespace App.Billing {
                 // Removing the picked controls' results first keeps the reload from adding
                 // duplicates.
                 controlResults.FilterRows ( idFilter.ContainsId ) ;
-                var list3 = await LoadControlResultsAsync ( idFilter.Ids ) ;
-                controlResults.AddRange ( list3 ) ;
+                var reloadedResults = await LoadControlResultsAsync ( idFilter.Ids ) ;
+                controlResults.AddRange ( reloadedResults ) ;
                 controlResultGrid.UnSelectAllRow ( ) ;
                 resultGrid.Clear ( ) ;
                 SplashHelper.CloseSplash ( true ) ;

@@ -19,15 +19,15 @@ namespace App.Billing
         /// </summary>
         private void UpdateButtonStates(bool showColumn, bool enabled)
         {
-            bool flag = enabled;
-            controlResults.SetColumnsVisibility(flag, new string[1] { ResourceStrings.GetString2(262393) });
+            bool isScreenEnabled = enabled;
+            controlResults.SetColumnsVisibility(isScreenEnabled, new string[1] { ResourceStrings.GetString2(262393) });
             controlResults.SetColumnsVisibility(showColumn, new string[1] { ResourceStrings.GetString2(262444) });
-            exportButton.Enabled = flag;
+            exportButton.Enabled = isScreenEnabled;
             SimpleButton simpleButton = editButton;
             bool editEnabled;
             // Edit is enabled only when the screen is enabled and loadState is Off. A disabled
             // screen always disables it.
-            if (flag)
+            if (isScreenEnabled)
             {
                 editEnabled = loadState == ToggleState3.Off;
             }
@@ -37,7 +37,7 @@ namespace App.Billing
             }
 
             simpleButton.Enabled = editEnabled;
-            refreshButton.Enabled = flag;
+            refreshButton.Enabled = isScreenEnabled;
         }
 
         private Task ExportResultsAsync(IEnumerable<QCAlphaResultDTO> results)

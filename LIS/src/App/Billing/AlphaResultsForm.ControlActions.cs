@@ -116,8 +116,8 @@ namespace App.Billing
                         {
                             text = ResourceStrings.GetString2(267405);
                         }
-                        string text2 = text;
-                        DialogResult answer = new MessageDialog2(ResourceStrings.GetString2(267437) + text2, ResourceStrings.GetString2(267470) + text2 + ResourceStrings.GetString2(267545) + qcalphaResultDTO.ControlName, MessageBoxButtons.YesNoCancel, SystemIcons.Warning, ResourceStrings.GetString2(137237), ResourceStrings.GetString2(161678), ResourceStrings.GetString2(106295), null, null, SwitchState.Off).ShowOwnedDialog(this);
+                        string missingDescription = text;
+                        DialogResult answer = new MessageDialog2(ResourceStrings.GetString2(267437) + missingDescription, ResourceStrings.GetString2(267470) + missingDescription + ResourceStrings.GetString2(267545) + qcalphaResultDTO.ControlName, MessageBoxButtons.YesNoCancel, SystemIcons.Warning, ResourceStrings.GetString2(137237), ResourceStrings.GetString2(161678), ResourceStrings.GetString2(106295), null, null, SwitchState.Off).ShowOwnedDialog(this);
                         if (answer == DialogResult.Cancel)
                         {
                             // Cancel stops the whole review, and the results after this one get no

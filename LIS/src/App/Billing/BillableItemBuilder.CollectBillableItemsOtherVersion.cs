@@ -84,16 +84,16 @@ namespace App.Billing
 							MemberExpression left4 = Expression.Property(parameterExpression, typeof(Charge).GetMethod("get_OrderId", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[0], null));
 							OrderContext orderContext2 = closure;
 							Type typeFromHandle4 = typeof(OrderContext);
-							ConstantExpression value2 = Expression.Constant(orderContext2, typeFromHandle4);
+							ConstantExpression closureConstant = Expression.Constant(orderContext2, typeFromHandle4);
 							FieldInfo field2 = typeof(OrderContext).GetField("ce02e8e5cfb9b7efda5fb5fda284a281f");
-							MemberExpression member2 = Expression.Field(value2, field2);
+							MemberExpression member2 = Expression.Field(closureConstant, field2);
 							BinaryExpression left5 = Expression.Equal(left4, Expression.Property(member2, typeof(MIVITIX.Core.Domain.Data.Entities.LISEntity).GetMethod("get_Id", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[0], null)));
 							MemberExpression member3 = Expression.Property(parameterExpression, typeof(Charge).GetMethod("get_Status", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[0], null));
 							Type type2 = typeof(int);
 							BinaryExpression left6 = Expression.Equal(Expression.Convert(member3, type2), Expression.Constant(32, typeof(int)));
 							BinaryExpression body2 = Expression.AndAlso(left5, left6);
-							ParameterExpression[] array = new ParameterExpression[1] { parameterExpression };
-							enumerable = Queryable.Where(all2, Expression.Lambda<Func<MIVITIX.Core.Domain.Data.Entities.Billing.Charges.TestCharge, bool>>(body2, array));
+							ParameterExpression[] lambdaParameters = new ParameterExpression[1] { parameterExpression };
+							enumerable = Queryable.Where(all2, Expression.Lambda<Func<MIVITIX.Core.Domain.Data.Entities.Billing.Charges.TestCharge, bool>>(body2, lambdaParameters));
 						}
 						// From here the charge enumerator is open, so state -3 makes Dispose
 						// release it.

@@ -132,8 +132,8 @@ namespace App.Billing
 				// currently entered.
 				string text = firstEdit.Text;
 				string searchString = secondEdit.Text;
-				string str1 = text.Trim();
-				string str2 = searchString.Trim();
+				string firstTerm = text.Trim();
+				string secondTerm = searchString.Trim();
 				// This tests the untrimmed text, so a box holding only spaces counts as filled.
 				// Its trimmed term is then empty, and string.Contains("") is true for every
 				// non-null value.
@@ -148,8 +148,8 @@ namespace App.Billing
 				if (text == "")
 				{
 					// When only the second box is filled, its term may appear in either property.
-					BinaryExpression left2 = Expression.AndAlso(right2, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str2)));
-					BinaryExpression right3 = Expression.AndAlso(left, Expression.Call(firstProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str2)));
+					BinaryExpression left2 = Expression.AndAlso(right2, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(secondTerm)));
+					BinaryExpression right3 = Expression.AndAlso(left, Expression.Call(firstProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(secondTerm)));
 					BinaryExpression body3 = Expression.OrElse(left2, right3);
 					ParameterReplacer param3 = new ParameterReplacer(secondProperty.Parameters[0]);
 					Expression<Func<TDto, bool>> expr3 = Expression.Lambda<Func<TDto, bool>>(body3, firstProperty.Parameters);
@@ -158,8 +158,8 @@ namespace App.Billing
 				if (searchString == "")
 				{
 					// When only the first box is filled, its term may appear in either property.
-					BinaryExpression left3 = Expression.AndAlso(left, Expression.Call(firstProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str1)));
-					BinaryExpression right4 = Expression.AndAlso(right2, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str1)));
+					BinaryExpression left3 = Expression.AndAlso(left, Expression.Call(firstProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(firstTerm)));
+					BinaryExpression right4 = Expression.AndAlso(right2, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(firstTerm)));
 					BinaryExpression body4 = Expression.OrElse(left3, right4);
 					ParameterReplacer param4 = new ParameterReplacer(secondProperty.Parameters[0]);
 					Expression<Func<TDto, bool>> expr4 = Expression.Lambda<Func<TDto, bool>>(body4, firstProperty.Parameters);
@@ -168,11 +168,11 @@ namespace App.Billing
 				// When both boxes are filled, the record must hold both terms, one per property,
 				// in either order. For terms "A" and "B", a first value with "B" and a second with
 				// "A" matches, and so does the reverse.
-				BinaryExpression left4 = Expression.AndAlso(left, Expression.Call(firstProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str2)));
-				BinaryExpression right5 = Expression.AndAlso(right2, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str1)));
+				BinaryExpression left4 = Expression.AndAlso(left, Expression.Call(firstProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(secondTerm)));
+				BinaryExpression right5 = Expression.AndAlso(right2, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(firstTerm)));
 				BinaryExpression left5 = Expression.AndAlso(left4, right5);
-				BinaryExpression right6 = Expression.AndAlso(left, Expression.Call(firstProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str1)));
-				BinaryExpression right7 = Expression.AndAlso(right2, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str2)));
+				BinaryExpression right6 = Expression.AndAlso(left, Expression.Call(firstProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(firstTerm)));
+				BinaryExpression right7 = Expression.AndAlso(right2, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(secondTerm)));
 				BinaryExpression right8 = Expression.AndAlso(right6, right7);
 				BinaryExpression body5 = Expression.OrElse(left5, right8);
 				ParameterReplacer param5 = new ParameterReplacer(firstProperty.Parameters[0]);

@@ -230,11 +230,11 @@ namespace App.Billing
                         TaskAwaiter<BillingOrdersForm> awaiter;
                         if (state != 0)
                         {
-                            int[] array = owner.invoiceSource.GetRowIds().ToArray<int>();
+                            int[] invoiceRowIds = owner.invoiceSource.GetRowIds().ToArray<int>();
                             // The ids are kept in a field because the reload after the dialog
                             // needs the same set. The grid selection may change while the form is
                             // open.
-                            this.InvoiceIds = array;
+                            this.InvoiceIds = invoiceRowIds;
                             SplashHelper.ShowSplashForm(owner, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Unlocked);
                             // The false argument and the Approved status are passed through
                             // unchanged. Their meaning belongs to ProcessOrdersAsync.

@@ -83,11 +83,11 @@ namespace App.Billing
                 var col2 = dev.Columns[nameof(ChargeClientPatientDTO.Amount)];
 
 
-                var value1 = dev.GetRowCellValue(e.RowHandle, col1);
-                var value2 = (int)e.Value;
+                var unitPrice = dev.GetRowCellValue(e.RowHandle, col1);
+                var newQuantity = (int)e.Value;
                 // Amount = unit price * new qty, e.g. 12.50 * 4 = 50.00; Convert.ToDecimal turns a
                 // null price into 0.
-                var sum = Convert.ToDecimal(value1) * value2;
+                var sum = Convert.ToDecimal(unitPrice) * newQuantity;
 
 
                 // Setting chAmt raises CellValueChanged for that column, which neither handler

@@ -105,14 +105,14 @@ namespace App.Billing
             }
         }
 
-        private void ApplyCharges(IList<ChargeClientPatientDTO> obj)
+        private void ApplyCharges(IList<ChargeClientPatientDTO> loadedCharges)
         {
-            var accumulator = new ChargeAccumulator { Billing = this, Invoices = obj };
+            var accumulator = new ChargeAccumulator { Billing = this, Invoices = loadedCharges };
             accumulator.Invoices.ToList().ForEach(accumulator.AddCharge);
             InvokeOnUiThread3(accumulator.ReportProgress);
         }
 
-        private void OnChargesLoaded(Task obj)
+        private void OnChargesLoaded(Task completedTask)
         {
             var loadClosure = new ChargeLoadClosure
             {

@@ -55,38 +55,38 @@ namespace App.Billing
         {
             ChargeClientPatientDTO chargeClientPatientDTO = chargeSource.GetRows().First();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Unlocked);
-            bool flag = false;
-            // Charge types without a case leave flag false, so no editor opens and the invoice
+            bool chargeUpdated = false;
+            // Charge types without a case leave chargeUpdated false, so no editor opens and the invoice
             // selection is kept.
             switch (chargeClientPatientDTO.ChargeType)
             {
                 case BillingCharge.Patient:
-                    flag = OrderSelectionHelper.EditOrderEntryById(this, chargeClientPatientDTO.ChargeId);
+                    chargeUpdated = OrderSelectionHelper.EditOrderEntryById(this, chargeClientPatientDTO.ChargeId);
                     break;
                 case BillingCharge.Order:
-                    flag = OrderSelectionHelper.EditAdditionalFeeById(this, chargeClientPatientDTO.ChargeId);
+                    chargeUpdated = OrderSelectionHelper.EditAdditionalFeeById(this, chargeClientPatientDTO.ChargeId);
                     break;
                 case BillingCharge.Test:
-                    flag = OrderSelectionHelper.EditProcedureById(this, chargeClientPatientDTO.ChargeId);
+                    chargeUpdated = OrderSelectionHelper.EditProcedureById(this, chargeClientPatientDTO.ChargeId);
                     break;
                 case BillingCharge.Bundler:
-                    flag = OrderSelectionHelper.EditRecordById(this, chargeClientPatientDTO.ChargeId);
+                    chargeUpdated = OrderSelectionHelper.EditRecordById(this, chargeClientPatientDTO.ChargeId);
                     break;
                 case BillingCharge.AdditionalCharge:
-                    flag = OrderSelectionHelper.EditOrganismById(this, chargeClientPatientDTO.ChargeId);
+                    chargeUpdated = OrderSelectionHelper.EditOrganismById(this, chargeClientPatientDTO.ChargeId);
                     break;
                 case BillingCharge.BundlerTestPrice:
-                    flag = OrderSelectionHelper.EditSensitivityById(this, chargeClientPatientDTO.ChargeId);
+                    chargeUpdated = OrderSelectionHelper.EditSensitivityById(this, chargeClientPatientDTO.ChargeId);
                     break;
                 case BillingCharge.BundlerPriceAssignment:
-                    flag = OrderSelectionHelper.EditIdentifierById(this, chargeClientPatientDTO.ChargeId);
+                    chargeUpdated = OrderSelectionHelper.EditIdentifierById(this, chargeClientPatientDTO.ChargeId);
                     break;
                 default:
                     SplashHelper.CloseSplash(true);
                     break;
             }
             // The invoice selection is cleared only when the editor reports true.
-            if (flag)
+            if (chargeUpdated)
             {
                 invoiceSource.ClearSelection6();
             }

@@ -36,8 +36,8 @@ namespace App.Billing
             // Ids already in the selection go into a set so each fetched row is checked in
             // constant time; without it, a code already picked would add its transaction twice.
             context.ExcludedIds = new HashSet<int>(selectedTransactions.Select((TransactionSearchDTO s) => s.Id));
-            List<TransactionSearchDTO> list2 = list.Where(context.IsNotExcluded).ToList();
-            selectedTransactions.AddRange(list2);
+            List<TransactionSearchDTO> newTransactions = list.Where(context.IsNotExcluded).ToList();
+            selectedTransactions.AddRange(newTransactions);
             ResetValidation();
             SplashHelper.CloseSplash(true);
         }
@@ -67,16 +67,16 @@ namespace App.Billing
             // make three calls of 50, 50 and 20.
             List<TransactionSearchDTO>[] results = await Task.WhenAll(list.Split(50).ToList().Select((IEnumerable<string> batch) => Task.Run(new PendingSearch { TransactionCodes = batch.ToList() }.FetchTransactionsByCode)));
             // Batch results are joined in batch order, not in completion order.
-            List<TransactionSearchDTO> list2 = results.SelectMany((List<TransactionSearchDTO> r) => r).ToList();
-            if (!list2.Any())
+            List<TransactionSearchDTO> fetchedTransactions = results.SelectMany((List<TransactionSearchDTO> r) => r).ToList();
+            if (!fetchedTransactions.Any())
             {
                 SplashHelper.CloseSplash(true);
                 return;
             }
 
             context.ExcludedIds = new HashSet<int>(selectedTransactions.Select((TransactionSearchDTO s) => s.Id));
-            List<TransactionSearchDTO> list3 = list2.Where(context.IsNotExcluded).ToList();
-            selectedTransactions.AddRange(list3);
+            List<TransactionSearchDTO> newTransactions = fetchedTransactions.Where(context.IsNotExcluded).ToList();
+            selectedTransactions.AddRange(newTransactions);
             ResetValidation();
             SplashHelper.CloseSplash(true);
         }

@@ -52,8 +52,8 @@ namespace App.Billing
             // Except also removes repeated IDs within the scan. If every ID is already shown, an
             // empty list is requested and nothing is added.
             IEnumerable<int> idsToResolve = patientsIds.Except(patients.Select(patient => patient.Id));
-            List<PatientBillingUpdateByDateDTO> result2 = await this.LoadPatientBillingUpdatesAsync(idsToResolve.ToList());
-            patients.AddRange(result2);
+            List<PatientBillingUpdateByDateDTO> loadedPatients = await this.LoadPatientBillingUpdatesAsync(idsToResolve.ToList());
+            patients.AddRange(loadedPatients);
             // The grid is bound to the same list instance, so in-place AddRange is not noticed
             // until RefreshData runs.
             this.datesGridView.RefreshData();

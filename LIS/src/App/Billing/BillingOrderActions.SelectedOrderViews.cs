@@ -68,7 +68,7 @@ internal partial class BillingOrderActions : GridEditForm
     SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
     // Stays false when the bill-to type matches no case, so no window opens and the list is not
     // refreshed.
-    bool flag = false;
+    bool invoiceWindowShown = false;
     // The invoice window is chosen from the first selected order's bill-to type only; a selection
     // mixing types still opens one window of that type for all ids.
     switch (orders.First<BillingOrderSearchDTO>().OrderBillTo)
@@ -79,7 +79,7 @@ internal partial class BillingOrderActions : GridEditForm
           SplashHelper.CloseSplash(true);
           insuranceForm.AutoCalculate = false;
           WinFormsHelpers.ShowDialogTracked(insuranceForm, gridEditor.ParentForm);
-          flag = true;
+          invoiceWindowShown = true;
         }
         break;
       case BillingType.Client:
@@ -88,7 +88,7 @@ internal partial class BillingOrderActions : GridEditForm
           SplashHelper.CloseSplash(true);
           clientForm.autoRefresh = false;
           WinFormsHelpers.ShowDialogTracked(clientForm, gridEditor.ParentForm);
-          flag = true;
+          invoiceWindowShown = true;
         }
         break;
       case BillingType.Patient:
@@ -97,7 +97,7 @@ internal partial class BillingOrderActions : GridEditForm
           SplashHelper.CloseSplash(true);
           patientForm.CloseWhenDone = false;
           WinFormsHelpers.ShowDialogTracked(patientForm, gridEditor.ParentForm);
-          flag = true;
+          invoiceWindowShown = true;
         }
         break;
       default:
@@ -105,7 +105,7 @@ internal partial class BillingOrderActions : GridEditForm
         break;
     }
     // The list refreshes after any invoice window closes, whether or not anything changed.
-    if (flag)
+    if (invoiceWindowShown)
       gridEditor.ReloadData();
   }
 

@@ -287,29 +287,29 @@ namespace App.Billing {
             
             public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, int> GetSearchDtoCreatedById;
             
-            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSearchDtoLocked;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsTypeZeroPredicate;
             
-            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSearchDtoExported;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> MatchesTransactionTypePredicate;
             
-            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSearchDtoImported;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> HasInvoiceSentPredicate;
             
-            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSearchDtoMailed;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> HasNoSendingStatusPredicate;
             
-            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSearchDtoFaxed;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsNotPaymentPredicate;
             
             public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSearchDtoEmailed;
             
-            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSearchDtoPosted;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> MatchesBillToPredicate;
             
-            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSearchDtoReversed;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> MatchesOpenInvoicePredicate;
             
-            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSearchDtoCorrected;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> HasBalanceEqualToAmountPredicate;
             
-            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSearchDtoSettled;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> MatchesInvoiceStatusPredicate;
             
-            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSearchDtoApproved;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> MatchesInvoiceStatusOrUnpaidPredicate;
             
-            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSearchDtoDeferred;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, bool> IsSelfPayChargePredicate;
             
             public static System.Func<object, bool> IsObjectSearchDto;
             

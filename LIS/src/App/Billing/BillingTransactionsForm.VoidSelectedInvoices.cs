@@ -31,28 +31,28 @@ namespace App.Billing
                 {
                     // Groups by bill-to and removes duplicate transaction ids within each group,
                     // so a transaction listed twice is sent once.
-                    List<(BillingType BillTo, IEnumerable<int> TransactionIds)> list2 = (from x in list
+                    List<(BillingType BillTo, IEnumerable<int> TransactionIds)> idsByBillTo = (from x in list
                         group x by x.BillTo into x
                         select (x.Key, (from s in x
                             select s.Id).Distinct())).ToList();
-                    List<int> list3 = (from x in list2
+                    List<int> insuranceIds = (from x in idsByBillTo
                         where x.BillTo == BillingType.Insurance
                         select x into b
                         select b.TransactionIds).SelectMany((IEnumerable<int> x) => x).ToList();
-                    List<int> list4 = (from x in list2
+                    List<int> patientIds = (from x in idsByBillTo
                         where x.BillTo == BillingType.Patient
                         select x into b
                         select b.TransactionIds).SelectMany((IEnumerable<int> x) => x).ToList();
-                    List<int> list5 = (from x in list2
+                    List<int> clientIds = (from x in idsByBillTo
                         where x.BillTo == BillingType.Client
                         select x into b
                         select b.TransactionIds).SelectMany((IEnumerable<int> x) => x).ToList();
                     // Only insurance invoices go through the pending-payment check; patient and
                     // client invoices skip straight to the reason prompt.
-                    if (list3.Any())
+                    if (insuranceIds.Any())
                     {
                         SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Locked);
-                        VoidInvoiceValidationResult p = await Task.Run(() => invoiceInsuranceServices.CanVoidInvoices(list3));
+                        VoidInvoiceValidationResult p = await Task.Run(() => invoiceInsuranceServices.CanVoidInvoices(insuranceIds));
                         SplashHelper.CloseSplash(true);
                         if (!p.CanVoid)
                         {
@@ -107,7 +107,7 @@ namespace App.Billing
                     // locks the form until it returns.
                     await Task.Run(delegate
                     {
-                        new InvoiceVoidContext { InsuranceService = invoiceInsuranceServices, InsuranceIds = list3, PatientIds = list4, ClientIds = list5, Comment = comment, View = this }.VoidAll();
+                        new InvoiceVoidContext { InsuranceService = invoiceInsuranceServices, InsuranceIds = insuranceIds, PatientIds = patientIds, ClientIds = clientIds, Comment = comment, View = this }.VoidAll();
                     });
                     SplashHelper.CloseSplash(true);
                     // Runs only after a successful void, so a cancelled or blocked attempt keeps

@@ -92,7 +92,7 @@ namespace App.Billing
             this.priorityEditor.Properties.EditValueType = EditValueTypeCollection.List;
             foreach (OrderPriority orderPriority in Enum.GetValues(typeof(OrderPriority)).Cast<OrderPriority>().Where<OrderPriority>(priority => priority != OrderPriority.Empty))
             {
-                int num = this.priorityEditor.Properties.Items.Add(new CheckedListBoxItem(orderPriority, EnumHelper.ValueToString<OrderPriority>(orderPriority, true)));
+                int addedIndex = this.priorityEditor.Properties.Items.Add(new CheckedListBoxItem(orderPriority, EnumHelper.ValueToString<OrderPriority>(orderPriority, true)));
             }
         }
 

@@ -68,20 +68,20 @@ namespace App.Billing
 			{
 				TestType testType = EnumHelper.StringToValue<TestType>(value);
 				// True for any mode other than the first.
-				bool flag = modeRadioGroup.SelectedIndex != 0;
+				bool isNotFirstMode = modeRadioGroup.SelectedIndex != 0;
 				switch (testType)
 				{
 				case TestType.EAC:
-					PopulateResultFlagNumericCombo(flag);
-					PopulateComparisonOperators(flag);
+					PopulateResultFlagNumericCombo(isNotFirstMode);
+					PopulateComparisonOperators(isNotFirstMode);
 					break;
 				case TestType.UrineToxicology:
 					// Urine toxicology swaps inputs by mode: the first mode uses the provider and
 					// micro flags, any other mode uses the alpha result and its flags.
-					ProviderEdit.Enabled = !flag;
-					microFlagsCombo.Enabled = !flag;
-					microAlphaResultEdit.Enabled = flag;
-					alphaMicroFlagsCombo.Enabled = flag;
+					ProviderEdit.Enabled = !isNotFirstMode;
+					microFlagsCombo.Enabled = !isNotFirstMode;
+					microAlphaResultEdit.Enabled = isNotFirstMode;
+					alphaMicroFlagsCombo.Enabled = isNotFirstMode;
 					break;
 				}
 			}
@@ -101,40 +101,40 @@ namespace App.Billing
 			actionButton.Enabled = enabled;
 			cancelButton.Enabled = enabled;
 			ExpressQuantityButton expressQuantityButton = quantityButtonFirst;
-			int? num = callRuleDTO?.Tests?.Count;
+			int? shownCount = callRuleDTO?.Tests?.Count;
 			// A missing rule or a null list shows as 0 rather than leaving the old count.
-			expressQuantityButton.SelectedAmount = ((num != null) ? num.GetValueOrDefault() : 0);
+			expressQuantityButton.SelectedAmount = ((shownCount != null) ? shownCount.GetValueOrDefault() : 0);
 			ExpressQuantityButton expressQuantityButton2 = quantityButtonSecond;
-			int? num2;
+			int? unitCount;
 			if (callRuleDTO == null)
 			{
-				num = (num2 = null);
+				shownCount = (unitCount = null);
 			}
 			else
 			{
 				List<int> units = callRuleDTO.Units;
-				num = ((units != null) ? new int?(units.Count) : null);
-				num2 = num;
+				shownCount = ((units != null) ? new int?(units.Count) : null);
+				unitCount = shownCount;
 			}
-			num = num2;
-			expressQuantityButton2.SelectedAmount = ((num != null) ? num.GetValueOrDefault() : 0);
+			shownCount = unitCount;
+			expressQuantityButton2.SelectedAmount = ((shownCount != null) ? shownCount.GetValueOrDefault() : 0);
 			ExpressQuantityButton expressQuantityButton3 = patientsButton;
-			int? num3;
+			int? patientCount;
 			if (callRuleDTO == null)
 			{
-				num = (num3 = null);
+				shownCount = (patientCount = null);
 			}
 			else
 			{
 				List<int> patients = callRuleDTO.Patients;
-				num = ((patients != null) ? new int?(patients.Count) : null);
-				num3 = num;
+				shownCount = ((patients != null) ? new int?(patients.Count) : null);
+				patientCount = shownCount;
 			}
-			num = num3;
-			expressQuantityButton3.SelectedAmount = ((num != null) ? num.GetValueOrDefault() : 0);
+			shownCount = patientCount;
+			expressQuantityButton3.SelectedAmount = ((shownCount != null) ? shownCount.GetValueOrDefault() : 0);
 			ExpressQuantityButton expressQuantityButton4 = physiciansButton;
-			num = callRuleDTO?.RulePhysicians?.Count;
-			expressQuantityButton4.SelectedAmount = ((num != null) ? num.GetValueOrDefault() : 0);
+			shownCount = callRuleDTO?.RulePhysicians?.Count;
+			expressQuantityButton4.SelectedAmount = ((shownCount != null) ? shownCount.GetValueOrDefault() : 0);
 		}
 
 		

@@ -380,19 +380,19 @@ namespace App.Billing
 
                                     // Each row kind is checked in turn; a row matching none is
                                     // written with id 0.
-                                    var obj1 = gv.GetRow(i) as LISDTO;
-                                    if (obj1 != null) {
-                                        idValue = obj1.Id;
+                                    var dtoRow = gv.GetRow(i) as LISDTO;
+                                    if (dtoRow != null) {
+                                        idValue = dtoRow.Id;
                                     }
 
-                                    var obj2 = gv.GetRow(i) as DataRowView;
-                                    if (obj2 != null) {
-                                        idValue = (int)obj2.Row[ResourceStrings.GetString2(82514)];
+                                    var dataRowView = gv.GetRow(i) as DataRowView;
+                                    if (dataRowView != null) {
+                                        idValue = (int)dataRowView.Row[ResourceStrings.GetString2(82514)];
                                     }
 
-                                    var obj3 = gv.GetRow(i) as DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread;
-                                    if (obj3 != null) {
-                                        var originalObject = obj3.OriginalRow as LISDTO;
+                                    var proxyRow = gv.GetRow(i) as DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread;
+                                    if (proxyRow != null) {
+                                        var originalObject = proxyRow.OriginalRow as LISDTO;
                                         if (originalObject != null) {
                                             idValue = originalObject.Id;
                                         }
@@ -484,8 +484,8 @@ namespace App.Billing
     /// Reset all supplied NumericUpDowns
     /// </summary>
     internal static void ResetNumericUpDowns(params NumericUpDown[] controls) {
-        foreach (NumericUpDown num in controls) {
-            ControlExtensions.ClearValue(num);
+        foreach (NumericUpDown upDown in controls) {
+            ControlExtensions.ClearValue(upDown);
         }
     }
 

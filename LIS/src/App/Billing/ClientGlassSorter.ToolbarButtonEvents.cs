@@ -69,8 +69,8 @@ namespace App.Billing
                         // Each entry becomes one line of accession number, separator and message. If a
                         // returned id is not among the selected rows, 0 is shown in place of the
                         // accession number.
-                        List<string> list2 = requisitionMessages.Select(kv => (requisitions.Any(w => w.Id == kv.Key) ? requisitions.First(w => w.Id == kv.Key).AccessionNumber.ToString() : "0") + ResourceStrings.GetString2(13297) + kv.Value).ToList();
-                        MessageDialogs.ShowMessage(string.Join(Environment.NewLine, list2), ReviewStage.Submitted, MessageBoxButtons.OK, "", this.reportGrid.Options);
+                        List<string> messageLines = requisitionMessages.Select(kv => (requisitions.Any(w => w.Id == kv.Key) ? requisitions.First(w => w.Id == kv.Key).AccessionNumber.ToString() : "0") + ResourceStrings.GetString2(13297) + kv.Value).ToList();
+                        MessageDialogs.ShowMessage(string.Join(Environment.NewLine, messageLines), ReviewStage.Submitted, MessageBoxButtons.OK, "", this.reportGrid.Options);
                     }
                     // The list is refreshed whether or not problems were reported.
                     this.RefreshAll();

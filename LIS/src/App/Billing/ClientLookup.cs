@@ -32,9 +32,9 @@ namespace App.Billing
         /// </summary>
         public ClientSummary GetClientById(int id)
         {
-            MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients.Client obj = uow.GetRepository<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients.Client>().GetById(id);
+            MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients.Client clientEntity = uow.GetRepository<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients.Client>().GetById(id);
 
-            return new ClientSummary { Id = obj.Id, Active = obj.Active, Code = obj.Code, Name = obj.Name };
+            return new ClientSummary { Id = clientEntity.Id, Active = clientEntity.Active, Code = clientEntity.Code, Name = clientEntity.Name };
         }
 
         public void Dispose()

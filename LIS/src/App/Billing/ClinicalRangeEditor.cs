@@ -107,7 +107,7 @@ namespace App.Billing
         {
             get
             {
-                int? num = null;
+                int? selectedFlagValue = null;
                 TestType currentType = testType;
                 if (currentType == TestType.Alpha || currentType == TestType.Bacterial || currentType == TestType.Microscopic)
                 {
@@ -115,7 +115,7 @@ namespace App.Billing
                     // The flag is exposed as its underlying integer so callers can store it
                     // without knowing which enum the test uses. A blank or empty selection gives
                     // null.
-                    num = (resultFlagAlpha != null ? new int?((int)resultFlagAlpha.GetValueOrDefault()) : null);
+                    selectedFlagValue = (resultFlagAlpha != null ? new int?((int)resultFlagAlpha.GetValueOrDefault()) : null);
                 }
                 else if (currentType == TestType.Qpcr || currentType == TestType.Antibiotics)
                 {
@@ -137,10 +137,10 @@ namespace App.Billing
                             null);
                     }
 
-                    num = result;
+                    selectedFlagValue = result;
                 }
 
-                return num;
+                return selectedFlagValue;
             }
             set
             {

@@ -383,7 +383,7 @@ namespace App.Billing
 		{
 			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.GetCultureInfo(ResourceStrings.GetString2(222016));
 
-			string text = System.AppDomain.CurrentDomain.BaseDirectory;
+			string baseDirectory = System.AppDomain.CurrentDomain.BaseDirectory;
 
 			// Clear first so that only the three dictionaries added below take part, whatever the
 			// designer may have attached.
@@ -391,21 +391,21 @@ namespace App.Billing
 
 			// The ISpell dictionary takes two files, both resolved from the application base
 			// directory, so they must ship beside the executable.
-			DevExpress.XtraSpellChecker.SpellCheckerISpellDictionary item = new DevExpress.XtraSpellChecker.SpellCheckerISpellDictionary(System.IO.Path.Combine(text, ResourceStrings.GetString2(222027)), System.IO.Path.Combine(text, ResourceStrings.GetString2(222110)), culture);
+			DevExpress.XtraSpellChecker.SpellCheckerISpellDictionary ispellDictionary = new DevExpress.XtraSpellChecker.SpellCheckerISpellDictionary(System.IO.Path.Combine(baseDirectory, ResourceStrings.GetString2(222027)), System.IO.Path.Combine(baseDirectory, ResourceStrings.GetString2(222110)), culture);
 
-			spellChecker.Dictionaries.Add(item);
+			spellChecker.Dictionaries.Add(ispellDictionary);
 
 			// This word list also lives in the base directory, so it is the same for every user of
 			// the installation.
-			DevExpress.XtraSpellChecker.SpellCheckerCustomDictionary item2 = new DevExpress.XtraSpellChecker.SpellCheckerCustomDictionary(System.IO.Path.Combine(text, ResourceStrings.GetString2(222191)), culture);
+			DevExpress.XtraSpellChecker.SpellCheckerCustomDictionary sharedCustomDictionary = new DevExpress.XtraSpellChecker.SpellCheckerCustomDictionary(System.IO.Path.Combine(baseDirectory, ResourceStrings.GetString2(222191)), culture);
 
-			spellChecker.Dictionaries.Add(item2);
+			spellChecker.Dictionaries.Add(sharedCustomDictionary);
 
 			// This is the per-user list. Its path is under the user's local application data, so
 			// words one user adds do not appear for another.
-			DevExpress.XtraSpellChecker.SpellCheckerCustomDictionary item3 = new DevExpress.XtraSpellChecker.SpellCheckerCustomDictionary(GetCustomDictionaryPath(), culture);
+			DevExpress.XtraSpellChecker.SpellCheckerCustomDictionary userCustomDictionary = new DevExpress.XtraSpellChecker.SpellCheckerCustomDictionary(GetCustomDictionaryPath(), culture);
 
-			spellChecker.Dictionaries.Add(item3);
+			spellChecker.Dictionaries.Add(userCustomDictionary);
 
 			// The checker works inside this control. Together with the option below, the controls
 			// it contains, including richEditControl, are checked.
@@ -448,24 +448,24 @@ namespace App.Billing
 		/// </summary>
 		private string GetCustomDictionaryPath()
 		{
-			string text = GetDataFolderPath();
+			string dataFolderPath = GetDataFolderPath();
 
 			// CreateDirectory also creates missing parent folders and does nothing if the folder
 			// already exists, so it is safe to call on every construction.
-			System.IO.DirectoryInfo directoryInfo = System.IO.Directory.CreateDirectory(text);
+			System.IO.DirectoryInfo directoryInfo = System.IO.Directory.CreateDirectory(dataFolderPath);
 
-			string text2 = System.IO.Path.Combine(text, ResourceStrings.GetString2(221981));
+			string customDictionaryPath = System.IO.Path.Combine(dataFolderPath, ResourceStrings.GetString2(221981));
 
 			// An existing file is returned untouched so that words the user added earlier are
 			// kept.
-			if (System.IO.File.Exists(text2))
+			if (System.IO.File.Exists(customDictionaryPath))
 			{
-				return text2;
+				return customDictionaryPath;
 			}
 			// Only on first use: an empty file stands for an empty word list.
-			System.IO.File.WriteAllText(text2, string.Empty);
+			System.IO.File.WriteAllText(customDictionaryPath, string.Empty);
 
-			return text2;
+			return customDictionaryPath;
 		}
 
 		/// <summary>

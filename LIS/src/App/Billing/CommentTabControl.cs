@@ -934,16 +934,16 @@ namespace App.Billing
                         var content = ctlRichText.GetUpperComment();
                         var contentFooter = ctlRichText.GetMainComment();
 
-                        var str = !string.IsNullOrEmpty(content) ?
+                        var upperCommentHtml = !string.IsNullOrEmpty(content) ?
                             WinFormsHelpers.NormalizeToHtml(content) :
                             string.Empty;
 
-                        var str2 = !string.IsNullOrEmpty(contentFooter) ?
+                        var mainCommentHtml = !string.IsNullOrEmpty(contentFooter) ?
                             WinFormsHelpers.NormalizeToHtml(contentFooter) :
                             string.Empty;
 
-                        ctlRichTextClone.SetUpperComment(str);
-                        ctlRichTextClone.SetMainComment(str2);
+                        ctlRichTextClone.SetUpperComment(upperCommentHtml);
+                        ctlRichTextClone.SetMainComment(mainCommentHtml);
 
                         tabClone.Controls.Add(ctlRichTextClone);
 
@@ -1242,9 +1242,9 @@ namespace App.Billing
                     // If we haven't found a comments panel, maybe there is a CommentEditor?
                     if (!someTabIsVisible)
                     {
-                        foreach (Control control2 in tcComments.SelectedTab.Controls)
+                        foreach (Control tabChildControl in tcComments.SelectedTab.Controls)
                         {
-                            TreeWalks.DFS(control2, c => c.Controls.Cast<Control>(), (c, p, l) =>
+                            TreeWalks.DFS(tabChildControl, c => c.Controls.Cast<Control>(), (c, p, l) =>
                             {
                                 if (c is CommentEditor commentEditor)
                                 {

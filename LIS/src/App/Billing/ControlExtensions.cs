@@ -136,13 +136,13 @@ namespace App.Billing
         internal static string[] SkipFirstSegment(string[] segments)
         {
             // Callers pass at least two segments, so the result always has at least one element.
-            var array = new string[segments.Length - 1];
-            for (var i = 0; i < array.Length; i++)
+            var remainingSegments = new string[segments.Length - 1];
+            for (var i = 0; i < remainingSegments.Length; i++)
             {
-                array[i] = segments[i + 1];
+                remainingSegments[i] = segments[i + 1];
             }
 
-            return array;
+            return remainingSegments;
         }
 
         internal static System.Windows.Forms.Form FindParentForm(this System.Windows.Forms.Control control)

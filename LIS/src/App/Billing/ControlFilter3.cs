@@ -83,11 +83,11 @@ namespace App.Billing
     		Expression expression;
     		if (typeof(TValue) == typeof(string) && !(control is ComboBox))
     		{
-    			string str = (value as string)?.Trim() ?? string.Empty;
+    			string searchText = (value as string)?.Trim() ?? string.Empty;
     			// The null check comes first so Contains is never called on a null property; the
     			// search text is trimmed, and an empty string after trimming still matches every
     			// non-null value.
-    			expression = Expression.And(Expression.NotEqual(propertyExpression.Body, Expression.Constant(null)), Expression.Call(propertyExpression.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str)));
+    			expression = Expression.And(Expression.NotEqual(propertyExpression.Body, Expression.Constant(null)), Expression.Call(propertyExpression.Body, typeof(string).GetMethod("Contains"), Expression.Constant(searchText)));
     		}
     		else
     		{
@@ -114,8 +114,8 @@ namespace App.Billing
                     if (value.ToString() == LIS.Properties.Resources.All && value.GetType().GetAttribute<FlagsAttribute>() != null)
                     {
                         Expression right = Expression.Convert(propertyExpression.Body, typeof(int));
-                        int num = (int) value;
-                        expression = Expression.Equal(Expression.And(Expression.Constant(num), right), right);
+                        int allFlagsMask = (int) value;
+                        expression = Expression.Equal(Expression.And(Expression.Constant(allFlagsMask), right), right);
                     }
                     else if (value.ToString() == LIS.Properties.Resources.Any)
                     {
@@ -128,8 +128,8 @@ namespace App.Billing
     			}
     			else if (value is string && typeof(TValue) == typeof(string))
     			{
-    				string str2 = ((string)value).Trim();
-    				expression = Expression.Equal(propertyExpression.Body, Expression.Constant(str2));
+    				string trimmedText = ((string)value).Trim();
+    				expression = Expression.Equal(propertyExpression.Body, Expression.Constant(trimmedText));
     			}
     			else if (value is string && typeof(TValue) == typeof(DateTime) && DateTime.TryParse(value.ToString(), out date))
     			{

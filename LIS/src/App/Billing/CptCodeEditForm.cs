@@ -117,25 +117,25 @@ namespace App.Billing
             });
         }
 
-        private void gridManuallyprepareEntity(EntityCancelRequestEventArgs<BillingCptCode> obj)
+        private void gridManuallyprepareEntity(EntityCancelRequestEventArgs<BillingCptCode> cancelRequestArgs)
         {
             // The EDI text check comes first, so a code with blocked text is rejected before any
             // deactivation prompt is shown.
-            if (existsInvalidString(obj.Entity))
+            if (existsInvalidString(cancelRequestArgs.Entity))
             {
-                obj.Cancel = true;
+                cancelRequestArgs.Cancel = true;
                 DialogResult result = MessageDialogs.ShowMessage(Resources.ValidateStringFieldEDI, ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
                 return;
             }
 
             // An active code, or an inactive one whose deactivation the user confirms, lets the
             // save go on; only a declined confirmation cancels it.
-            if (obj.Entity.Active || ExistsRelationCptAndTests(obj.Entity.Id))
+            if (cancelRequestArgs.Entity.Active || ExistsRelationCptAndTests(cancelRequestArgs.Entity.Id))
             {
                 return;
             }
 
-            obj.Cancel = true;
+            cancelRequestArgs.Cancel = true;
         }
 
         private bool ExistsRelationCptAndTests(int idCptCode)
@@ -202,14 +202,14 @@ namespace App.Billing
         /// Applies the same EDI text rule as the save path, showing the same message and cancelling
         /// when it fails.
         /// </summary>
-        private void gridManuallyEndDeleteEntity(EntityVetoEventArgs<BillingCptCode> obj)
+        private void gridManuallyEndDeleteEntity(EntityVetoEventArgs<BillingCptCode> vetoArgs)
         {
-            if (!existsInvalidString(obj.Entity))
+            if (!existsInvalidString(vetoArgs.Entity))
             {
                 return;
             }
 
-            obj.Cancel = true;
+            vetoArgs.Cancel = true;
             DialogResult result = MessageDialogs.ShowMessage(Resources.ValidateStringFieldEDI, ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
         }
 

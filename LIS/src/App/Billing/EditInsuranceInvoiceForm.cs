@@ -36,11 +36,11 @@ namespace App.Billing
 
         public static async Task<EditInsuranceInvoiceForm> CreateAsync(int invoiceId)
         {
-            var obj = new EditInsuranceInvoiceForm();
+            var invoiceForm = new EditInsuranceInvoiceForm();
 
             // The service call runs on a worker thread; the controls are filled only after the
             // await returns on the caller's context.
-            obj.editInvoiceInsurance = await Task.Run(() =>
+            invoiceForm.editInvoiceInsurance = await Task.Run(() =>
             {
                 using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceServices>())
                 {
@@ -58,10 +58,10 @@ namespace App.Billing
 
             // InitializeForm must run before FillForm, because FillForm sets EditValue and
             // SelectedId on lookups whose items and data sources are bound here.
-            obj.InitializeForm();
-            obj.FillForm();
+            invoiceForm.InitializeForm();
+            invoiceForm.FillForm();
 
-            return obj;
+            return invoiceForm;
         }
 
         private void InitializeForm()

@@ -490,9 +490,9 @@ namespace App.Billing
         {
             // With no access, the window is not opened. Without Edit rights, the toolbar is forced
             // into Export mode as read-only.
-            var flag = AreaRegistry.Instance.GetAccess(this);
-            if (flag == AccessType.None) return false;
-            if (!flag.HasFlag(AccessType.Edit))
+            var accessType = AreaRegistry.Instance.GetAccess(this);
+            if (accessType == AccessType.None) return false;
+            if (!accessType.HasFlag(AccessType.Edit))
             {
                 Source = CommentPermissions.Export;
             }

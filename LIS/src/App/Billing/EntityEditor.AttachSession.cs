@@ -31,11 +31,11 @@ namespace App.Billing
             onQueryChanged?.Invoke(grid);
         }
 
-        private void SyncActiveFromStatus(TEntity obj)
+        private void SyncActiveFromStatus(TEntity entity)
         {
-            // Active is overwritten from the switch every call, so any value set on obj earlier is
+            // Active is overwritten from the switch every call, so any value set on entity earlier is
             // discarded.
-            obj.Active = statusSwitcher.Status.BoolFromStatus();
+            entity.Active = statusSwitcher.Status.BoolFromStatus();
         }
 
         /// <summary>

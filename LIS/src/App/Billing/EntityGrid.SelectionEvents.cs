@@ -63,14 +63,14 @@ namespace App.Billing
 
         private void InvokeQueuedActions()
         {
-            foreach (var event1 in initializers)
-                event1();
+            foreach (var initializer in initializers)
+                initializer();
         }
 
         private void InvokeDeferredActions()
         {
-            foreach (var event1 in postLoadActions)
-                event1();
+            foreach (var postLoadAction in postLoadActions)
+                postLoadAction();
         }
 
         private void OnSelectionCleared()

@@ -73,8 +73,8 @@ namespace App.Billing
                 var rowHandleToLoad = rowToLoad[i];
                 this.GridView.EnsureRowLoaded(rowHandleToLoad, (val) =>
                 {
-                    var obj = ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)val);
-                    if (!(obj.OriginalRow is TDTO r))
+                    var rowProxy = ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)val);
+                    if (!(rowProxy.OriginalRow is TDTO r))
                     {
                         return;
                     }
@@ -174,11 +174,11 @@ namespace App.Billing
                 var view = this.GridView;
                 var hitInfo = view.CalcHitInfo(c.ControlMousePosition);
 
-                this.GridView.EnsureRowLoaded(hitInfo.RowHandle, (obj) =>
+                this.GridView.EnsureRowLoaded(hitInfo.RowHandle, (loadedRow) =>
                 {
                     // Only proxy values are handled, so tooltips appear only in async mode; in
                     // list mode the info is left unset.
-                    if (obj is DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread rs_val)
+                    if (loadedRow is DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread rs_val)
                     {
                         var record = rs_val.OriginalRow as TDTO;
                         // The tooltip text comes from ColumnTooltipProviders by field name, not

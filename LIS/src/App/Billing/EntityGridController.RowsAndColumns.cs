@@ -121,8 +121,8 @@ namespace App.Billing
             {
                 throw new Exception("This method is only valid for Lists");
             }
-            var list = GridControl.DataSource as IList<TDTO>;
-            List<TDTO> list2 = new List<TDTO>();
+            var dataSourceRows = GridControl.DataSource as IList<TDTO>;
+            List<TDTO> visibleRows = new List<TDTO>();
             // DataRowCount covers only the data rows currently in the view, so rows hidden by a
             // filter are skipped and results follow the view's order.
             for (int viewRowHandle = 0; viewRowHandle < GridView.DataRowCount; viewRowHandle++)
@@ -130,10 +130,10 @@ namespace App.Billing
                 // Sorting and filtering reorder the view, so each view handle is mapped back to
                 // its index in the underlying list.
                 int dataSourceIndex = GridView.GetDataSourceRowIndex(viewRowHandle);
-                TDTO val = list[dataSourceIndex];
-                list2.Add(val);
+                TDTO val = dataSourceRows[dataSourceIndex];
+                visibleRows.Add(val);
             }
-            return list2;
+            return visibleRows;
         }
 
         public IEnumerable<int> GetRowHandles()
@@ -143,11 +143,11 @@ namespace App.Billing
 
         public void SelectRows(IEnumerable<int> ids)
         {
-            var list = GridControl.DataSource as IList<TDTO>;
-            for (int num = 0; num < list.Count; num++)
+            var dataSourceRows = GridControl.DataSource as IList<TDTO>;
+            for (int listIndex = 0; listIndex < dataSourceRows.Count; listIndex++)
             {
-                int rowHandle = GridView.GetRowHandle(num);
-                if (ids.Contains(list[num].Id) && rowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle)
+                int rowHandle = GridView.GetRowHandle(listIndex);
+                if (ids.Contains(dataSourceRows[listIndex].Id) && rowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle)
                 {
                     GridView.FocusedRowHandle = rowHandle;
                     GridView.SelectRow(GridView.FocusedRowHandle);
@@ -181,7 +181,7 @@ namespace App.Billing
         {
             if (DataSourceType == GridDataSourceType.List)
             {
-                int num = (GridControl.DataSource as List<TDTO>).RemoveAll(match);
+                int removedCount = (GridControl.DataSource as List<TDTO>).RemoveAll(match);
 
                 GridView.RefreshData();
             }
@@ -202,9 +202,9 @@ namespace App.Billing
                 // unchanged.
                 throw new Exception("Column is not defined in gridview");
             }
-            int[] array = selectedRows;
+            int[] rowsToUpdate = selectedRows;
             // The value is written to every selected row. With no selection, nothing changes.
-            foreach (int rowHandle in array)
+            foreach (int rowHandle in rowsToUpdate)
             {
                 GridView.SetRowCellValue(rowHandle, column, value);
             }
@@ -219,7 +219,7 @@ namespace App.Billing
             // The filter text takes the form "[column] = value". For example, column Status with
             // value 3 gives "[Status] = 3".
             ViewColumnFilterInfo filterInfo = new ViewColumnFilterInfo(GridView.Columns[columnName], new ColumnFilterInfo(new BinaryOperator(columnName, value).ToString(), displayText ?? ""));
-            int num = GridView.ActiveFilter.Add(filterInfo);
+            int filterIndex = GridView.ActiveFilter.Add(filterInfo);
         }
 
         public DevExpress.XtraGrid.Views.Grid.GridView GetGridView()

@@ -51,26 +51,26 @@ namespace App.Billing
         public static IList<EnumItem> GetEnumItems<T>() where T : struct
         {
 
-            List<EnumItem> list = new List<EnumItem>();
+            List<EnumItem> enumItems = new List<EnumItem>();
             foreach (T e in Enum.GetValues(typeof(T)))
             {
-                list.Add(new EnumItem(e.ToString(), e));
+                enumItems.Add(new EnumItem(e.ToString(), e));
             }
 
-            return list;
+            return enumItems;
         }
 
         public static IList<EnumItem> GetDescribedEnumItems<T>() where T : struct
         {
-            List<EnumItem> list = new List<EnumItem>();
+            List<EnumItem> enumItems = new List<EnumItem>();
             foreach (T e in Enum.GetValues(typeof(T)))
             {
                 // Only the display name comes from EnumHelper; the stored value stays the raw
                 // member.
-                list.Add(new EnumItem(EnumHelper.ValueToString<T>(e, false), e));
+                enumItems.Add(new EnumItem(EnumHelper.ValueToString<T>(e, false), e));
             }
 
-            return list;
+            return enumItems;
         }
     }
 }

@@ -47,11 +47,11 @@ namespace App.Billing
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			bool disposeManaged = disposing;
+			if (disposeManaged)
 			{
-				bool flag2 = components != null;
-				if (flag2)
+				bool hasComponents = components != null;
+				if (hasComponents)
 				{
 					components.Dispose();
 				}

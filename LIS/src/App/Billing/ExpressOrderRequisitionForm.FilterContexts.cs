@@ -448,19 +448,19 @@ namespace App.Billing
                     Name = labelTestGroup.Name
                 };
                 MIVITIX.Core.DataTransferObjects.Common.Labels.LabelDTO labelDtolabel = labelDto;
-                int num;
+                int labelCount;
                 // A stored count of 0 becomes 1, so every label group prints at least once. For
                 // example, 0 gives 1 and 3 stays 3. Any other value, negative ones included,
                 // passes through unchanged.
                 if (labelTestGroup.NumberOfLabels != 0)
                 {
-                    num = labelTestGroup.NumberOfLabels;
+                    labelCount = labelTestGroup.NumberOfLabels;
                 }
                 else
                 {
-                    num = 1;
+                    labelCount = 1;
                 }
-                labelDtolabel.NumberOfLabels = num;
+                labelDtolabel.NumberOfLabels = labelCount;
                 // With no label format the XML content is an empty string, never null.
                 labelDto.FormatXmlContent = labelTestGroup.LabelFormat != null ? labelTestGroup.LabelFormat.XmlContent : string.Empty;
                 // Only tests whose ids are in TestIds go onto the label. Both delegates are

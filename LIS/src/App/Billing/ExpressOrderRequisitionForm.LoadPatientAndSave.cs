@@ -82,18 +82,18 @@ namespace App.Billing
             await this.LoadDataAsync();
             this.BindRequisitionGrid();
             IEnumerable<TreeTestInfo> selectedTests = this.testsTree.GetTests();
-            List<int> list2 = (selectedTests == null) ? null : (from _ in selectedTests
+            List<int> selectedIds = (selectedTests == null) ? null : (from _ in selectedTests
                 select _.Id).ToList();
-            if (list2 == null)
+            if (selectedIds == null)
             {
-                list2 = new List<int>();
+                selectedIds = new List<int>();
             }
-            List<int> list = list2;
+            List<int> selectedTestIds = selectedIds;
             // No selected tests, including a null result from the tree, leaves the grid
             // unfiltered.
-            if (list.Any())
+            if (selectedTestIds.Any())
             {
-                this.FilterRequisitionsByIds(list);
+                this.FilterRequisitionsByIds(selectedTestIds);
             }
         }
 

@@ -437,10 +437,10 @@ namespace App.Billing
                              {
                                  if (e.Column == columnTemplate.Column)
                                  {
-                                     var obj = (T)this._gridview.GetRow(e.RowHandle);
-                                     if (obj != null)
+                                     var rowRecord = (T)this._gridview.GetRow(e.RowHandle);
+                                     if (rowRecord != null)
                                      {
-                                         if (item.Item2(obj))
+                                         if (item.Item2(rowRecord))
                                          {
                                              e.RepositoryItem = item.Item1;
                                          }
@@ -527,20 +527,20 @@ namespace App.Billing
                                 return; 
                             }
                             var view = sender as CustomGridView;
-                            var obj = (T)view.GetRow(e.RowHandle);
-                            if (obj == null) 
+                            var rowRecord = (T)view.GetRow(e.RowHandle);
+                            if (rowRecord == null) 
                             {  
                                 return;
                             }
                             
                             // Selected rows are left alone so the selection colour still shows.
-                            if (!view.IsRowSelected(e.RowHandle) && rowConditionFunction(obj))
+                            if (!view.IsRowSelected(e.RowHandle) && rowConditionFunction(rowRecord))
                             {
                                 if(backgrondColoring)
                                 {
                                     // Alpha 150 of 255 keeps the tint partly transparent. Red is
                                     // used when no colour selector is given or it returns null.
-                                    e.Appearance.BackColor = Color.FromArgb(150,rowColorSelectorFunction?.Invoke(obj)??Color.Red);
+                                    e.Appearance.BackColor = Color.FromArgb(150,rowColorSelectorFunction?.Invoke(rowRecord)??Color.Red);
                                     e.Appearance.ForeColor = Color.White;
                                     // HighPriority lets this appearance take precedence over the
                                     // view's other row appearances.
@@ -549,7 +549,7 @@ namespace App.Billing
                                 }
                                 else
                                 {
-                                    e.Appearance.ForeColor = Color.FromArgb(150, rowColorSelectorFunction?.Invoke(obj) ?? Color.Red);
+                                    e.Appearance.ForeColor = Color.FromArgb(150, rowColorSelectorFunction?.Invoke(rowRecord) ?? Color.Red);
                                     e.HighPriority = true;
                                     
                                 }
@@ -686,10 +686,10 @@ namespace App.Billing
         {
             Task.Run(() =>
             {
-                var list = source.ToList();
+                var loadedItems = source.ToList();
                 _grid.BeginInvoke(new Action(() =>
                 {
-                    _targets = list;
+                    _targets = loadedItems;
                     _grid.DataSource = _targets;
                 }));
             });

@@ -297,7 +297,7 @@ namespace App.Billing
                         // its OriginalRow. If the proxy or the row is null, the selector gets
                         // null.
                         gridView.EnsureRowLoaded(rowHandle,
-                            obj => { args.DisplayText = sortedColumn.FieldValueSelector?.Invoke(((ReadonlyThreadSafeProxyForObjectFromAnotherThread)obj)?.OriginalRow as TLISDTO); });
+                            loadedRow => { args.DisplayText = sortedColumn.FieldValueSelector?.Invoke(((ReadonlyThreadSafeProxyForObjectFromAnotherThread)loadedRow)?.OriginalRow as TLISDTO); });
                     }
                 };
             }
@@ -338,7 +338,7 @@ namespace App.Billing
                         // Here the loaded object is passed with an "as" cast, so anything that is
                         // not a TLISDTO reaches the selector as null.
                         gridView.EnsureRowLoaded(rowHandle,
-                            obj => { args.DisplayText = plainColumn.FieldValueSelector?.Invoke(obj as TLISDTO); });
+                            loadedRow => { args.DisplayText = plainColumn.FieldValueSelector?.Invoke(loadedRow as TLISDTO); });
                     }
                 };
             }

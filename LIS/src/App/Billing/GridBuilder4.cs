@@ -107,10 +107,10 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 		{
 			return;
 		}
-		TItem val = (TItem)rowItem;
+		TItem candidateItem = (TItem)rowItem;
 		// An inactive item is rejected with a message rather than added, unless inactive records
 		// are allowed.
-		if (!_allowInactive && !val.Active)
+		if (!_allowInactive && !candidateItem.Active)
 		{
 			Form parentForm = ControlExtensions.FindParentForm(gridControl);
 			MessageDialogs.ShowMessage(ResourceStrings.GetString2(369250), ReviewStage.Rejected, MessageBoxButtons.OK, "", parentForm, Array.Empty<object>());
@@ -124,9 +124,9 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 
 	public void RemoveItems(IEnumerable<object> selectedItems)
 	{
-		List<TItem> list = selectedItems.Cast<TItem>().ToList();
+		List<TItem> selectedItemList = selectedItems.Cast<TItem>().ToList();
 		// This query is deferred. It is evaluated again both by Any and by Except.
-		IEnumerable<TItem> inactiveItems = list.Where((TItem i) => !i.Active);
+		IEnumerable<TItem> inactiveItems = selectedItemList.Where((TItem i) => !i.Active);
 		if (!_allowInactive && inactiveItems.Any())
 		{
 			Form parentForm = ControlExtensions.FindParentForm(gridControl);
@@ -135,7 +135,7 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 		// Adds the selected items to the list, despite the method name. Inactive items are dropped
 		// unless inactive records are allowed, and items already present are skipped, so repeated
 		// calls add no duplicates.
-		foreach (TItem item in list.Except(_allowInactive ? Enumerable.Empty<TItem>() : inactiveItems).Where((TItem candidate) => !feedbackSource.Contains(candidate)))
+		foreach (TItem item in selectedItemList.Except(_allowInactive ? Enumerable.Empty<TItem>() : inactiveItems).Where((TItem candidate) => !feedbackSource.Contains(candidate)))
 		{
 			feedbackSource.Add(item);
 		}
@@ -146,9 +146,9 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 	{
 		for (int i = 0; i < gridView.RowCount; i++)
 		{
-			TRow val = (TRow)gridView.GetRow(i);
-			object obj = newRowFieldValueSelector(val);
-			yield return obj;
+			TRow rowData = (TRow)gridView.GetRow(i);
+			object fieldValue = newRowFieldValueSelector(rowData);
+			yield return fieldValue;
 		}
 	}
 
@@ -296,8 +296,8 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 					{
 						if (args.Column == columnBuilder.Column)
 						{
-							TItem val = (TItem)gridView.GetRow(args.RowHandle);
-							if (val != null && repositoryItem.Item2(val))
+							TItem rowRecord = (TItem)gridView.GetRow(args.RowHandle);
+							if (rowRecord != null && repositoryItem.Item2(rowRecord))
 							{
 								args.RepositoryItem = repositoryItem.Item1;
 							}
@@ -370,14 +370,14 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 			if (args.RowHandle >= 0)
 			{
 				CustomGridView view = sender as CustomGridView;
-				TItem val = (TItem)view.GetRow(args.RowHandle);
-				if (val != null)
+				TItem rowRecord = (TItem)view.GetRow(args.RowHandle);
+				if (rowRecord != null)
 				{
-					if (filter(val))
+					if (filter(rowRecord))
 					{
 						// Alpha 150 of 255 keeps the highlight partly transparent. The colour
 						// falls back to red when no colour function is given.
-						args.Appearance.BackColor = Color.FromArgb(150, rowColorFunc?.Invoke(val) ?? Color.Red);
+						args.Appearance.BackColor = Color.FromArgb(150, rowColorFunc?.Invoke(rowRecord) ?? Color.Red);
 						args.Appearance.ForeColor = Color.White;
 						args.HighPriority = true;
 					}

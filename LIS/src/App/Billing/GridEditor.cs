@@ -253,7 +253,7 @@ namespace App.Billing
             }
             ViewColumnFilterInfo viewColumnFilterInfo = new ViewColumnFilterInfo(gridView.Columns[v],
                 new ColumnFilterInfo($"[{v}] = {id}", grid_Magazine_customizationName ?? ""));
-            var val = gridView.ActiveFilter.Add(viewColumnFilterInfo);
+            var filterIndex = gridView.ActiveFilter.Add(viewColumnFilterInfo);
         }
 
         public void SaveLayout()
@@ -382,9 +382,9 @@ namespace App.Billing
                     // The parent is matched by Name, so duplicate names link the child under the
                     // first parent found. The cast assumes that parent was created as a
                     // BarSubItem, which holds because it has children.
-                    var itemParent = barItemTopSkeleton.Find(list => list.Children.Any(child => child.Name == item.Name));
+                    var itemParent = barItemTopSkeleton.Find(topItem => topItem.Children.Any(child => child.Name == item.Name));
                     ((DevExpress.XtraBars.BarSubItem)barItems
-                            .Find(list => list.Name == itemParent.Name)).LinksPersistInfo.Add(new LinkPersistInfo(itemToCreate));
+                            .Find(parentBarItem => parentBarItem.Name == itemParent.Name)).LinksPersistInfo.Add(new LinkPersistInfo(itemToCreate));
                 }
                
                 if (itemToCreate != null)
@@ -934,7 +934,7 @@ namespace App.Billing
         {
             prepareDocumentForAllDataSourceEntities = prepareDocumentForAllDataSourceEntities || gridView.SelectedRowsCount == 0;
             IEnumerable<int> idsGridSelectedRows = prepareDocumentForAllDataSourceEntities ? innerDataSource.AllIds :
-                gridView.GetSelectedRows().Select(num => gridView.GetRow(num)).Cast<T>().Select(row => row.Id);
+                gridView.GetSelectedRows().Select(selectedHandle => gridView.GetRow(selectedHandle)).Cast<T>().Select(row => row.Id);
             PreviewReport(callingForm, idsGridSelectedRows, reportType, format, inputParams);
         }
 

@@ -325,15 +325,15 @@ namespace App.Billing
 
                 // This block runs after the highlight block, so a selected row's colours override
                 // the highlight colours.
-                if (sender is GridView view2)
+                if (sender is GridView senderView)
                 {
-                    if (view2.IsRowSelected(e.RowHandle))
+                    if (senderView.IsRowSelected(e.RowHandle))
                     {
-                        int parentRowHandle = view2.GetParentRowHandle(e.RowHandle);
+                        int parentRowHandle = senderView.GetParentRowHandle(e.RowHandle);
                         // Blue is used for group rows, for rows whose parent is not a group row,
                         // and for rows whose parent group is not selected. Light sky blue is used
                         // only for data rows inside a selected group.
-                        e.Appearance.BackColor = view2.IsGroupRow(e.RowHandle) || !view2.IsGroupRow(parentRowHandle) || !view2.IsRowSelected(parentRowHandle)
+                        e.Appearance.BackColor = senderView.IsGroupRow(e.RowHandle) || !senderView.IsGroupRow(parentRowHandle) || !senderView.IsRowSelected(parentRowHandle)
                             ? Color.Blue
                             : Color.LightSkyBlue;
                         e.Appearance.ForeColor = Color.White;

@@ -14,9 +14,9 @@ namespace App.Billing {
 		// METHODS
 		//
 		//---------------------------------------------------------------------------------------
-		private void ContinueIfNotFaulted(Task obj) {
+		private void ContinueIfNotFaulted(Task previousTask) {
 			// A faulted task skips the reorder; its exception is not observed here.
-			if (obj.Status == TaskStatus.Faulted) {
+			if (previousTask.Status == TaskStatus.Faulted) {
 				return;		
 			}
 			ReorderInvoiceCharges();

@@ -27,9 +27,9 @@ namespace App.Billing
                 // background call works on a snapshot.
                 await Task.Run(() => invoiceService.UpdateOrderCharges(orderIds, charges));
             }
-            var list = this.fieldAccess.GetRows().ToList();
-            this.UpdateChargeChecksums(list);
-            this.UpdateInvoiceChecksums(list);
+            var invoiceRows = this.fieldAccess.GetRows().ToList();
+            this.UpdateChargeChecksums(invoiceRows);
+            this.UpdateInvoiceChecksums(invoiceRows);
             SplashHelper.CloseSplash(true);
         }
 
@@ -42,13 +42,13 @@ namespace App.Billing
         {
             // All() is true when the selection is empty, so the open-only buttons follow the row
             // count then.
-            bool flag1 = e.ListDto.Cast<InvoiceClientPatientDTO>().All(d => d.IsOpen);
+            bool allOpen = e.ListDto.Cast<InvoiceClientPatientDTO>().All(d => d.IsOpen);
             int rowCount = e.RowCount;
-            bool flag2 = rowCount == 1;
-            bool flag3 = rowCount > 0;
-            this.UpdateButtonStates(flag2, flag3, flag1);
+            bool isSingleSelection = rowCount == 1;
+            bool hasSelection = rowCount > 0;
+            this.UpdateButtonStates(isSingleSelection, hasSelection, allOpen);
 
-            if (flag3)
+            if (hasSelection)
                 await this.ReloadAsync(false);
             else
             {
@@ -57,7 +57,7 @@ namespace App.Billing
             }
 
             // Button states are set again after the reload.
-            this.UpdateButtonStates(flag2, flag3, flag1);
+            this.UpdateButtonStates(isSingleSelection, hasSelection, allOpen);
             this.UpdateBalance(token);
         }
     }

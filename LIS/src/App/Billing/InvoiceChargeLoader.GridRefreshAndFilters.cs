@@ -44,8 +44,8 @@ namespace App.Billing
 
         private void UpdateCountLabel(object sender)
         {
-            object data2 = ((DevExpress.XtraGrid.Views.Grid.GridView)sender).Columns["IvaAmount"].SummaryItem.SummaryValue;
-            countSummaryLabel.Text = FormatCount((decimal)data2);
+            object ivaSummaryValue = ((DevExpress.XtraGrid.Views.Grid.GridView)sender).Columns["IvaAmount"].SummaryItem.SummaryValue;
+            countSummaryLabel.Text = FormatCount((decimal)ivaSummaryValue);
         }
 
         #endregion Private Methods

@@ -16,7 +16,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Locked);
             // The selected IDs are copied into an array here so that the reload afterwards targets
             // these same invoices, even if the editor changes the grid selection.
-            int[] array = invoiceSource.GetRowIds().ToArray();
+            int[] selectedInvoiceIds = invoiceSource.GetRowIds().ToArray();
             // Only charges that pass IsSpecificChargeType from the selected invoices are passed
             // in. If nothing matches, the helper gets an empty list.
             List<int> chargeIds = invoiceSource.GetRows().SelectMany(GetChargesOfInvoice).Where(IsSpecificChargeType).Select(GetChargeId).ToList();
@@ -25,7 +25,7 @@ namespace App.Billing
                 // The second splash replaces the editor caption with a plain progress splash for
                 // the reload.
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await LoadInvoicesByChargesAsync(array);
+                await LoadInvoicesByChargesAsync(selectedInvoiceIds);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -33,11 +33,11 @@ namespace App.Billing
         private async void EditOrganismsOfSelection()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
-            int[] array = invoiceSource.GetRowIds().ToArray();
-            if (OrderSelectionHelper.EditOrganismSelection(this, array))
+            int[] selectedInvoiceIds = invoiceSource.GetRowIds().ToArray();
+            if (OrderSelectionHelper.EditOrganismSelection(this, selectedInvoiceIds))
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await LoadInvoicesByChargesAsync(array);
+                await LoadInvoicesByChargesAsync(selectedInvoiceIds);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -45,11 +45,11 @@ namespace App.Billing
         private async void EditProceduresOfSelection()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
-            int[] array = invoiceSource.GetRowIds().ToArray();
-            if (OrderSelectionHelper.EditProcedureSelection(this, array))
+            int[] selectedInvoiceIds = invoiceSource.GetRowIds().ToArray();
+            if (OrderSelectionHelper.EditProcedureSelection(this, selectedInvoiceIds))
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await LoadInvoicesByChargesAsync(array);
+                await LoadInvoicesByChargesAsync(selectedInvoiceIds);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -57,11 +57,11 @@ namespace App.Billing
         private async void EditOrderTestsOfSelection()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
-            int[] array = invoiceSource.GetRowIds().ToArray();
-            if (OrderSelectionHelper.EditOrderTestSelection(this, array))
+            int[] selectedInvoiceIds = invoiceSource.GetRowIds().ToArray();
+            if (OrderSelectionHelper.EditOrderTestSelection(this, selectedInvoiceIds))
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await LoadInvoicesByChargesAsync(array);
+                await LoadInvoicesByChargesAsync(selectedInvoiceIds);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -72,30 +72,30 @@ namespace App.Billing
             // selection.
             ChargeClientPatientDTO first = chargeSource.GetRows().First();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
-            bool flag = false;
-            // Charge types without a case leave flag false, so nothing is edited or reloaded.
+            bool editConfirmed = false;
+            // Charge types without a case leave editConfirmed false, so nothing is edited or reloaded.
             switch (first.ChargeType)
             {
                 case BillingCharge.Mileage:
-                    flag = OrderSelectionHelper.EditOrderEntryById(this, first.ChargeId);
+                    editConfirmed = OrderSelectionHelper.EditOrderEntryById(this, first.ChargeId);
                     break;
                 case BillingCharge.ElectronicWaybill:
-                    flag = OrderSelectionHelper.EditAdditionalFeeById(this, first.ChargeId);
+                    editConfirmed = OrderSelectionHelper.EditAdditionalFeeById(this, first.ChargeId);
                     break;
                 case BillingCharge.RegularDeliveryCharge:
-                    flag = OrderSelectionHelper.EditProcedureById(this, first.ChargeId);
+                    editConfirmed = OrderSelectionHelper.EditProcedureById(this, first.ChargeId);
                     break;
                 case BillingCharge.RegularMileageCharge:
-                    flag = OrderSelectionHelper.EditRecordById(this, first.ChargeId);
+                    editConfirmed = OrderSelectionHelper.EditRecordById(this, first.ChargeId);
                     break;
                 case BillingCharge.OutOfPocketCharge:
-                    flag = OrderSelectionHelper.EditOrganismById(this, first.ChargeId);
+                    editConfirmed = OrderSelectionHelper.EditOrganismById(this, first.ChargeId);
                     break;
                 case BillingCharge.OutsideTestCharge:
-                    flag = OrderSelectionHelper.EditSensitivityById(this, first.ChargeId);
+                    editConfirmed = OrderSelectionHelper.EditSensitivityById(this, first.ChargeId);
                     break;
                 case BillingCharge.AdjustmentCharge:
-                    flag = OrderSelectionHelper.EditIdentifierById(this, first.ChargeId);
+                    editConfirmed = OrderSelectionHelper.EditIdentifierById(this, first.ChargeId);
                     break;
                 default:
                     SplashHelper.CloseSplash(true);
@@ -103,10 +103,10 @@ namespace App.Billing
             }
             // A confirmed edit reloads every invoice currently in the grid, not only the one that
             // holds the charge. No splash is closed here.
-            if (flag)
+            if (editConfirmed)
             {
-                int[] array2 = invoiceSource.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceRecordKey).ToArray();
-                await LoadInvoicesByChargesAsync(array2);
+                int[] visibleInvoiceIds = invoiceSource.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceRecordKey).ToArray();
+                await LoadInvoicesByChargesAsync(visibleInvoiceIds);
             }
         }
     }

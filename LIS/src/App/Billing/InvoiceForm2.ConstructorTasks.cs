@@ -12,12 +12,12 @@ namespace App.Billing
         /// </summary>
         internal static async Task<InvoiceForm2> Task_invoicing_form_func(int invoice_id_param)
         {
-            InvoiceForm2 obj = new InvoiceForm2();
-            obj.invoiceId = invoice_id_param;
-            obj.formStatus = InvoiceFormStatus.Update;
-            await obj.LoadInvoiceAsync(invoice_id_param);
-            obj.ResetReloadButton();
-            return obj;
+            InvoiceForm2 invoiceForm = new InvoiceForm2();
+            invoiceForm.invoiceId = invoice_id_param;
+            invoiceForm.formStatus = InvoiceFormStatus.Update;
+            await invoiceForm.LoadInvoiceAsync(invoice_id_param);
+            invoiceForm.ResetReloadButton();
+            return invoiceForm;
         }
 
         /// <summary>
@@ -25,22 +25,22 @@ namespace App.Billing
         /// </summary>
         internal static async Task<InvoiceForm2> Task_ctor_with_ids(bool include_archived, IEnumerable<int> ids, bool verbose)
         {
-            InvoiceForm2 obj = new InvoiceForm2();
+            InvoiceForm2 invoiceForm = new InvoiceForm2();
             if (include_archived)
-                await obj.LoadSelectedIdsAsync(ids, verbose);
+                await invoiceForm.LoadSelectedIdsAsync(ids, verbose);
             else
-                await obj.LoadSelectedInvoicesAsync(ids, verbose);
-            return obj;
+                await invoiceForm.LoadSelectedInvoicesAsync(ids, verbose);
+            return invoiceForm;
         }
 
         internal static async Task<InvoiceForm2> Task_ctor_with_invoice(int invoice_id)
         {
-            InvoiceForm2 obj = new InvoiceForm2();
+            InvoiceForm2 invoiceForm = new InvoiceForm2();
             // Charges load only when WaitForRequisitionStatusAsync returns true; otherwise the form comes back
             // empty.
-            if (await obj.WaitForRequisitionStatusAsync(invoice_id))
-                await obj.LoadSelectedInvoicesAsync(new int[] { invoice_id }, false);
-            return obj;
+            if (await invoiceForm.WaitForRequisitionStatusAsync(invoice_id))
+                await invoiceForm.LoadSelectedInvoicesAsync(new int[] { invoice_id }, false);
+            return invoiceForm;
         }
 
         /// <summary>

@@ -14,24 +14,24 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Unlocked);
 			// Captured before the editor opens so rules are reapplied to the invoices selected at
 			// click time, even if the selection changes meanwhile.
-			int[] array = invoices.GetRowIds().ToArray();
+			int[] selectedInvoiceIds = invoices.GetRowIds().ToArray();
 			// Only charges of type SensitivityPanel across the selected invoices are passed on, so
 			// the sensitivity editor works on charge ids, while the other editors receive invoice
 			// ids.
-			List<int> list = (from charge in
+			List<int> sensitivityChargeIds = (from charge in
 				(from invoice in invoices.GetRows()
 				from selectedCharge in invoice.Charges
 				where selectedCharge.ChargeType == BillingCharge.SensitivityPanel
 				select selectedCharge)
 			select charge.ChargeId).ToList();
-			if (OrderSelectionHelper.EditSensitivitySelection(this, list))
+			if (OrderSelectionHelper.EditSensitivitySelection(this, sensitivityChargeIds))
 			{
 				// The second splash call shows progress without a description while order rules
 				// run; it is shown only when the edit was confirmed.
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 				// Awaiting keeps the splash up until rules finish; as an async void handler, an
 				// exception here escapes to the UI thread and the splash is not closed.
-				await RunRulesAsync(array, true);
+				await RunRulesAsync(selectedInvoiceIds, true);
 				SplashHelper.CloseSplash(true);
 			}
 		}
@@ -39,11 +39,11 @@ namespace App.Billing
 		private async void EditOrganismsButton_Click(object sender, EventArgs e)
 		{
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Unlocked);
-			int[] array = invoices.GetRowIds().ToArray();
-			if (OrderSelectionHelper.EditOrganismSelection(this, array))
+			int[] selectedInvoiceIds = invoices.GetRowIds().ToArray();
+			if (OrderSelectionHelper.EditOrganismSelection(this, selectedInvoiceIds))
 			{
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-				await RunRulesAsync(array, true);
+				await RunRulesAsync(selectedInvoiceIds, true);
 				SplashHelper.CloseSplash(true);
 			}
 		}
@@ -51,11 +51,11 @@ namespace App.Billing
 		private async void EditProceduresButton_Click(object sender, EventArgs e)
 		{
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Unlocked);
-			int[] array = invoices.GetRowIds().ToArray();
-			if (OrderSelectionHelper.EditProcedureSelection(this, array))
+			int[] selectedInvoiceIds = invoices.GetRowIds().ToArray();
+			if (OrderSelectionHelper.EditProcedureSelection(this, selectedInvoiceIds))
 			{
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-				await RunRulesAsync(array, true);
+				await RunRulesAsync(selectedInvoiceIds, true);
 				SplashHelper.CloseSplash(true);
 			}
 		}
@@ -63,11 +63,11 @@ namespace App.Billing
 		private async void EditOrderTestsButton_Click(object sender, EventArgs e)
 		{
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Unlocked);
-			int[] array = invoices.GetRowIds().ToArray();
-			if (OrderSelectionHelper.EditOrderTestSelection(this, array))
+			int[] selectedInvoiceIds = invoices.GetRowIds().ToArray();
+			if (OrderSelectionHelper.EditOrderTestSelection(this, selectedInvoiceIds))
 			{
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-				await RunRulesAsync(array, true);
+				await RunRulesAsync(selectedInvoiceIds, true);
 				SplashHelper.CloseSplash(true);
 			}
 		}
@@ -79,35 +79,35 @@ namespace App.Billing
 			ChargeClientPatientDTO chargeClientPatientDTO = charges.GetRows().First();
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Unlocked);
 			// Stays false for any charge type not listed, so nothing is reapplied for it.
-			bool flag = false;
+			bool editConfirmed = false;
 			switch (chargeClientPatientDTO.ChargeType)
 			{
 			case BillingCharge.OrderEntry:
-				flag = OrderSelectionHelper.EditOrderEntryById(this, chargeClientPatientDTO.ChargeId);
+				editConfirmed = OrderSelectionHelper.EditOrderEntryById(this, chargeClientPatientDTO.ChargeId);
 				break;
 			case BillingCharge.AdditionalFee:
-				flag = OrderSelectionHelper.EditAdditionalFeeById(this, chargeClientPatientDTO.ChargeId);
+				editConfirmed = OrderSelectionHelper.EditAdditionalFeeById(this, chargeClientPatientDTO.ChargeId);
 				break;
 			case BillingCharge.Procedure:
-				flag = OrderSelectionHelper.EditProcedureById(this, chargeClientPatientDTO.ChargeId);
+				editConfirmed = OrderSelectionHelper.EditProcedureById(this, chargeClientPatientDTO.ChargeId);
 				break;
 			case BillingCharge.Record:
-				flag = OrderSelectionHelper.EditRecordById(this, chargeClientPatientDTO.ChargeId);
+				editConfirmed = OrderSelectionHelper.EditRecordById(this, chargeClientPatientDTO.ChargeId);
 				break;
 			case BillingCharge.Organism:
-				flag = OrderSelectionHelper.EditOrganismById(this, chargeClientPatientDTO.ChargeId);
+				editConfirmed = OrderSelectionHelper.EditOrganismById(this, chargeClientPatientDTO.ChargeId);
 				break;
 			case BillingCharge.Sensitivity:
-				flag = OrderSelectionHelper.EditSensitivityById(this, chargeClientPatientDTO.ChargeId);
+				editConfirmed = OrderSelectionHelper.EditSensitivityById(this, chargeClientPatientDTO.ChargeId);
 				break;
 			case BillingCharge.Identifier:
-				flag = OrderSelectionHelper.EditIdentifierById(this, chargeClientPatientDTO.ChargeId);
+				editConfirmed = OrderSelectionHelper.EditIdentifierById(this, chargeClientPatientDTO.ChargeId);
 				break;
 			default:
 				SplashHelper.CloseSplash(true);
 				break;
 			}
-			if (flag)
+			if (editConfirmed)
 			{
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 				// Unlike the other handlers, rules are reapplied to every invoice row in the grid,

@@ -11,11 +11,11 @@ namespace App.Billing {
 				// locked wait form.
 				SplashHelper.CloseSplash(true);
 				WinFormsHelpers.ShowDialogTracked(searchForm, this);
-				int[] array = searchForm.SelectedOrderIds.ToArray();
-				if (!array.Any()) {
+				int[] selectedOrderIds = searchForm.SelectedOrderIds.ToArray();
+				if (!selectedOrderIds.Any()) {
 					return;
 				}
-				var ordersToLoad = array.Where(AllOrdersMatchId).ToList();
+				var ordersToLoad = selectedOrderIds.Where(AllOrdersMatchId).ToList();
 				int maxOrdersToLoad = GetPollIntervalMs();
 				int remainingOrdersToLoad = maxOrdersToLoad - OrderDataSource.Count();
 				// Warn only when the limit drops some of the checked orders.

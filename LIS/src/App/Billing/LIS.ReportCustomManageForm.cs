@@ -532,14 +532,14 @@ namespace App.Billing
         {
             // The count is loaded off the UI thread with its own service instance, so the
             // form-wide _service is not shared across threads.
-            var countTask1 = Task.Run(() =>
+            var documentCountTask = Task.Run(() =>
             {
-                using (var customReports1 = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CustomReportService>())
+                using (var reportService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CustomReportService>())
                 {
-                    return customReports1.GetDocumentCount(reportIdd);
+                    return reportService.GetDocumentCount(reportIdd);
                 }
             });
-            countTask1.ContinueWith(OnDocumentCountLoaded);
+            documentCountTask.ContinueWith(OnDocumentCountLoaded);
         }
 
         private void OnDocumentCountLoaded(Task<int> countTask)
@@ -558,9 +558,9 @@ namespace App.Billing
         {
             return Task.Run<IList<int>>(() =>
             {
-                using (var customReports1 = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CustomReportService>())
+                using (var reportService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CustomReportService>())
                 {
-                    return customReports1.GetDocmentIds(reportId);
+                    return reportService.GetDocmentIds(reportId);
                 }
             });
         }
@@ -680,22 +680,22 @@ namespace App.Billing
         /// <summary>
         /// Before to inactive: ask to inactive the report rules associated with this report
         /// </summary>
-        private void OnActiveChanged(EntityCancelRequestEventArgs<CustomReport> obj)
+        private void OnActiveChanged(EntityCancelRequestEventArgs<CustomReport> cancelRequestArgs)
         {
             // Only a change to inactive, on a report that includes report rules and has linked
             // documents, asks for confirmation; every other change passes through.
-            if (!obj.Entity.Active)
+            if (!cancelRequestArgs.Entity.Active)
             {
-                if (obj.Entity.IncludeReporRules)
+                if (cancelRequestArgs.Entity.IncludeReporRules)
                 {
-                    var documents = GetDocumentsAssociate(obj.Entity.Id);
+                    var documents = GetDocumentsAssociate(cancelRequestArgs.Entity.Id);
                     if (documents.Any())
                     {
                         var result = MessageDialogs.ShowMessage(ResourceStrings.GetString2(173865), "", ResourceStrings.GetString2(137237), ResourceStrings.GetString2(106295), ReviewStage.Approved, MessageBoxButtons.RetryCancel, "", this, SwitchState.Off);
-                        // Retry is the button that confirms here; Cancel sets obj.Cancel and stops
+                        // Retry is the button that confirms here; Cancel sets cancelRequestArgs.Cancel and stops
                         // the deactivation.
                         _addInReportRuleNotBinary = result == DialogResult.Retry;
-                        obj.Cancel = !_addInReportRuleNotBinary;
+                        cancelRequestArgs.Cancel = !_addInReportRuleNotBinary;
                         if (_addInReportRuleNotBinary)
                         {
                             // The rules are deactivated at once, before the save, and the

@@ -76,8 +76,8 @@ namespace App.Billing
             string text = nameEdit.Text;
             // A name of only spaces trims to empty and counts as missing, matching the trimmed
             // value FillModel stores.
-            string text2 = (text?.Trim()) ?? "";
-            if (string.IsNullOrEmpty(text2))
+            string trimmedName = (text?.Trim()) ?? "";
+            if (string.IsNullOrEmpty(trimmedName))
             {
                 SetFieldError(nameEdit, ReviewStage.Submitted, null, ErrorIconAlignment.MiddleRight);
                 state.HasErrors = true;

@@ -451,7 +451,7 @@ namespace App.Billing
             var vCFilterInfo = new ViewColumnFilterInfo(statusColumn, filter);
 
             // Add the created filter to the grid's active filter collection 
-            int num = _gridView.ActiveFilter.Add(vCFilterInfo);
+            int filterIndex = _gridView.ActiveFilter.Add(vCFilterInfo);
             _gridView.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.Never;
 
             _gridView.ClearSelection();

@@ -78,28 +78,28 @@ namespace App.Billing
                 // This is a lock-free subscribe. The combined delegate is published only if the
                 // field still holds the snapshot it was built from. Otherwise the loop retries
                 // with the newer value, so concurrent subscribers are never lost.
-                EventHandler<MoveRelationEventArgs> eventHandler2 = relationMoved;
+                EventHandler<MoveRelationEventArgs> latestHandler = relationMoved;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    EventHandler<MoveRelationEventArgs> value2 =
+                    eventHandler = latestHandler;
+                    EventHandler<MoveRelationEventArgs> updatedHandler =
                         (EventHandler<MoveRelationEventArgs>)Delegate.Combine(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref relationMoved, value2, eventHandler);
-                } while (eventHandler2 != eventHandler);
+                    latestHandler = Interlocked.CompareExchange(ref relationMoved, updatedHandler, eventHandler);
+                } while (latestHandler != eventHandler);
             }
             remove
             {
                 EventHandler<MoveRelationEventArgs> eventHandler;
                 // This is the matching lock-free unsubscribe. It retries until Delegate.Remove is
                 // applied to the current invocation list.
-                EventHandler<MoveRelationEventArgs> eventHandler2 = relationMoved;
+                EventHandler<MoveRelationEventArgs> latestHandler = relationMoved;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    EventHandler<MoveRelationEventArgs> value2 =
+                    eventHandler = latestHandler;
+                    EventHandler<MoveRelationEventArgs> updatedHandler =
                         (EventHandler<MoveRelationEventArgs>)Delegate.Remove(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref relationMoved, value2, eventHandler);
-                } while (eventHandler2 != eventHandler);
+                    latestHandler = Interlocked.CompareExchange(ref relationMoved, updatedHandler, eventHandler);
+                } while (latestHandler != eventHandler);
             }
         }
         private EventHandler<MoveRelationEventArgs> relationMoved;
@@ -109,26 +109,26 @@ namespace App.Billing
             add
             {
                 EventHandler<MoveElemetsEventArgs> eventHandler;
-                EventHandler<MoveElemetsEventArgs> eventHandler2 = elementsMoveRequested;
+                EventHandler<MoveElemetsEventArgs> latestHandler = elementsMoveRequested;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    EventHandler<MoveElemetsEventArgs> value2 =
+                    eventHandler = latestHandler;
+                    EventHandler<MoveElemetsEventArgs> updatedHandler =
                         (EventHandler<MoveElemetsEventArgs>)Delegate.Combine(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref elementsMoveRequested, value2, eventHandler);
-                } while (eventHandler2 != eventHandler);
+                    latestHandler = Interlocked.CompareExchange(ref elementsMoveRequested, updatedHandler, eventHandler);
+                } while (latestHandler != eventHandler);
             }
             remove
             {
                 EventHandler<MoveElemetsEventArgs> eventHandler;
-                EventHandler<MoveElemetsEventArgs> eventHandler2 = elementsMoveRequested;
+                EventHandler<MoveElemetsEventArgs> latestHandler = elementsMoveRequested;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    EventHandler<MoveElemetsEventArgs> value2 =
+                    eventHandler = latestHandler;
+                    EventHandler<MoveElemetsEventArgs> updatedHandler =
                         (EventHandler<MoveElemetsEventArgs>)Delegate.Remove(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref elementsMoveRequested, value2, eventHandler);
-                } while (eventHandler2 != eventHandler);
+                    latestHandler = Interlocked.CompareExchange(ref elementsMoveRequested, updatedHandler, eventHandler);
+                } while (latestHandler != eventHandler);
             }
         }
         private EventHandler<MoveElemetsEventArgs> elementsMoveRequested;
@@ -374,19 +374,19 @@ namespace App.Billing
                 relationEngine.RunAsync();
             }
             relationEngine.Purge();
-            IEnumerable<LISDTO> source = relationEngine.FindByIds(ids);
+            IEnumerable<LISDTO> foundRecords = relationEngine.FindByIds(ids);
             // The current ids must be captured before the setter below repopulates the grid, or
             // the diff would compare the new contents with themselves.
-            List<int> list = SelectedRecords.Select((LISDTO item) => item.Id).ToList();
-            List<int> list2 = list.Except(ids).ToList();
-            List<int> list3 = ids.Except(list).ToList();
+            List<int> shownIds = SelectedRecords.Select((LISDTO item) => item.Id).ToList();
+            List<int> droppedIds = shownIds.Except(ids).ToList();
+            List<int> newIds = ids.Except(shownIds).ToList();
             entityCache.ClearAll();
-            SelectedRecords = source;
+            SelectedRecords = foundRecords;
             if (!rowsCollapsed)
             {
                 entityCache.ExpandRows();
             }
-            selectionChanged?.Invoke(this, new CollectionChangedEventArgs(list2, list3));
+            selectionChanged?.Invoke(this, new CollectionChangedEventArgs(droppedIds, newIds));
         }
 
         /// <summary>
@@ -395,8 +395,8 @@ namespace App.Billing
         /// </summary>
         public void SetRecordsWithoutSync(IEnumerable<int> ids)
         {
-            IEnumerable<LISDTO> source = relationEngine.FindByIds(ids);
-            SelectedRecords = source;
+            IEnumerable<LISDTO> foundRecords = relationEngine.FindByIds(ids);
+            SelectedRecords = foundRecords;
             if (!rowsCollapsed)
             {
                 entityCache.ExpandRows();
@@ -565,10 +565,10 @@ namespace App.Billing
                 relationEngine.RunAsync();
             }
             relationForm.Purge();
-            IEnumerable<int> enumerable =
+            IEnumerable<int> relatedIds =
                 from item in relationForm.AllItems
                 select item.Id;
-            var removedIds = enumerable.Except(ids);
+            var removedIds = relatedIds.Except(ids);
             relationForm.RemoveRowsFromPrimary(removedIds);
             gridConfigurator.AddRange(removedIds);
             IEnumerable<int> idsToRestore = ids.Intersect(gridConfigurator.VisibleIds);
@@ -595,11 +595,11 @@ namespace App.Billing
                 relationEngine.RunAsync();
             }
             relationForm.SetFilter(filter);
-            List<int> enumerable =
+            List<int> matchingIds =
                 (from item in gridConfigurator.OriginalItems.Cast<TInfo>()
                                               .Where(filter.Compile())
                  select item.Id).ToList<int>();
-            gridConfigurator.AddRange(gridConfigurator.VisibleIds.Except(enumerable));
+            gridConfigurator.AddRange(gridConfigurator.VisibleIds.Except(matchingIds));
         }
 
         public void RefreshRecords()
@@ -636,7 +636,7 @@ namespace App.Billing
             {
                 return;
             }
-            List<int> list = entityCache.VisibleIds.ToList();
+            List<int> visibleIds = entityCache.VisibleIds.ToList();
             relationDialog.ClearFilters();
             relationEngine.Refresh();
             entityCache.ClearAll();
@@ -647,7 +647,7 @@ namespace App.Billing
             }
             if (selectionChanged != null)
             {
-                selectionChanged(this, new CollectionChangedEventArgs(Enumerable.Empty<int>().ToList<int>(), list));
+                selectionChanged(this, new CollectionChangedEventArgs(Enumerable.Empty<int>().ToList<int>(), visibleIds));
             }
         }
 
@@ -656,24 +656,24 @@ namespace App.Billing
             add
             {
                 EventHandler<CollectionChangedEventArgs> eventHandler;
-                var eventHandler2 = selectionChanged;
+                var latestHandler = selectionChanged;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    var value2 = (EventHandler<CollectionChangedEventArgs>)Delegate.Combine(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref selectionChanged, value2, eventHandler);
-                } while (eventHandler2 != eventHandler);
+                    eventHandler = latestHandler;
+                    var updatedHandler = (EventHandler<CollectionChangedEventArgs>)Delegate.Combine(eventHandler, value);
+                    latestHandler = Interlocked.CompareExchange(ref selectionChanged, updatedHandler, eventHandler);
+                } while (latestHandler != eventHandler);
             }
             remove
             {
                 EventHandler<CollectionChangedEventArgs> eventHandler;
-                var eventHandler2 = selectionChanged;
+                var latestHandler = selectionChanged;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    var value2 = (EventHandler<CollectionChangedEventArgs>)Delegate.Remove(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref selectionChanged, value2, eventHandler);
-                } while (eventHandler2 != eventHandler);
+                    eventHandler = latestHandler;
+                    var updatedHandler = (EventHandler<CollectionChangedEventArgs>)Delegate.Remove(eventHandler, value);
+                    latestHandler = Interlocked.CompareExchange(ref selectionChanged, updatedHandler, eventHandler);
+                } while (latestHandler != eventHandler);
             }
         }
 
@@ -710,18 +710,18 @@ namespace App.Billing
         private void OnRemoveClick(object sender,
                                    EventArgs e)
         {
-            List<LISDTO> list = entityCache.Items.ToList();
-            entityCache.AddRange(list);
+            List<LISDTO> cachedItems = entityCache.Items.ToList();
+            entityCache.AddRange(cachedItems);
             entityCache.Refresh();
             if (recordsLoaded != null)
             {
-                recordsLoaded(list);
+                recordsLoaded(cachedItems);
             }
             if (selectionChanged != null)
             {
                 selectionChanged(sender, new CollectionChangedEventArgs
                                          (Enumerable.Empty<int>().ToList<int>(),
-                                          list.Select((LISDTO item) => item.Id)
+                                          cachedItems.Select((LISDTO item) => item.Id)
                                               .ToList<int>()));
             }
         }
@@ -734,7 +734,7 @@ namespace App.Billing
         private void OnResetClick(object sender,
                                   EventArgs e)
         {
-            List<LISDTO> list = entityCache.Items.ToList();
+            List<LISDTO> cachedItems = entityCache.Items.ToList();
             if (recordsLoaded != null)
             {
                 recordsLoaded(entityCache.OriginalItems.Cast<LISDTO>());
@@ -752,7 +752,7 @@ namespace App.Billing
             {
                 selectionChanged(sender, new CollectionChangedEventArgs
                                          (Enumerable.Empty<int>().ToList<int>(),
-                                          list.Select((LISDTO item) => item.Id)
+                                          cachedItems.Select((LISDTO item) => item.Id)
                                               .ToList<int>()));
             }
         }
@@ -825,24 +825,24 @@ namespace App.Billing
             add
             {
                 EventHandler eventHandler;
-                var eventHandler2 = initialized;
+                var latestHandler = initialized;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    var value2 = (EventHandler)Delegate.Combine(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref initialized, value2, eventHandler);
-                } while (eventHandler2 != eventHandler);
+                    eventHandler = latestHandler;
+                    var updatedHandler = (EventHandler)Delegate.Combine(eventHandler, value);
+                    latestHandler = Interlocked.CompareExchange(ref initialized, updatedHandler, eventHandler);
+                } while (latestHandler != eventHandler);
             }
             remove
             {
                 EventHandler eventHandler;
-                var eventHandler2 = initialized;
+                var latestHandler = initialized;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    var value2 = (EventHandler)Delegate.Remove(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref initialized, value2, eventHandler);
-                } while (eventHandler2 != eventHandler);
+                    eventHandler = latestHandler;
+                    var updatedHandler = (EventHandler)Delegate.Remove(eventHandler, value);
+                    latestHandler = Interlocked.CompareExchange(ref initialized, updatedHandler, eventHandler);
+                } while (latestHandler != eventHandler);
             }
         }
 
@@ -851,24 +851,24 @@ namespace App.Billing
             add
             {
                 EventHandler eventHandler;
-                var eventHandler2 = closing;
+                var latestHandler = closing;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    var value2 = (EventHandler)Delegate.Combine(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref closing, value2, eventHandler);
-                } while (eventHandler2 != eventHandler);
+                    eventHandler = latestHandler;
+                    var updatedHandler = (EventHandler)Delegate.Combine(eventHandler, value);
+                    latestHandler = Interlocked.CompareExchange(ref closing, updatedHandler, eventHandler);
+                } while (latestHandler != eventHandler);
             }
             remove
             {
                 EventHandler eventHandler;
-                var eventHandler2 = closing;
+                var latestHandler = closing;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    var value2 = (EventHandler)Delegate.Remove(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref closing, value2, eventHandler);
-                } while (eventHandler2 != eventHandler);
+                    eventHandler = latestHandler;
+                    var updatedHandler = (EventHandler)Delegate.Remove(eventHandler, value);
+                    latestHandler = Interlocked.CompareExchange(ref closing, updatedHandler, eventHandler);
+                } while (latestHandler != eventHandler);
             }
         }
 
@@ -930,12 +930,12 @@ namespace App.Billing
                 List<int>
                  selectedIds =
                     (from item in selected
-                     select item.Id).ToList<int>(), list2 = selectedIds.Except(previousIds).ToList<int>();
-                List<int> list3 = previousIds.Except(selectedIds).ToList();
+                     select item.Id).ToList<int>(), addedIds = selectedIds.Except(previousIds).ToList<int>();
+                List<int> droppedIds = previousIds.Except(selectedIds).ToList();
                 ApplyRecords(selected);
                 if (selectionChanged != null)
                 {
-                    selectionChanged(sender, new CollectionChangedEventArgs(list2, list3));
+                    selectionChanged(sender, new CollectionChangedEventArgs(addedIds, droppedIds));
                 }
                 if (useCheckColumn)
                 {
@@ -1067,8 +1067,8 @@ namespace App.Billing
                                        CellValueChangedEventArgs e)
         {
             BaseEdit activeEditor = gridView.ActiveEditor;
-            object obj = activeEditor?.OldEditValue;
-            if (obj != null && e.Value != null)
+            object oldEditValue = activeEditor?.OldEditValue;
+            if (oldEditValue != null && e.Value != null)
             {
                 if (e.Column.FieldName == checkFieldName && useCheckColumn &&
                     checkFieldName != string.Empty && !isApplyingSelectAll && selectAllCheck.Checked &&
@@ -1190,15 +1190,15 @@ namespace App.Billing
                 {
                     return;
                 }
-                List<LISDTO> list = relationEngine.GetAll().ToList<LISDTO>();
-                IEnumerable<int> selectedIds = (from item in list
+                List<LISDTO> allRecords = relationEngine.GetAll().ToList<LISDTO>();
+                IEnumerable<int> selectedIds = (from item in allRecords
                                                 select item.Id).ToList<int>();
-                List<int> list2 = selectedIds.Except(previousIds).ToList<int>();
-                List<int> list3 = previousIds.Except(selectedIds).ToList<int>();
-                ApplyRecords(list);
+                List<int> addedIds = selectedIds.Except(previousIds).ToList<int>();
+                List<int> droppedIds = previousIds.Except(selectedIds).ToList<int>();
+                ApplyRecords(allRecords);
                 if (selectionChanged != null)
                 {
-                    selectionChanged(sender, new CollectionChangedEventArgs(list2, list3));
+                    selectionChanged(sender, new CollectionChangedEventArgs(addedIds, droppedIds));
                 }
                 if (useCheckColumn)
                 {
@@ -1224,24 +1224,24 @@ namespace App.Billing
             add
             {
                 EventHandler eventHandler;
-                var eventHandler2 = searchRequested;
+                var latestHandler = searchRequested;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    var value2 = (EventHandler)Delegate.Combine(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref searchRequested, value2, eventHandler);
-                } while (eventHandler2 != eventHandler);
+                    eventHandler = latestHandler;
+                    var updatedHandler = (EventHandler)Delegate.Combine(eventHandler, value);
+                    latestHandler = Interlocked.CompareExchange(ref searchRequested, updatedHandler, eventHandler);
+                } while (latestHandler != eventHandler);
             }
             remove
             {
                 EventHandler eventHandler;
-                var eventHandler2 = searchRequested;
+                var latestHandler = searchRequested;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    var value2 = (EventHandler)Delegate.Remove(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref searchRequested, value2, eventHandler);
-                } while (eventHandler2 != eventHandler);
+                    eventHandler = latestHandler;
+                    var updatedHandler = (EventHandler)Delegate.Remove(eventHandler, value);
+                    latestHandler = Interlocked.CompareExchange(ref searchRequested, updatedHandler, eventHandler);
+                } while (latestHandler != eventHandler);
             }
         }
 

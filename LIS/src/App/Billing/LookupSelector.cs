@@ -338,9 +338,9 @@ namespace App.Billing
                 return;
             }
 
-            var list = SelectedEntities?.ToList();
+            var selectedEntities = SelectedEntities?.ToList();
 
-            if (list == null || !list.Any())
+            if (selectedEntities == null || !selectedEntities.Any())
             {
                 e.DisplayText = string.Empty;
                 return;
@@ -348,15 +348,15 @@ namespace App.Billing
 
             // A single record is shown through its ToString. Several records are shown through the
             // DisplayMember property, joined with ';'. Example: display values A and B give "A;B".
-            if (list.Count() == 1)
+            if (selectedEntities.Count() == 1)
             {
-                e.DisplayText = list.First().ToString();
+                e.DisplayText = selectedEntities.First().ToString();
             }
             else
             {
                 // SelectedEntities returns every row, not only the selected ones, so this joins
                 // all records of the source.
-                var text = string.Join(";", list.Select(r => GetMemberValue(r, searchLookUpEdit1.Properties.DisplayMember)));
+                var text = string.Join(";", selectedEntities.Select(r => GetMemberValue(r, searchLookUpEdit1.Properties.DisplayMember)));
                 e.DisplayText = text;
             }
         }
@@ -408,12 +408,12 @@ namespace App.Billing
                 }
                 else
                 {
-                    var params1 = selectedElementsIds;
+                    var selectedIds = selectedElementsIds;
                     // A toggle, not a plain add. The list keeps the order in which ids were
                     // selected, and SelectedEntities relies on that order to put the chosen
                     // records first.
-                    if (!params1.Remove(lisdto.Id))
-                        params1.Add(lisdto.Id);
+                    if (!selectedIds.Remove(lisdto.Id))
+                        selectedIds.Add(lisdto.Id);
                 }
 
 

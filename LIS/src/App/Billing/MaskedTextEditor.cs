@@ -92,15 +92,15 @@ namespace App.Billing
             set
             {
                 MaskType maskType = value;
-                MaskType maskType2 = maskType;
-                if (maskType2 != MaskType.None)
+                MaskType requestedMaskType = maskType;
+                if (requestedMaskType != MaskType.None)
                 {
                     // Only None, Numeric and RegEx change the editor; any other mask kind returns
                     // without touching it. None leaves the previous mask type in place, so
                     // switching back to None does not clear an existing mask.
-                    if (maskType2 != MaskType.Numeric)
+                    if (requestedMaskType != MaskType.Numeric)
                     {
-                        if (maskType2 == MaskType.RegEx)
+                        if (requestedMaskType == MaskType.RegEx)
                         {
                             textEdit.Properties.Mask.MaskType = MaskType.RegEx;
                         }
@@ -201,14 +201,14 @@ namespace App.Billing
         {
             // Enabled state is saved first so a disabled editor can be cleared and then restored
             // to disabled afterward.
-            bool flag = EditorEnabled;
-            bool flag2 = flag;
-            if (!flag2)
+            bool enabled = EditorEnabled;
+            bool wasEnabled = enabled;
+            if (!wasEnabled)
             {
                 EditorEnabled = true;
             }
             textEdit.Text = string.Empty;
-            if (!flag2)
+            if (!wasEnabled)
             {
                 EditorEnabled = false;
             }

@@ -75,16 +75,16 @@ namespace App.Billing
 							string finalComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(248654));
 							await Task.Run(() => resultServices.SetFinalResultComments(resultTest.OrderTestId, finalComments));
 							resultTest.HasFinalResultComment = !string.IsNullOrEmpty(finalComments);
-							List<OrganismMicrobiologyFinalResultDTO> list = interfaceDetails.GetSelectedOrganism().ToList();
-							List<AntibioticOrganismMicrobiologyFinalResultDTO> list2 = interfaceDetails.GetSelectedAntibiotics().ToList();
+							List<OrganismMicrobiologyFinalResultDTO> selectedOrganisms = interfaceDetails.GetSelectedOrganism().ToList();
+							List<AntibioticOrganismMicrobiologyFinalResultDTO> selectedAntibiotics = interfaceDetails.GetSelectedAntibiotics().ToList();
 							// Only the first selected organism is saved, and only the first selected
 							// antibiotic after it. With no organism selected, only the final result
 							// comment is saved.
-							if (!list.Any())
+							if (!selectedOrganisms.Any())
 							{
 								break;
 							}
-							OrganismMicrobiologyFinalResultDTO organismResult = list.FirstOrDefault();
+							OrganismMicrobiologyFinalResultDTO organismResult = selectedOrganisms.FirstOrDefault();
 							if (organismResult == null)
 							{
 								return;
@@ -92,11 +92,11 @@ namespace App.Billing
 							string organismComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(247609));
 							await Task.Run(() => resultServices.SetFinalResultOrganismComments(resultTest.OrderTestId, organismResult.Organism.Id, organismComments));
 							organismResult.HasComment = !string.IsNullOrEmpty(organismComments);
-							if (!list2.Any())
+							if (!selectedAntibiotics.Any())
 							{
 								break;
 							}
-							AntibioticOrganismMicrobiologyFinalResultDTO antibioticResult = list2.FirstOrDefault();
+							AntibioticOrganismMicrobiologyFinalResultDTO antibioticResult = selectedAntibiotics.FirstOrDefault();
 							if (antibioticResult == null)
 							{
 								return;

@@ -67,25 +67,25 @@ namespace App.Billing
                 var res = WinFormsHelpers.ShowDialogTracked(control, this);
                 if (res == DialogResult.OK)
                 {
-                    MicrobiologyResultSelection obj = control.GetSelection();
+                    MicrobiologyResultSelection microSelection = control.GetSelection();
 
                     // Sources, findings and organisms taken from the first selected result's
                     // dialog are merged into every selected result, keyed by Id; only the findings
                     // and organisms merges pass true for the last argument.
-                    MergeItems<SourceDTO>(sr => sr.Sources, obj.Sources, sr => sr.Id, false);
-                    MergeItems<FindingPreliminaryResultDetails>(sr => sr.Findings, obj.Findings, sr => sr.Finding.Id, true);
+                    MergeItems<SourceDTO>(sr => sr.Sources, microSelection.Sources, sr => sr.Id, false);
+                    MergeItems<FindingPreliminaryResultDetails>(sr => sr.Findings, microSelection.Findings, sr => sr.Finding.Id, true);
 
                     // Each merged finding and organism is then passed through the same handlers
                     // the detail grid uses, with empty event args, so culture quantities and
                     // organism comments are applied as if edited there.
-                    foreach (var finding in obj.Findings)
+                    foreach (var finding in microSelection.Findings)
                     {
                         ApplyPreliminaryCultureQuantity(finding, EventArgs.Empty);
                     }
 
-                    MergeItems<OrganismFinalResultDetails>(sr => sr.Organisms, obj.Organisms, sr => sr.Organism.Id, true);
+                    MergeItems<OrganismFinalResultDetails>(sr => sr.Organisms, microSelection.Organisms, sr => sr.Organism.Id, true);
 
-                    foreach (var organism in obj.Organisms)
+                    foreach (var organism in microSelection.Organisms)
                     {
                         ApplyOrganismComments(organism, EventArgs.Empty);
                     }
@@ -98,7 +98,7 @@ namespace App.Billing
                         // result, and the same goes for slow growth, which is overwritten rather
                         // than merged.
                         test.MicroFlag = flag.HasValue ? flag.Value.ValueToString(true) : string.Empty;
-                        test.SlowGrowth = obj.SlowGrowth;
+                        test.SlowGrowth = microSelection.SlowGrowth;
                         // The dialog comment is merged into each result's existing final comment
                         // rather than replacing it.
                         test.FinalResultComment = MergeNotes(test.FinalResultComment, comment);

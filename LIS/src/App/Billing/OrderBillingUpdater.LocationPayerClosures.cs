@@ -62,11 +62,11 @@ namespace App.Billing
                 if (billing.Billing.BillTypeId == this.BillTypeId)
                 {
                     int? payerId = billing.Billing.PayerId;
-                    int? nullable2 = this.PayerId;
+                    int? expectedPayerId = this.PayerId;
                     // Nullable equality spelled out: two payer ids match when both are null, or
                     // when both have a value and the values are equal. A null payer never matches
                     // a non-null one, even when the other value is 0.
-                    return payerId.GetValueOrDefault() == nullable2.GetValueOrDefault() & payerId.HasValue == nullable2.HasValue;
+                    return payerId.GetValueOrDefault() == expectedPayerId.GetValueOrDefault() & payerId.HasValue == expectedPayerId.HasValue;
                 }
                 return false;
             }
@@ -102,10 +102,10 @@ namespace App.Billing
                 if (billing.BillTypeId == this.BillTypeId)
                 {
                     int? payerId = billing.PayerId;
-                    int? nullable2 = this.PayerId;
+                    int? expectedPayerId = this.PayerId;
                     // Same null-aware comparison as MatchesPayer: both null counts as a match, and
                     // one null with one value does not.
-                    return payerId.GetValueOrDefault() == nullable2.GetValueOrDefault() & payerId.HasValue == nullable2.HasValue;
+                    return payerId.GetValueOrDefault() == expectedPayerId.GetValueOrDefault() & payerId.HasValue == expectedPayerId.HasValue;
                 }
                 return false;
             }
@@ -190,29 +190,29 @@ namespace App.Billing
             {
                 
                 var orderBillingUpdateDtoList = new List<OrderBillingUpdateDTO>();
-                // The loop runs to num inclusive, so it makes Count/1000 + 2 passes; with 2500 ids
-                // num is 3 and passes cover ids 0-999, 1000-1999, 2000-2499, then two empty
-                // chunks. Empty chunks still run the query but add nothing.
-                int num = this.OrderIds.Count<int>() / 1000 + 1;
+                // The loop runs to lastChunkIndex inclusive, so it makes Count/1000 + 2 passes; with 2500 ids
+                // lastChunkIndex is 3 and passes cover ids 0-999, 1000-1999, 2000-2499, then one empty
+                // chunk. Empty chunks still run the query but add nothing.
+                int lastChunkIndex = this.OrderIds.Count<int>() / 1000 + 1;
                 using (var service = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<BillingOrderService>())
                 {
-                    for (int index1 = 0; index1 <= num; ++index1)
+                    for (int chunkIndex = 0; chunkIndex <= lastChunkIndex; ++chunkIndex)
                     {
                         OrderBillingUpdater.IdChunk chunk = new OrderBillingUpdater.IdChunk();
                         // Each pass re-enumerates OrderIds from the start with Skip/Take, so a
                         // lazy source is evaluated once per pass and must yield the same ids in
                         // the same order every time.
-                        chunk.Ids = this.OrderIds.Skip<int>(index1 * 1000).Take<int>(1000).ToArray<int>();
-                        IQueryable<vwBillingOrders> source1 = service.GetBillingOrderSearch();
+                        chunk.Ids = this.OrderIds.Skip<int>(chunkIndex * 1000).Take<int>(1000).ToArray<int>();
+                        IQueryable<vwBillingOrders> orderQuery = service.GetBillingOrderSearch();
                         // The id list is kept to at most 1000 per query so the Contains filter,
                         // translated by Entity Framework into an IN list of parameters, stays
                         // within SQL Server's parameter limit.
-                        vwBillingOrders[] orders = source1.Where(x => chunk.Ids.Contains(x.Id)).ToArray();
+                        vwBillingOrders[] orders = orderQuery.Where(x => chunk.Ids.Contains(x.Id)).ToArray();
                         // The selector delegate is created once and cached in DelegateCache, so
                         // later passes and calls reuse it instead of allocating a new one.
-                        Func<vwBillingOrders, OrderBillingUpdateDTO> local1 = DelegateCache.OrderBillingUpdateSelector ?? (DelegateCache.OrderBillingUpdateSelector = new Func<vwBillingOrders, OrderBillingUpdateDTO>(DelegateCache.Instance.MapToOrderBillingUpdate));
-                        IEnumerable<OrderBillingUpdateDTO> source3 = orders.Select<vwBillingOrders, OrderBillingUpdateDTO>(local1);
-                        orderBillingUpdateDtoList.AddRange(source3);
+                        Func<vwBillingOrders, OrderBillingUpdateDTO> updateSelector = DelegateCache.OrderBillingUpdateSelector ?? (DelegateCache.OrderBillingUpdateSelector = new Func<vwBillingOrders, OrderBillingUpdateDTO>(DelegateCache.Instance.MapToOrderBillingUpdate));
+                        IEnumerable<OrderBillingUpdateDTO> chunkUpdates = orders.Select<vwBillingOrders, OrderBillingUpdateDTO>(updateSelector);
+                        orderBillingUpdateDtoList.AddRange(chunkUpdates);
                     }
                 }
                 return orderBillingUpdateDtoList;
@@ -236,87 +236,87 @@ namespace App.Billing
                 // the patient filter delegates used further down.
                 OrderBillingUpdater.PatientMatchContext matchContext = new OrderBillingUpdater.PatientMatchContext();
                 matchContext.Source = order;
-                OrderBillingUpdateDTO orderBillingUpdateDto1 = new OrderBillingUpdateDTO();
-                orderBillingUpdateDto1.Id = matchContext.Source.Id;
-                orderBillingUpdateDto1.Code = matchContext.Source.CodeValue;
+                OrderBillingUpdateDTO updateDto = new OrderBillingUpdateDTO();
+                updateDto.Id = matchContext.Source.Id;
+                updateDto.Code = matchContext.Source.CodeValue;
                 int billingInfoType = (int)matchContext.Source.BillingInfoType;
                 // Enum.GetName returns null for a value that has no named member; the
                 // null-conditional then leaves BillTo null instead of throwing.
-                orderBillingUpdateDto1.BillTo = Enum.GetName(typeof(MIVITIX.Core.Shared.Enums.BillingType), billingInfoType)?.ToUpperInvariant();
-                orderBillingUpdateDto1.Insurance = this.Mapper.Owner.GetOrderBillType(billings);
-                orderBillingUpdateDto1.Payer = this.Mapper.Owner.GetOrderPayerName(billings);
-                orderBillingUpdateDto1.PatientLastName = matchContext.Source.PatientLastName;
-                orderBillingUpdateDto1.PatientFirstName = matchContext.Source.PatientFirstName;
-                OrderBillingUpdateDTO orderBillingUpdateDto2 = orderBillingUpdateDto1;
+                updateDto.BillTo = Enum.GetName(typeof(MIVITIX.Core.Shared.Enums.BillingType), billingInfoType)?.ToUpperInvariant();
+                updateDto.Insurance = this.Mapper.Owner.GetOrderBillType(billings);
+                updateDto.Payer = this.Mapper.Owner.GetOrderPayerName(billings);
+                updateDto.PatientLastName = matchContext.Source.PatientLastName;
+                updateDto.PatientFirstName = matchContext.Source.PatientFirstName;
+                OrderBillingUpdateDTO birthDateDto = updateDto;
                 DateTime? nullable = matchContext.Source.BirthDate;
                 DateTime dateTime;
-                string str2;
+                string birthDate;
                 // A missing birth date becomes an empty string, never null, so the DTO field is
                 // always set.
                 if (!nullable.HasValue)
                 {
-                    str2 = string.Empty;
+                    birthDate = string.Empty;
                 }
                 else
                 {
                     nullable = matchContext.Source.BirthDate;
                     dateTime = nullable.Value;
-                    str2 = dateTime.ToShortDateString();
+                    birthDate = dateTime.ToShortDateString();
                 }
-                orderBillingUpdateDto2.BirthDate = str2;
-                orderBillingUpdateDto1.PatientClient = matchContext.Source.PatientClient;
-                orderBillingUpdateDto1.PatientRoom = matchContext.Source.PatientRoom;
-                orderBillingUpdateDto1.Physicians = this.Mapper.Owner.JoinPhysicianNames(matchContext.Source.Physicians);
-                OrderBillingUpdateDTO orderBillingUpdateDto3 = orderBillingUpdateDto1;
+                birthDateDto.BirthDate = birthDate;
+                updateDto.PatientClient = matchContext.Source.PatientClient;
+                updateDto.PatientRoom = matchContext.Source.PatientRoom;
+                updateDto.Physicians = this.Mapper.Owner.JoinPhysicianNames(matchContext.Source.Physicians);
+                OrderBillingUpdateDTO orderDateDto = updateDto;
                 dateTime = matchContext.Source.OrderDate;
                 // Order and collection dates share the same format string from ResourceStrings;
                 // birth date instead uses the current culture's short date pattern.
-                string str3 = dateTime.ToString(ResourceStrings.GetString2(13975));
-                orderBillingUpdateDto3.OrderDate = str3;
-                OrderBillingUpdateDTO orderBillingUpdateDto4 = orderBillingUpdateDto1;
+                string orderDate = dateTime.ToString(ResourceStrings.GetString2(13975));
+                orderDateDto.OrderDate = orderDate;
+                OrderBillingUpdateDTO collectionDateDto = updateDto;
                 nullable = matchContext.Source.CollectionDate;
-                string str4;
+                string collectionDate;
                 // A missing collection date is written as an empty string.
                 if (!nullable.HasValue)
                 {
-                    str4 = string.Empty;
+                    collectionDate = string.Empty;
                 }
                 else
                 {
                     nullable = matchContext.Source.CollectionDate;
                     dateTime = nullable.Value;
-                    str4 = dateTime.ToString(ResourceStrings.GetString2(13975));
+                    collectionDate = dateTime.ToString(ResourceStrings.GetString2(13975));
                 }
-                orderBillingUpdateDto4.CollectionDate = str4;
-                orderBillingUpdateDto1.Active = matchContext.Source.Active;
+                collectionDateDto.CollectionDate = collectionDate;
+                updateDto.Active = matchContext.Source.Active;
                 int status = (int)matchContext.Source.Status;
                 // Unlike BillTo and BillingStatus, there is no null-conditional here, so an
                 // OrderStatus value with no named member throws a NullReferenceException.
-                orderBillingUpdateDto1.Status = Enum.GetName(typeof(OrderStatus), status).ToUpperInvariant();
+                updateDto.Status = Enum.GetName(typeof(OrderStatus), status).ToUpperInvariant();
                 int billingStatus = (int)matchContext.Source.BillingStatus;
                 // An unnamed BillingStatus value gives a null BillingStatus rather than an
                 // exception.
-                orderBillingUpdateDto1.BillingStatus = Enum.GetName(typeof(BillingStatus), billingStatus)?.ToUpperInvariant();
-                orderBillingUpdateDto1.isRequisition = false;
-                OrderBillingUpdateDTO orderBillingUpdateDto5 = orderBillingUpdateDto1;
+                updateDto.BillingStatus = Enum.GetName(typeof(BillingStatus), billingStatus)?.ToUpperInvariant();
+                updateDto.isRequisition = false;
+                OrderBillingUpdateDTO testsDto = updateDto;
                 string separator = ResourceStrings.GetString2(6230);
                 IEnumerable<M2MOrderTest> tests = matchContext.Source.Tests;
                 Func<M2MOrderTest, string> testNameSelector = DelegateCache.OrderTestName ?? (DelegateCache.OrderTestName = new Func<M2MOrderTest, string>(DelegateCache.Instance.GetOrderTestDisplayName));
                 var testNames = tests.Select<M2MOrderTest, string>(testNameSelector);
-                orderBillingUpdateDto5.Tests = string.Join(separator, testNames);
+                testsDto.Tests = string.Join(separator, testNames);
                 // Primary, secondary and tertiary insurance are chosen from the same
                 // patient-filtered billings, told apart only by the position argument 1, 2 or 3
                 // passed to FindBillTypeName.
-                orderBillingUpdateDto1.PrimaryIns = this.Mapper.Owner.FindBillTypeName(Enumerable.Where<PatientBillingInformation>(PatientBillings, new Func<PatientBillingInformation, bool>(matchContext.IsSamePatient)), 1);
-                orderBillingUpdateDto1.SecundaryIns = this.Mapper.Owner.FindBillTypeName(Enumerable.Where<PatientBillingInformation>(PatientBillings, new Func<PatientBillingInformation, bool>(matchContext.IsSamePatientSecondary)), 2);
-                orderBillingUpdateDto1.tertiaryIns = this.Mapper.Owner.FindBillTypeName(Enumerable.Where<PatientBillingInformation>(PatientBillings, new Func<PatientBillingInformation, bool>(matchContext.IsSamePatientTertiary)), 3);
-                orderBillingUpdateDto1.PatientID = matchContext.Source.PatientId;
+                updateDto.PrimaryIns = this.Mapper.Owner.FindBillTypeName(Enumerable.Where<PatientBillingInformation>(PatientBillings, new Func<PatientBillingInformation, bool>(matchContext.IsSamePatient)), 1);
+                updateDto.SecundaryIns = this.Mapper.Owner.FindBillTypeName(Enumerable.Where<PatientBillingInformation>(PatientBillings, new Func<PatientBillingInformation, bool>(matchContext.IsSamePatientSecondary)), 2);
+                updateDto.tertiaryIns = this.Mapper.Owner.FindBillTypeName(Enumerable.Where<PatientBillingInformation>(PatientBillings, new Func<PatientBillingInformation, bool>(matchContext.IsSamePatientTertiary)), 3);
+                updateDto.PatientID = matchContext.Source.PatientId;
                 // PatientBillings holds entries for every patient in the batch; only entries whose
                 // PatientId equals this order's patient feed the summary.
-                orderBillingUpdateDto1.PatientBillingInfo = this.Mapper.Owner.BuildBillingSummary(Enumerable.Where<PatientBillingInformation>(
+                updateDto.PatientBillingInfo = this.Mapper.Owner.BuildBillingSummary(Enumerable.Where<PatientBillingInformation>(
                     PatientBillings,
                     new Func<PatientBillingInformation, bool>(matchContext.IsSamePatientBilling)));
-                return orderBillingUpdateDto1;
+                return updateDto;
             }
         }
 
@@ -376,24 +376,24 @@ namespace App.Billing
                 orderBillingUpdateDto.Payer = this.Owner.GetOrderPayerName(null);
                 orderBillingUpdateDto.PatientLastName = order.PatientLastName;
                 orderBillingUpdateDto.PatientFirstName = order.PatientFirstName;
-                OrderBillingUpdateDTO orderBillingUpdateDto1 = orderBillingUpdateDto;
+                OrderBillingUpdateDTO birthDateDto = orderBillingUpdateDto;
                 // Reads through the Patient navigation property, so Patient must be loaded for
                 // this line to work.
                 DateTime? nullable = order.Patient.BirthDate;
                 DateTime dateTime;
-                string str;
+                string birthDate;
                 if (!nullable.HasValue)
                 {
-                    str = string.Empty;
+                    birthDate = string.Empty;
                 }
                 else
                 {
                     nullable = order.Patient.BirthDate;
                     dateTime = nullable.Value;
-                    str = dateTime.ToShortDateString();
+                    birthDate = dateTime.ToShortDateString();
                 }
-                orderBillingUpdateDto1.BirthDate = str;
-                OrderBillingUpdateDTO orderBillingUpdateDto2 = orderBillingUpdateDto;
+                birthDateDto.BirthDate = birthDate;
+                OrderBillingUpdateDTO patientClientDto = orderBillingUpdateDto;
                 string name;
                 // A missing client or room becomes an empty string, so these fields are never null
                 // here.
@@ -405,39 +405,39 @@ namespace App.Billing
                 {
                     name = order.PatientClient.Name;
                 }
-                orderBillingUpdateDto2.PatientClient = name;
-                OrderBillingUpdateDTO orderBillingUpdateDto3 = orderBillingUpdateDto;
-                string str1;
+                patientClientDto.PatientClient = name;
+                OrderBillingUpdateDTO patientRoomDto = orderBillingUpdateDto;
+                string roomCode;
                 // Both the room and its Unit must be present; if either one is missing, the room
                 // field is left empty.
                 if (order.PatientRoom != null && order.PatientRoom.Unit != null)
                 {
-                    str1 = order.PatientRoom.Unit.Code;
+                    roomCode = order.PatientRoom.Unit.Code;
                 }
                 else
                 {
-                    str1 = "";
+                    roomCode = "";
                 }
-                orderBillingUpdateDto3.PatientRoom = str1;
+                patientRoomDto.PatientRoom = roomCode;
                 orderBillingUpdateDto.Tests = order.RootTestsDisplay();
                 orderBillingUpdateDto.Physicians = this.Owner.JoinPhysicianNames(order.Physicians);
                 dateTime = order.OrderDate;
-                string str2 = dateTime.ToString(ResourceStrings.GetString2(13975));
-                orderBillingUpdateDto.OrderDate = str2;
-                OrderBillingUpdateDTO orderBillingUpdateDto4 = orderBillingUpdateDto;
+                string orderDate = dateTime.ToString(ResourceStrings.GetString2(13975));
+                orderBillingUpdateDto.OrderDate = orderDate;
+                OrderBillingUpdateDTO collectionDateDto = orderBillingUpdateDto;
                 nullable = order.CollectionDate;
-                string str3;
+                string collectionDate;
                 if (!nullable.HasValue)
                 {
-                    str3 = string.Empty;
+                    collectionDate = string.Empty;
                 }
                 else
                 {
                     nullable = order.CollectionDate;
                     dateTime = nullable.Value;
-                    str3 = dateTime.ToString(ResourceStrings.GetString2(13975));
+                    collectionDate = dateTime.ToString(ResourceStrings.GetString2(13975));
                 }
-                orderBillingUpdateDto4.CollectionDate = str3;
+                collectionDateDto.CollectionDate = collectionDate;
                 orderBillingUpdateDto.Active = order.Active;
                 orderBillingUpdateDto.isRequisition = false;
                 int status = (int)order.Status;

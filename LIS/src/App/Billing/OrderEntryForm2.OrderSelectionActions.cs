@@ -34,12 +34,12 @@ namespace App.Billing
         }
 
         private void ShowOrderIdSelectionDialog(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            List<OrderViewDTO> source = new List<OrderViewDTO>(GetSelectedOrders());if (!source.Any()) {
+            List<OrderViewDTO> selectedOrders = new List<OrderViewDTO>(GetSelectedOrders());if (!selectedOrders.Any()) {
                 return;
             }
 
             SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            using (OrderAuditForm c = new OrderAuditForm(source.Select((OrderViewDTO od) => od.Id).ToList())) {
+            using (OrderAuditForm c = new OrderAuditForm(selectedOrders.Select((OrderViewDTO od) => od.Id).ToList())) {
                 SplashHelper.CloseSplash(true);
                 DialogResult id = WinFormsHelpers.ShowDialogTracked(c, ParentForm.Owner);
             }
@@ -58,15 +58,15 @@ namespace App.Billing
         private void OpenOrderDocuments(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
             // This sequence is not materialized and is read twice, once for order ids and once for
             // patient ids.
-            IEnumerable<OrderViewDTO> source = GetSelectedOrders();
-            List<int> source2 = source.Select((OrderViewDTO od) => od.Id).ToList();
-            List<int> patientIds = source.Select((OrderViewDTO od) => od.PatientId).ToList();
-            if (!source2.Any()) {
+            IEnumerable<OrderViewDTO> selectedOrders = GetSelectedOrders();
+            List<int> selectedIds = selectedOrders.Select((OrderViewDTO od) => od.Id).ToList();
+            List<int> patientIds = selectedOrders.Select((OrderViewDTO od) => od.PatientId).ToList();
+            if (!selectedIds.Any()) {
                 return;
             }
 
             // Patient ids are passed in the same order as the order ids, one per selected order.
-            ExpressDocumentHelper.SelectOrdersDocuments(source2, ParentForm.Owner, patientIds);
+            ExpressDocumentHelper.SelectOrdersDocuments(selectedIds, ParentForm.Owner, patientIds);
         }
 
         private void OnOpenDocumentsClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -93,14 +93,14 @@ namespace App.Billing
         }
 
         private void ShowOrderDocumentEditor(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            IEnumerable<OrderViewDTO> source = GetSelectedOrders();
-            List<int> list = source.Select((OrderViewDTO od) => od.Id).ToList();
-            if (!list.Any()) {
+            IEnumerable<OrderViewDTO> selectedOrders = GetSelectedOrders();
+            List<int> selectedIds = selectedOrders.Select((OrderViewDTO od) => od.Id).ToList();
+            if (!selectedIds.Any()) {
                 return;
             }
 
             SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            using (CollectedByDialog c = new CollectedByDialog(list.ToArray(), false)) {
+            using (CollectedByDialog c = new CollectedByDialog(selectedIds.ToArray(), false)) {
                 SplashHelper.CloseSplash(true);
                 DialogResult id = WinFormsHelpers.ShowDialogTracked(c, ParentForm.Owner);
                 // The grid is reloaded only when the dialog reports that collection details
@@ -146,17 +146,17 @@ namespace App.Billing
         /// checked.
         /// </summary>
         private IEnumerable<BillingType> GetSelectedBillingTypes(CheckEdit checkEdit) {
-            List<BillingType> list = new List<BillingType>();
+            List<BillingType> billingTypes = new List<BillingType>();
             if (billingNoneCheck.Checked) {
-                list.Add(BillingType.Emitted);
+                billingTypes.Add(BillingType.Emitted);
             }
             if (billingPrepaidCheck.Checked) {
-                list.Add(BillingType.NoEmitted);
+                billingTypes.Add(BillingType.NoEmitted);
             }
             if (billingCreditCheck.Checked) {
-                list.Add(BillingType.Canceled);
+                billingTypes.Add(BillingType.Canceled);
             }
-            return list;
+            return billingTypes;
         }
 
         private System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> BuildTestIdFilter() {
@@ -198,15 +198,15 @@ namespace App.Billing
         }
 
         private System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> BuildCodeRangeFilter() {
-            string text = codeFromBox.Text.Trim();
-            string text2 = codeToBox.Text.Trim();
+            string codeFrom = codeFromBox.Text.Trim();
+            string codeTo = codeToBox.Text.Trim();
             // A range is applied as soon as either bound has text. Both bounds are trimmed first.
-            if (string.IsNullOrEmpty(text2) && string.IsNullOrEmpty(text)) {
+            if (string.IsNullOrEmpty(codeTo) && string.IsNullOrEmpty(codeFrom)) {
                 return null;
             }
 
             // The bounds are passed as (to, from), and either one may be empty.
-            return orderService.GetOrdersCodeRangeToFilter(text2, text);
+            return orderService.GetOrdersCodeRangeToFilter(codeTo, codeFrom);
         }
 
         private System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> BuildVWOrderFilter() {
@@ -219,9 +219,9 @@ namespace App.Billing
 
         private System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> BuildTestTypeFilter() {
             System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> result = null;
-            List<TestType> list = channelCombo.Properties.Items.GetCheckedValues().ConvertAll((object value) => (TestType)value);
-            if (list.Any()) {
-                result = orderService.GetOrdersTestTypeToFilter(list);
+            List<TestType> checkedTestTypes = channelCombo.Properties.Items.GetCheckedValues().ConvertAll((object value) => (TestType)value);
+            if (checkedTestTypes.Any()) {
+                result = orderService.GetOrdersTestTypeToFilter(checkedTestTypes);
             }
             return result;
         }

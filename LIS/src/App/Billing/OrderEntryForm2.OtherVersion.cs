@@ -10,9 +10,9 @@ namespace App.Billing
             if (orderIds.Any()) {
                 List<int> workListGroupIds = await OMService.GetWorkListGroupIdByOrderIdsAsync(orderIds);
                 if (workListGroupIds != null && workListGroupIds.Any()) {
-                    int num = SelectWorkListGroup(workListGroupIds);
-                    if (num > 0) {
-                        WorkListActions.RunBatchActionA(num, orderIds);
+                    int workListGroupId = SelectWorkListGroup(workListGroupIds);
+                    if (workListGroupId > 0) {
+                        WorkListActions.RunBatchActionA(workListGroupId, orderIds);
                     }
                 }
             }

@@ -47,7 +47,7 @@ namespace App.Billing
             if (string.IsNullOrEmpty(basePath.SelectedPath))
                 return;
 
-            IEnumerable<Order> list;
+            IEnumerable<Order> loadedOrders;
             // The orders are fully materialised with ToList inside the unit of work, because the
             // navigation properties the report exporters read must be loaded before the context is
             // disposed.
@@ -56,7 +56,7 @@ namespace App.Billing
                 // Ids that match no order are simply absent from the list, so the number of
                 // reports can be smaller than the number of ids passed in. The 1000 is passed
                 // through unchanged to GetById.
-                list = uow.GetRepository<Order>()
+                loadedOrders = uow.GetRepository<Order>()
                     .GetById(orders, false, 1000)
                     .Include(o => o.Patient)
                     .Include(o => o.PatientCountry)
@@ -74,7 +74,7 @@ namespace App.Billing
             }
 
             var handlers = new List<OrderReportExporter>();
-            foreach (var item in list)
+            foreach (var item in loadedOrders)
             {
                 // Each order gets its own exporter holding a single-element array, which produces
                 // one report per order rather than a combined report.
@@ -82,7 +82,7 @@ namespace App.Billing
             }
 
             SplashHelper.ShowSplashForm(ParentForm, true, true, global::LIS.Properties.Resources.ExportProcessing, null, false, false, ParentFormState.Unlocked);
-            SplashHelper.SetProgressRange(1, list.Count());
+            SplashHelper.SetProgressRange(1, loadedOrders.Count());
             foreach (OrderReportExporter handler in handlers)
             {
                 // The splash is reset once per order, so the progress range set above runs from 1

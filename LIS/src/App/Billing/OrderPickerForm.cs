@@ -165,10 +165,10 @@ namespace App.Billing
                 // being reached only with one row selected; singleSelected governs the related
                 // columns.
                 var transactionIds = transactionService.GetTransactionsByOrder(this.orderPickerBindings.GetRowIds().Single<int>());
-                bool flag = true;
+                bool initialize = true;
                 // The filter keeps only transactions whose Id appears in the list fetched for this
                 // order.
-                using (BillingTransactionsForm transactionsForm = new BillingTransactionsForm(flag, x => transactionIds.Contains(x.Id), false, false, BillingTransactionsForm.FormKinds.Off, false, null))
+                using (BillingTransactionsForm transactionsForm = new BillingTransactionsForm(initialize, x => transactionIds.Contains(x.Id), false, false, BillingTransactionsForm.FormKinds.Off, false, null))
                 {
                     transactionsForm.SetDefaultMode();
                     // The splash is closed before the modal dialog opens, because

@@ -55,8 +55,8 @@ namespace App.Billing
 			// The task is stored, not awaited, so the code below runs while initialization is
 			// still going on.
 			this.loadTask = this.InitializeTestsAsync();
-			bool flag = !this.isDirty;
-			if (flag)
+			bool isClean = !this.isDirty;
+			if (isClean)
 			{
 				this.StartLoadingOrders();
 				this.StartLoadingTests();
@@ -67,21 +67,21 @@ namespace App.Billing
 			{
 				MessageDialogs.ShowMessage(this.BuildInactiveTestAlertMessage(), ReviewStage.Approved, MessageBoxButtons.OK, ResourceStrings.GetString2(259986), this, Array.Empty<object>());
 			}
-			bool flag2 = this.orderPanel.Focus();
+			bool focused = this.orderPanel.Focus();
 		}
 
 		private string BuildInactiveTestAlertMessage()
 		{
-			string str = LIS.Properties.Resources.RequisitionInactiveTestAlert + ResourceStrings.GetString2(145930);
-			IEnumerable<string> source = this.orderModel.GetTests().Where(DelegateCache.Instance.IsTreeTestInactive).Select(DelegateCache.Instance.FormatTreeTestLabel);
-			Func<string, string, string> func = DelegateCache.CombineStrings;
-			if (func == null)
+			string alertPrefix = LIS.Properties.Resources.RequisitionInactiveTestAlert + ResourceStrings.GetString2(145930);
+			IEnumerable<string> inactiveTestLabels = this.orderModel.GetTests().Where(DelegateCache.Instance.IsTreeTestInactive).Select(DelegateCache.Instance.FormatTreeTestLabel);
+			Func<string, string, string> combineLabels = DelegateCache.CombineStrings;
+			if (combineLabels == null)
 			{
-				func = (DelegateCache.CombineStrings = new Func<string, string, string>(DelegateCache.Instance.JoinWithSeparator));
+				combineLabels = (DelegateCache.CombineStrings = new Func<string, string, string>(DelegateCache.Instance.JoinWithSeparator));
 			}
 			// Aggregate without a seed throws on an empty sequence, so this needs at least one
 			// inactive test.
-			return str + source.Aggregate(func);
+			return alertPrefix + inactiveTestLabels.Aggregate(combineLabels);
 		}
 
 		protected override void OnKeyDown(KeyEventArgs e)
@@ -89,22 +89,22 @@ namespace App.Billing
 			// Keys is a flags enum, so the HasFlag tests below test bits, not an exact chord: any key
 			// whose code contains these bits also matches. The chain order decides which shortcut
 			// wins when several bit sets match.
-			bool flag = e.KeyCode == Keys.Enter && e.Control;
-			if (flag)
+			bool shortcutPressed = e.KeyCode == Keys.Enter && e.Control;
+			if (shortcutPressed)
 			{
 				e.SuppressKeyPress = true;
 				// With unsaved changes and the alternate button enabled, the shortcut goes through
 				// the alternate button's handler; otherwise it acts as the add-order button, but only
 				// when nothing is dirty.
-				bool flag2 = this.alternateButton.Enabled && this.isDirty;
-				if (flag2)
+				bool useButton = this.alternateButton.Enabled && this.isDirty;
+				if (useButton)
 				{
 					this.SaveSubmitAndRefresh();
 				}
 				else
 				{
-					flag2 = (this.addOrderButton.Enabled && !this.isDirty);
-					if (flag2)
+					useButton = (this.addOrderButton.Enabled && !this.isDirty);
+					if (useButton)
 					{
 						this.SaveSubmitAndConfirm();
 					}
@@ -112,8 +112,8 @@ namespace App.Billing
 			}
 			else
 			{
-				flag = e.KeyData.HasFlag(Keys.T | Keys.Control);
-				if (flag)
+				shortcutPressed = e.KeyData.HasFlag(Keys.T | Keys.Control);
+				if (shortcutPressed)
 				{
 					e.SuppressKeyPress = true;
 					// Both dates get their own DateTime.Now call, so they can differ by a few
@@ -123,14 +123,14 @@ namespace App.Billing
 				}
 				else
 				{
-					flag = e.KeyData.HasFlag(Keys.RButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Control);
-					if (flag)
+					shortcutPressed = e.KeyData.HasFlag(Keys.RButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Control);
+					if (shortcutPressed)
 					{
 						e.SuppressKeyPress = true;
 						// The reset shortcut does nothing while there are unsaved changes, so work
 						// is not discarded without the closing confirmation.
-						bool flag3 = !this.isDirty;
-						if (flag3)
+						bool isClean = !this.isDirty;
+						if (isClean)
 						{
 							this.ResetForm();
 						}
@@ -141,25 +141,25 @@ namespace App.Billing
 
 		private void ConfirmFormClosing(object sender, FormClosingEventArgs e)
 		{
-			bool flag = false;
+			bool cancelClose = false;
 			// A form closed with DialogResult.OK skips both prompts. Unsaved changes take
 			// priority; header info alone gives the second, differently styled prompt.
-			bool flag2 = this.isDirty && base.DialogResult != DialogResult.OK;
-			if (flag2)
+			bool promptUnsaved = this.isDirty && base.DialogResult != DialogResult.OK;
+			if (promptUnsaved)
 			{
 				// Closing is cancelled unless the user answers Yes.
-				flag = !(NotificationDialogs.ShowNotification(ItemStyle.Movable, DialogResult.Yes, this, Array.Empty<object>()) == DialogResult.Yes);
+				cancelClose = !(NotificationDialogs.ShowNotification(ItemStyle.Movable, DialogResult.Yes, this, Array.Empty<object>()) == DialogResult.Yes);
 			}
 			else
 			{
-				bool flag4 = this.requisitionHeader.HasInfo() && base.DialogResult != DialogResult.OK;
-				if (flag4)
+				bool promptHeaderInfo = this.requisitionHeader.HasInfo() && base.DialogResult != DialogResult.OK;
+				if (promptHeaderInfo)
 				{
-					flag = !(NotificationDialogs.ShowNotification(ItemStyle.Enabled, DialogResult.Yes, this, Array.Empty<object>()) == DialogResult.Yes);
+					cancelClose = !(NotificationDialogs.ShowNotification(ItemStyle.Enabled, DialogResult.Yes, this, Array.Empty<object>()) == DialogResult.Yes);
 				}
 			}
-			bool flag5 = !flag;
-			if (!flag5)
+			bool allowClose = !cancelClose;
+			if (!allowClose)
 			{
 				e.Cancel = true;
 			}
@@ -169,9 +169,9 @@ namespace App.Billing
 		{
 			AutoSelectionMatcher matcher = new AutoSelectionMatcher();
 			matcher.selectedIds = testIds;
-			List<TreeTestInfo> value = this.orderModel.GetTests().Where(matcher.HasAutomaticSelection).ToList<TreeTestInfo>();
-			this.orderModel.RemoveTests(value);
-			this.ShowSelectedTest(value);
+			List<TreeTestInfo> autoSelectedTests = this.orderModel.GetTests().Where(matcher.HasAutomaticSelection).ToList<TreeTestInfo>();
+			this.orderModel.RemoveTests(autoSelectedTests);
+			this.ShowSelectedTest(autoSelectedTests);
 		}
 
 		private void RefreshTestTreeWithSelection(IEnumerable<int> testIds, int selectedTestId)
@@ -179,26 +179,26 @@ namespace App.Billing
 			OrderTestConverter converter = new OrderTestConverter();
 			converter.selectedIds = testIds;
 			converter.confirmatoryMedicationOwnerId = selectedTestId;
-			List<TreeTestInfo> value = this.requisitionTests.Where(converter.IsSelected).Select(converter.ToTreeTestInfo).ToList<TreeTestInfo>();
-			this.orderModel.AddMissingTests(value);
-			this.UpdateTreeView(value);
+			List<TreeTestInfo> selectedTests = this.requisitionTests.Where(converter.IsSelected).Select(converter.ToTreeTestInfo).ToList<TreeTestInfo>();
+			this.orderModel.AddMissingTests(selectedTests);
+			this.UpdateTreeView(selectedTests);
 		}
 
 		private void AutoSelectPhysician(ExpressOrderRequisitionHeader sender, int physicianId)
 		{
 			// A zero id means no physician, and a dirty form keeps the user's own choice.
-			bool flag = physicianId == 0 || this.isDirty;
-			if (!flag)
+			bool skipSelection = physicianId == 0 || this.isDirty;
+			if (!skipSelection)
 			{
 				// A missing general setting counts as autocomplete on.
-				bool valueOrDefault = SettingsStore.LoadSetting<GeneralSetting>()?.AutocompleteOrderingPhysicianNewOrder ?? true;
-				bool flag2 = !valueOrDefault;
-				if (!flag2)
+				bool autocompletePhysician = SettingsStore.LoadSetting<GeneralSetting>()?.AutocompleteOrderingPhysicianNewOrder ?? true;
+				bool skipPhysician = !autocompletePhysician;
+				if (!skipPhysician)
 				{
 					// Skipping an already selected physician keeps ApplyPhysicianChanges from
 					// firing twice for the same id.
-					flag2 = this.physicianSelection.SelectedRowHandles.Contains(physicianId);
-					if (!flag2)
+					skipPhysician = this.physicianSelection.SelectedRowHandles.Contains(physicianId);
+					if (!skipPhysician)
 					{
 						this.physicianSelection.SelectedHandles = new int[]
 						{
@@ -224,13 +224,13 @@ namespace App.Billing
 		{
 			// The history tab is created on first use and reused after that; a loaded tab is only
 			// filtered to the current patient.
-			bool flag = this.patientHistoryTab == null;
-			if (flag)
+			bool noHistoryTab = this.patientHistoryTab == null;
+			if (noHistoryTab)
 			{
 				this.patientHistoryTab = TabPanelFactory.AddPatientHistoryTab(this.tabControl, this.patientHistoryTabPage, this.patientHistoryTab);
 			}
-			bool flag2 = !this.patientHistoryTab.HasLoadedHistory();
-			if (flag2)
+			bool historyNotLoaded = !this.patientHistoryTab.HasLoadedHistory();
+			if (historyNotLoaded)
 			{
 				this.patientHistoryTab.LoadPatientHistory(this.patientId);
 			}
@@ -243,14 +243,14 @@ namespace App.Billing
 		private void UpdateBillingStatus(object sender, EventArgs e)
 		{
 			List<ChargeViewModel> charges = this.invoicePreview.BuildPreviewInfo().Charges;
-			Func<ChargeViewModel, bool> func = DelegateCache.IsChargeIncluded;
-			if (func == null)
+			Func<ChargeViewModel, bool> isChargeIncluded = DelegateCache.IsChargeIncluded;
+			if (isChargeIncluded == null)
 			{
-				func = (DelegateCache.IsChargeIncluded = new Func<ChargeViewModel, bool>(DelegateCache.Instance.HasFixedChargeStatus));
+				isChargeIncluded = (DelegateCache.IsChargeIncluded = new Func<ChargeViewModel, bool>(DelegateCache.Instance.HasFixedChargeStatus));
 			}
 			// All() is true on an empty list, so an order with no charges meets both conditions
 			// and the first branch wins.
-			bool billingNotRequired = charges.All(func);
+			bool billingNotRequired = charges.All(isChargeIncluded);
 			bool allBillable = this.invoicePreview.BuildPreviewInfo().Charges.All(DelegateCache.IsChargeBillable ?? (DelegateCache.IsChargeBillable = new Func<ChargeViewModel, bool>(DelegateCache.Instance.IsChargePayable)));
 			// If neither condition holds, the header keeps its previous billing status.
 			if (billingNotRequired)

@@ -67,24 +67,24 @@ namespace App.Billing
                     {
                       MicrobiologyClosure microbiologyMatcher = new MicrobiologyClosure();
                       microbiologyMatcher.Microbiology = microbiologyResult;
-                      List<CallOrderResultDTO> list = this.callOrderResults.Where<CallOrderResultDTO>(new Func<CallOrderResultDTO, bool>(microbiologyMatcher.MatchesCallResult)).ToList<CallOrderResultDTO>();
-                      microbiologyMatcher.Microbiology.CallRules = list;
+                      List<CallOrderResultDTO> matchingCalls = this.callOrderResults.Where<CallOrderResultDTO>(new Func<CallOrderResultDTO, bool>(microbiologyMatcher.MatchesCallResult)).ToList<CallOrderResultDTO>();
+                      microbiologyMatcher.Microbiology.CallRules = matchingCalls;
                       // Rules are grouped by key, so several call rows sharing a rule add its name
                       // only once. The names are joined with a resource separator.
-                      microbiologyMatcher.Microbiology.CallRuleNameFormatted = string.Join(ResourceStrings.GetString2(6230), list.GroupBy<CallOrderResultDTO, CallRoute<int, string>>(new Func<CallOrderResultDTO, CallRoute<int, string>>(DelegateCache.Instance.CreateCallRuleKey)).Select<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(new Func<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(DelegateCache.Instance.GetCallRuleName)));
+                      microbiologyMatcher.Microbiology.CallRuleNameFormatted = string.Join(ResourceStrings.GetString2(6230), matchingCalls.GroupBy<CallOrderResultDTO, CallRoute<int, string>>(new Func<CallOrderResultDTO, CallRoute<int, string>>(DelegateCache.Instance.CreateCallRuleKey)).Select<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(new Func<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(DelegateCache.Instance.GetCallRuleName)));
                     }
                     orderMatcher.Order.Results = orderResultDtoList.Where<OrderResultDTO>(new Func<OrderResultDTO, bool>(orderMatcher.MatchesResult)).ToList<OrderResultDTO>();
                     // ToList takes a snapshot of the filter before the loop sets CallRules on the
                     // same result objects.
-                    foreach (OrderResultDTO orderResultDto1 in orderMatcher.Order.Results.Where<OrderResultDTO>(new Func<OrderResultDTO, bool>(this.ContainsCallResult)).ToList<OrderResultDTO>())
+                    foreach (OrderResultDTO calledResult in orderMatcher.Order.Results.Where<OrderResultDTO>(new Func<OrderResultDTO, bool>(this.ContainsCallResult)).ToList<OrderResultDTO>())
                     {
                       CallResultMatcher resultMatcher = new CallResultMatcher();
-                      resultMatcher.Result = orderResultDto1;
-                      List<CallOrderResultDTO> list = this.callOrderResults.Where<CallOrderResultDTO>(new Func<CallOrderResultDTO, bool>(resultMatcher.MatchesCall)).ToList<CallOrderResultDTO>();
-                      resultMatcher.Result.CallRules = list;
+                      resultMatcher.Result = calledResult;
+                      List<CallOrderResultDTO> matchingCalls = this.callOrderResults.Where<CallOrderResultDTO>(new Func<CallOrderResultDTO, bool>(resultMatcher.MatchesCall)).ToList<CallOrderResultDTO>();
+                      resultMatcher.Result.CallRules = matchingCalls;
                       // This uses a different key and name selector from the microbiology branch,
                       // so standard results are grouped by call group, not by rule.
-                      resultMatcher.Result.CallRuleNameFormatted = string.Join(ResourceStrings.GetString2(6230), list.GroupBy<CallOrderResultDTO, CallRoute<int, string>>(new Func<CallOrderResultDTO, CallRoute<int, string>>(DelegateCache.Instance.CreateCallRuleGroupKey)).Select<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(new Func<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(DelegateCache.Instance.GetCallGroupName)));
+                      resultMatcher.Result.CallRuleNameFormatted = string.Join(ResourceStrings.GetString2(6230), matchingCalls.GroupBy<CallOrderResultDTO, CallRoute<int, string>>(new Func<CallOrderResultDTO, CallRoute<int, string>>(DelegateCache.Instance.CreateCallRuleGroupKey)).Select<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(new Func<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(DelegateCache.Instance.GetCallGroupName)));
                     }
                 }
                 return ordersModel;
@@ -198,24 +198,24 @@ namespace App.Billing
                 // callOrderResults is replaced only when the dialog returns OK. Cancelling leaves
                 // both the rules and the selection as they were.
                 this.callOrderResults = callEditForm.CallOrderResults;
-                int[] array = this.callOrderResults.Select<CallOrderResultDTO, int>(new Func<CallOrderResultDTO, int>(DelegateCache.Instance.GetCallOrderId)).Distinct<int>().ToArray<int>();
+                int[] callOrderIds = this.callOrderResults.Select<CallOrderResultDTO, int>(new Func<CallOrderResultDTO, int>(DelegateCache.Instance.GetCallOrderId)).Distinct<int>().ToArray<int>();
                 // Order ids that the call list adds and that are not yet selected, worked out
                 // before selectedOrderIds changes below.
-                List<int> list = array.Except<int>(selectedOrderIds).ToList<int>();
+                List<int> newOrderIds = callOrderIds.Except<int>(selectedOrderIds).ToList<int>();
                 // Selected ids that the new call list no longer contains. They are removed even
                 // when the call list comes back empty, so an empty list clears the selection.
-                removedOrdersFilter.Ids = this.selectedOrderIds.Except<int>(array).ToList<int>();
+                removedOrdersFilter.Ids = this.selectedOrderIds.Except<int>(callOrderIds).ToList<int>();
                 this.selectedOrderIds.RemoveWhere(new Predicate<int>(removedOrdersFilter.ContainsId));
                 // An empty call list ends here, after the removal above and a grid refresh.
-                if (!array.Any<int>())
+                if (!callOrderIds.Any<int>())
                 {
                     this.RefreshGridView();
                     return;
                 }
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Unlocked);
-                foreach (int num in list)
+                foreach (int orderId in newOrderIds)
                 {
-                    this.selectedOrderIds.Add(num);
+                    this.selectedOrderIds.Add(orderId);
                 }
                 this.RefreshGridView();
                 SplashHelper.CloseSplash(true);

@@ -348,18 +348,18 @@ namespace App.Billing
                 // Ids are split into chunks of at most 1000 so each query's Contains filter stays
                 // bounded; 2500 ids give three queries of 1000, 1000 and 500 ids. An empty id list
                 // gives no chunks, no queries and an empty result list.
-                IEnumerable<IEnumerable<int>> collection = this.OrderIds.Split(1000);
-                System.Func<IEnumerable<int>, IEnumerable<OrderDTO>> func = this.batchLoader;
-                if (func == null)
+                IEnumerable<IEnumerable<int>> idChunks = this.OrderIds.Split(1000);
+                System.Func<IEnumerable<int>, IEnumerable<OrderDTO>> loadChunk = this.batchLoader;
+                if (loadChunk == null)
                 {
                     // The loader delegate is built once per state object and kept in batchLoader,
                     // so later calls reuse the same delegate.
-                    func = this.batchLoader = new System.Func<IEnumerable<int>, IEnumerable<OrderDTO>>(this.LoadOrdersForIds);
+                    loadChunk = this.batchLoader = new System.Func<IEnumerable<int>, IEnumerable<OrderDTO>>(this.LoadOrdersForIds);
                 }
 
                 // ToList runs every chunk's query right away, while this state is still current,
                 // and joins the results in chunk order.
-                return collection.SelectMany(func).ToList<OrderDTO>();
+                return idChunks.SelectMany(loadChunk).ToList<OrderDTO>();
             }
 
             internal IEnumerable<OrderDTO> LoadOrdersForIds(IEnumerable<int> ids)
@@ -380,7 +380,7 @@ namespace App.Billing
             /// </summary>
             internal void SyncOrdersIntoGrid()
             {
-                DevExpress.XtraGrid.Views.Grid.GridView g = this.Owner.mainGridLoader.GetGridView();
+                DevExpress.XtraGrid.Views.Grid.GridView gridView = this.Owner.mainGridLoader.GetGridView();
                 using (System.Collections.Generic.List<OrderDTO>.Enumerator enumerator = this.Orders.GetEnumerator())
                 {
                     while (enumerator.MoveNext())
@@ -409,11 +409,11 @@ namespace App.Billing
                             orderDTO.Tests = matcher.Order.Tests;
                             // The position in the owner's orders list is turned into a grid row
                             // handle, and the row is redrawn only when that handle is valid.
-                            int num = this.Owner.orders.IndexOf(orderDTO);
-                            int handle = g.GetRowHandle(num);
-                            if (g.IsValidRowHandle(handle))
+                            int orderIndex = this.Owner.orders.IndexOf(orderDTO);
+                            int handle = gridView.GetRowHandle(orderIndex);
+                            if (gridView.IsValidRowHandle(handle))
                             {
-                                g.RefreshRow(handle);
+                                gridView.RefreshRow(handle);
                             }
                         }
                     }

@@ -6,21 +6,21 @@ namespace App.Billing
     {
         private async void LinkSelectedOrderCases()
         {
-            int[] array = orderGrid.GetRowIds().ToArray<int>();
+            int[] orderIds = orderGrid.GetRowIds().ToArray<int>();
             // With no picked orders there is nothing to link, so the helper is never called.
-            if (array.Length == 0)
+            if (orderIds.Length == 0)
             {
                 return;
             }
-            await CaseLinkHelpers.LinkOrderCasesAsync(ParentForm, array);
+            await CaseLinkHelpers.LinkOrderCasesAsync(ParentForm, orderIds);
         }
 
         private async void ProcessSelectedOrder()
         {
             // Single throws unless exactly one order is picked, and the throw escapes this async
             // void method.
-            int e = orderGrid.GetRowIds().Single<int>();
-            await ProcessOrderAsync(e);
+            int orderId = orderGrid.GetRowIds().Single<int>();
+            await ProcessOrderAsync(orderId);
         }
 
         internal enum LoadState : int

@@ -36,14 +36,14 @@ namespace App.Billing
         /// </summary>
         public Organism2 GetOrganismById(int id)
         {
-            var obj = uow.GetRepository<MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms.Organism>().GetById(id);
+            var organism = uow.GetRepository<MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms.Organism>().GetById(id);
 
             return new Organism2
             {
-                Id = obj.Id,
-                Active = obj.Active,
-                Code = obj.Code,
-                Name = obj.Name
+                Id = organism.Id,
+                Active = organism.Active,
+                Code = organism.Code,
+                Name = organism.Name
             };
         }
 

@@ -48,21 +48,21 @@ namespace App.Billing
 
         async void BtnLabelSpecimen_Click()
         {
-            int value;
+            int templateId;
 
             object editValue = styleEditItem.EditValue;
 
             // Anything other than an int, including null, leaves without opening a dialog.
-            if (editValue is int value1)
+            if (editValue is int selectedTemplateId)
             {
-                value = value1;
+                templateId = selectedTemplateId;
             }
             else
             {
                 return;
             }
             
-            using PathologyTemplateForm2 frmReportViewer = await PathologyTemplateForm2.CreateAsync(value);
+            using PathologyTemplateForm2 frmReportViewer = await PathologyTemplateForm2.CreateAsync(templateId);
             WinFormsHelpers.ShowDialogTracked(frmReportViewer, this);
         }
     }

@@ -76,8 +76,8 @@ namespace App.Billing
         {
             get
             {
-                PathologyReportItem obj = this._selectedReport;
-                if (obj == null)
+                PathologyReportItem selectedReport = this._selectedReport;
+                if (selectedReport == null)
                     return false;
                 return this._selectedReport.Deleted;
             }

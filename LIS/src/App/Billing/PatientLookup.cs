@@ -27,9 +27,9 @@ namespace App.Billing
         /// </summary>
         public PatientDto GetPatientById(int id)
         {
-            var obj = uow.GetRepository<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Patient>().GetById(id);
+            var patient = uow.GetRepository<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Patient>().GetById(id);
 
-            return new PatientDto { Id = obj.Id, Active = obj.Active, Code = obj.Code, FirstName = obj.FirstName, LastName = obj.LastName };
+            return new PatientDto { Id = patient.Id, Active = patient.Active, Code = patient.Code, FirstName = patient.FirstName, LastName = patient.LastName };
         }
 
         /// <summary>

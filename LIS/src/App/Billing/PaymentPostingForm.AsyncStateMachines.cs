@@ -28,42 +28,42 @@ namespace App.Billing
 
 			void IAsyncStateMachine.MoveNext()
 			{
-				int num = this.State;
+				int state = this.State;
 				PaymentPostingForm form = this.Owner;
 				try
 				{
-					TaskAwaiter<IList<PaymentPatientDTO>> taskAwaiter2;
-					if (num != 0)
+					TaskAwaiter<IList<PaymentPatientDTO>> awaiter;
+					if (state != 0)
 					{
 						this.Closure = new PatientInvoicesQuery();
 						SplashHelper.ShowSplashForm(form, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 						this.Closure.PatientInvoiceIds = form.patients.GetRowIds().ToList<int>();
-						taskAwaiter2 = Task.Run<IList<PaymentPatientDTO>>(new Func<IList<PaymentPatientDTO>>(this.Closure.QueryPatientInvoicesInfo)).GetAwaiter();
-						if (!taskAwaiter2.IsCompleted)
+						awaiter = Task.Run<IList<PaymentPatientDTO>>(new Func<IList<PaymentPatientDTO>>(this.Closure.QueryPatientInvoicesInfo)).GetAwaiter();
+						if (!awaiter.IsCompleted)
 						{
 							// State 0 marks the resume point; the awaiter is stored in the struct
 							// because locals are lost when MoveNext returns.
-							num = (this.State = 0);
-							this.Awaiter = taskAwaiter2;
-							this.Builder.AwaitUnsafeOnCompleted<TaskAwaiter<IList<PaymentPatientDTO>>, PaymentPostingForm.InitializeState>(ref taskAwaiter2, ref this);
+							state = (this.State = 0);
+							this.Awaiter = awaiter;
+							this.Builder.AwaitUnsafeOnCompleted<TaskAwaiter<IList<PaymentPatientDTO>>, PaymentPostingForm.InitializeState>(ref awaiter, ref this);
 							return;
 						}
 					}
 					else
 					{
-						taskAwaiter2 = this.Awaiter;
+						awaiter = this.Awaiter;
 						// The stored awaiter is cleared and state set to -1 (running) before
 						// GetResult, so a rethrown error leaves no stale awaiter.
 						this.Awaiter = default(TaskAwaiter<IList<PaymentPatientDTO>>);
-						num = (this.State = -1);
+						state = (this.State = -1);
 					}
 					// Only patients whose balance is still positive are re-added; settled ones
 					// drop out of the grid after the old rows are removed below.
-					List<PaymentPatientDTO> result = taskAwaiter2.GetResult().Where(new Func<PaymentPatientDTO, bool>(CachedDelegates.Instance.HasPositiveBalance)).ToList<PaymentPatientDTO>();
+					List<PaymentPatientDTO> patientsWithBalance = awaiter.GetResult().Where(new Func<PaymentPatientDTO, bool>(CachedDelegates.Instance.HasPositiveBalance)).ToList<PaymentPatientDTO>();
 					// Rows for the queried invoice ids are removed before the fresh ones are
 					// added, so a patient never appears twice and fully paid rows vanish.
 					form.patients.FilterRows(new Predicate<PaymentPatientDTO>(this.Closure.ContainsInvoice));
-					form.patients.AddRange(result);
+					form.patients.AddRange(patientsWithBalance);
 					// Selection is cleared before the refresh so no row stays selected after it
 					// has been replaced.
 					form.expressGrid.UnSelectAllRow();
@@ -107,14 +107,14 @@ namespace App.Billing
 		{
 			void IAsyncStateMachine.MoveNext()
 			{
-				int num = this.State;
+				int state = this.State;
 				try
 				{
 					TaskAwaiter taskAwaiter = default(TaskAwaiter);
 					// Defaults to true so the resumed path still calls GetResult; only the first
 					// pass can set it false.
 					bool hasIds = true;
-					if (num != 0)
+					if (state != 0)
 					{
 						PaymentPostingForm.InvoiceLockReleaser releaser = new PaymentPostingForm.InvoiceLockReleaser();
 						releaser.Owner = this.Owner;
@@ -127,9 +127,9 @@ namespace App.Billing
 							taskAwaiter = Task.Run(new Action(releaser.ReleaseLockedInvoices)).GetAwaiter();
 							if (!taskAwaiter.IsCompleted)
 							{
-								int num2 = 0;
-								num = num2;
-								this.State = num2;
+								int resumeState = 0;
+								state = resumeState;
+								this.State = resumeState;
 								this.Awaiter = taskAwaiter;
 								this.Builder.AwaitUnsafeOnCompleted<TaskAwaiter, PaymentPostingForm.RefreshSelectionState>(ref taskAwaiter, ref this);
 								return;
@@ -140,7 +140,7 @@ namespace App.Billing
 					{
 						taskAwaiter = this.Awaiter;
 						this.Awaiter = default(TaskAwaiter);
-						num = (this.State = -1);
+						state = (this.State = -1);
 					}
 					if (hasIds)
 					{
@@ -184,35 +184,35 @@ namespace App.Billing
 		{
 			void IAsyncStateMachine.MoveNext()
 			{
-				int num = this.State;
+				int state = this.State;
 				PaymentPostingForm form = this.Owner;
 				try
 				{
-					TaskAwaiter<List<int>> taskAwaiter2;
-					if (num != 0)
+					TaskAwaiter<List<int>> awaiter;
+					if (state != 0)
 					{
 						this.Closure = new PaymentPostingForm.RelatedTransactionsQuery();
 						this.Closure.Owner = this.Owner;
 						SplashHelper.ShowSplashForm(form, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-						taskAwaiter2 = Task.Run<List<int>>(new Func<List<int>>(this.Closure.QueryRelatedTransactionIds)).GetAwaiter();
-						if (!taskAwaiter2.IsCompleted)
+						awaiter = Task.Run<List<int>>(new Func<List<int>>(this.Closure.QueryRelatedTransactionIds)).GetAwaiter();
+						if (!awaiter.IsCompleted)
 						{
-							int num2 = 0;
-							num = num2;
-							this.State = num2;
-							this.Awaiter = taskAwaiter2;
-							this.Builder.AwaitUnsafeOnCompleted<TaskAwaiter<List<int>>, PaymentPostingForm.ItemClickState>(ref taskAwaiter2, ref this);
+							int resumeState = 0;
+							state = resumeState;
+							this.State = resumeState;
+							this.Awaiter = awaiter;
+							this.Builder.AwaitUnsafeOnCompleted<TaskAwaiter<List<int>>, PaymentPostingForm.ItemClickState>(ref awaiter, ref this);
 							return;
 						}
 					}
 					else
 					{
-						taskAwaiter2 = this.Awaiter;
+						awaiter = this.Awaiter;
 						this.Awaiter = default(TaskAwaiter<List<int>>);
-						num = (this.State = -1);
+						state = (this.State = -1);
 					}
-					List<int> result = taskAwaiter2.GetResult();
-					this.Closure.RelatedIds = result;
+					List<int> relatedIds = awaiter.GetResult();
+					this.Closure.RelatedIds = relatedIds;
 					bool isInserting = false;
 					PaymentPostingForm.RelatedTransactionsQuery query = this.Closure;
 					// The filter captures the query object, so it reads RelatedIds when the

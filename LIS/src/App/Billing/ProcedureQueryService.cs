@@ -42,13 +42,13 @@ namespace App.Billing
         /// </summary>
         public TestPanel GetProcedureById(int id)
         {
-            var obj = _unitOfWork.GetRepository<Procedure>().GetById(id);
+            var loadedProcedure = _unitOfWork.GetRepository<Procedure>().GetById(id);
             return new TestPanel() 
             { 
-                Id = obj.Id,
-                Active = obj.Active,
-                Code = obj.Code,
-                Name = obj.Name,
+                Id = loadedProcedure.Id,
+                Active = loadedProcedure.Active,
+                Code = loadedProcedure.Code,
+                Name = loadedProcedure.Name,
             };    
         }
 

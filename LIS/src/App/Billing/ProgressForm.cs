@@ -41,8 +41,8 @@ namespace App.Billing
 		{
 			if (this.isRunning)
 			{
-				bool flag = MessageBox.Show(this, ResourceStrings.GetString2(143854), ResourceStrings.GetString2(143949), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No;
-				if (flag)
+				bool userDeclinedCancel = MessageBox.Show(this, ResourceStrings.GetString2(143854), ResourceStrings.GetString2(143949), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No;
+				if (userDeclinedCancel)
 				{
 					return;
 				}
@@ -65,8 +65,8 @@ namespace App.Billing
 		private void UpdateProgress(string message, int percent)
 		{
 			// Updates can arrive after the form closed; touching disposed controls would throw.
-			bool flag = base.Disposing || base.IsDisposed;
-			if (!flag)
+			bool isClosed = base.Disposing || base.IsDisposed;
+			if (!isClosed)
 			{
 				this.messageLabel.Text = message;
 				// Percent is clamped to the bar's maximum because ProgressBar.Value throws above
@@ -74,8 +74,8 @@ namespace App.Billing
 				this.progressBar.Value = Math.Min(percent, this.progressBar.Maximum);
 				this.percentLabel.Text = Math.Min(percent, this.progressBar.Maximum).ToString(CultureInfo.InvariantCulture);
 				// Reaching the maximum counts as done and calls Finish.
-				bool flag2 = percent < this.progressBar.Maximum;
-				if (!flag2)
+				bool isBelowMaximum = percent < this.progressBar.Maximum;
+				if (!isBelowMaximum)
 				{
 					this.Finish();
 				}
@@ -86,8 +86,8 @@ namespace App.Billing
 		{
 			// Invoke on a disposed form throws, so closed forms are skipped here and races are
 			// caught below.
-			bool flag = action != null && !base.Disposing && !base.IsDisposed;
-			if (flag)
+			bool canInvoke = action != null && !base.Disposing && !base.IsDisposed;
+			if (canInvoke)
 			{
 				try
 				{
@@ -132,8 +132,8 @@ namespace App.Billing
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			bool hasComponentsToDispose = disposing && this.components != null;
+			if (hasComponentsToDispose)
 			{
 				this.components.Dispose();
 			}

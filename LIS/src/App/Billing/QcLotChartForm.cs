@@ -379,7 +379,7 @@ namespace App.Billing
 
         private void Grid1_Load(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool chartsSeveralGroups = false;
             List<int> ints = gridView2.GetSelectedRows().ToList();
 
             List<int> filteredInts = new List<int>();
@@ -511,10 +511,10 @@ namespace App.Billing
             // group's data still stays in indicators and tables for printing.
             if (groups.Any() && headers.Count() >= 1 || (headers.Count() > 1 || groups.Count() > 1))
             {
-                flag = true;
+                chartsSeveralGroups = true;
             }
 
-            if (flag)
+            if (chartsSeveralGroups)
             {
                 CreateIndicator();
             }

@@ -167,7 +167,7 @@ namespace App.Billing
         /// Marks the form as having changed data, so closing it reports DialogResult.OK to the
         /// caller.
         /// </summary>
-        private void FrmManageQCLot_FilterAttached(QCLot obj)
+        private void FrmManageQCLot_FilterAttached(QCLot changedLot)
         {
             _isNew = true;
         }

@@ -20,8 +20,8 @@ namespace App.Billing
         {
             get
             {
-                string b = GenerateRandomDigits();
-                return string.Format(FormatWithoutNumber, b);
+                string randomDigits = GenerateRandomDigits();
+                return string.Format(FormatWithoutNumber, randomDigits);
             }
         }
 
@@ -39,12 +39,12 @@ namespace App.Billing
         /// </summary>
         private static string FormatCode(int? codeNumber)
         {
-            string b = GenerateRandomDigits();
+            string randomDigits = GenerateRandomDigits();
             if (codeNumber != null)
             {
-                return string.Format(FormatWithNumber, codeNumber, b);
+                return string.Format(FormatWithNumber, codeNumber, randomDigits);
             }
-            return string.Format(FormatWithoutNumber, b);
+            return string.Format(FormatWithoutNumber, randomDigits);
         }
 
         /// <summary>
@@ -57,30 +57,30 @@ namespace App.Billing
             // A new Random is created per call.
             Random random = new Random();
             // The upper bound of Next is exclusive, so this gives 3 to 7 groups.
-            int num = random.Next(3, 8);
+            int groupCount = random.Next(3, 8);
             string text = "";
-            int num2 = 0;
-            for (int i = 0; i < num; i++)
+            int checkSum = 0;
+            for (int i = 0; i < groupCount; i++)
             {
                 // Each group lies in 100..999, so it always adds exactly three digits and there is
                 // no leading-zero ambiguity when the groups are split back apart.
-                int num3 = random.Next(100, 1000);
-                text += num3.ToString();
+                int digitGroup = random.Next(100, 1000);
+                text += digitGroup.ToString();
                 // The running sum stays far below int.MaxValue: at most 7 * 999 plus the date
                 // terms.
-                num2 += num3;
+                checkSum += digitGroup;
             }
             DateTime now = DateTime.Now;
             // Adds year, zero-based month and day, plus seconds since midnight (0..86399). Any
             // change to these terms changes every check value produced from then on.
-            num2 += now.Year + (now.Month - 1) + now.Day + now.Hour * 60 * 60 + now.Minute * 60 + now.Second;
+            checkSum += now.Year + (now.Month - 1) + now.Day + now.Hour * 60 * 60 + now.Minute * 60 + now.Second;
             // The remainder lies in 0..952.
-            int num4 = num2 % 953;
+            int checkRemainder = checkSum % 953;
             // The result lies in 12..964, so the suffix is 2 or 3 digits and the total code length
             // varies. For example, a sum of 40000 gives 40000 % 953 = 927, and 953 - 927 + 11 =
             // 37, so "37" is appended.
-            int num5 = 953 - num4 + 11;
-            return text + num5.ToString();
+            int checkValue = 953 - checkRemainder + 11;
+            return text + checkValue.ToString();
         }
 
         /// <summary>

@@ -983,7 +983,7 @@ namespace App.Billing
         /// </summary>
         public void QueueAction(ToggleState2 state)
         {
-            var type2 = typeof(TForm);
+            var formType = typeof(TForm);
             IEnumerable<int> all = state == ToggleState2.Off ? PrimarySelectedIds : SecondarySelectedIds;
 
             var handler = SelectionChanged;
@@ -997,30 +997,30 @@ namespace App.Billing
                 ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110591),
                 false, false, ParentFormState.Unlocked);
 
-            if (type2.BaseType == typeof(GridForm))
+            if (formType.BaseType == typeof(GridForm))
             {
-                using (var obj = (GridForm)Activator.CreateInstance(type2))
+                using (var gridForm = (GridForm)Activator.CreateInstance(formType))
                 {
                     if (all.Any())
                     {
-                        obj.Content.SetSelectedIds(all.ToList());
+                        gridForm.Content.SetSelectedIds(all.ToList());
                     }
 
                     SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked(obj, ownerForm);
+                    WinFormsHelpers.ShowDialogTracked(gridForm, ownerForm);
                 }
             }
-            else if (type2.BaseType == typeof(EntityEditForm))
+            else if (formType.BaseType == typeof(EntityEditForm))
             {
-                using (var obj = (EntityEditForm)Activator.CreateInstance(type2))
+                using (var editForm = (EntityEditForm)Activator.CreateInstance(formType))
                 {
                     if (all.Any())
                     {
-                        obj.DialogHost.ApplyFilter(all.ToList());
+                        editForm.DialogHost.ApplyFilter(all.ToList());
                     }
 
                     SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked(obj, ownerForm);
+                    WinFormsHelpers.ShowDialogTracked(editForm, ownerForm);
                 }
             }
         }
@@ -1228,14 +1228,14 @@ namespace App.Billing
             var foreignIdsUsed = _getRelationEntitiesContext.GetForeignIds();
 
             _primaryElements = _getRelationEntitiesContext.GetPrimaryAllElements().ToList();
-            var all1 = _conditionExpression2 != null
+            var unusedPrimaryElements = _conditionExpression2 != null
                 ? _primaryElements
                     .Where(r => !foreignIdsUsed.Contains(r.Id))
                     .Where(_conditionExpression2.Compile())
                     .ToList()
                 : _primaryElements
                     .Where(r => !foreignIdsUsed.Contains(r.Id)).ToList();
-            _dtParent = all1.ConvertToDataTable();
+            _dtParent = unusedPrimaryElements.ConvertToDataTable();
 
             var dtForeign = _conditionExpression != null
                 ? foreignIdsUsed.Select(r => _primaryElements.SingleOrDefault(x => x.Id == r))

@@ -99,13 +99,13 @@ namespace App.Billing {
         /// Handles when a report has been generated.
         /// </summary>
         private void AddReportTab(PathologyReportItem report) {
-            int num = tabReports.TabPages.Count - 1;
+            int lastTabIndex = tabReports.TabPages.Count - 1;
             PathologyReportTab page = new PathologyReportTab {
                 Text = report.ReportName,
                 Report = report,
             };
             page.ApplyReportStatus(report.Status);
-            tabReports.TabPages.Insert(num, page);
+            tabReports.TabPages.Insert(lastTabIndex, page);
             tabReports.SelectedTabPage = page;
         }
 
@@ -116,11 +116,11 @@ namespace App.Billing {
         private void UpdateHeaderButtons(PathologyReportTab selectedPage = null) {
             PathologyReportTab page = selectedPage ?? (PathologyReportTab)tabReports.SelectedTabPage;
             bool isDeleted = page.IsDeleted;
-            bool flag = (Status == Priority.Normal && page.TabKind == PermissionFlags.Read) || (Status == Priority.High && PermissionFlags.Modify.HasFlag(page.TabKind));
-            tabReports.CustomHeaderButtons[0].Visible = flag && !isDeleted;
-            tabReports.CustomHeaderButtons[1].Visible = flag && !isDeleted;
-            tabReports.CustomHeaderButtons[2].Visible = flag && !isDeleted;
-            tabReports.CustomHeaderButtons[3].Visible = flag && isDeleted;
+            bool headerButtonsAllowed = (Status == Priority.Normal && page.TabKind == PermissionFlags.Read) || (Status == Priority.High && PermissionFlags.Modify.HasFlag(page.TabKind));
+            tabReports.CustomHeaderButtons[0].Visible = headerButtonsAllowed && !isDeleted;
+            tabReports.CustomHeaderButtons[1].Visible = headerButtonsAllowed && !isDeleted;
+            tabReports.CustomHeaderButtons[2].Visible = headerButtonsAllowed && !isDeleted;
+            tabReports.CustomHeaderButtons[3].Visible = headerButtonsAllowed && isDeleted;
             panelSave.Visible = Status == Priority.High;
         }
 
@@ -128,8 +128,8 @@ namespace App.Billing {
         /// Controls the placement of the add report tab.
         /// </summary>
         private void UpdateAddTabKind() {
-            int num = tabReports.TabPages.Count() - 1;
-            ((PathologyReportTab)tabReports.TabPages[num]).TabKind = ((Status == Priority.High) ? PermissionFlags.Delete : PermissionFlags.Read);
+            int lastTabIndex = tabReports.TabPages.Count() - 1;
+            ((PathologyReportTab)tabReports.TabPages[lastTabIndex]).TabKind = ((Status == Priority.High) ? PermissionFlags.Delete : PermissionFlags.Read);
         }
 
         /// <summary>

@@ -62,28 +62,28 @@ namespace App.Billing
 
 		protected override Expression<Func<ResultOrderAuditDTO, bool>> BuildTestFilterExpression()
 		{
-			ParameterExpression parameterExpression = Expression.Parameter(typeof(ResultOrderAuditDTO), ResourceStrings.GetString2(6503));
+			ParameterExpression auditParameter = Expression.Parameter(typeof(ResultOrderAuditDTO), ResourceStrings.GetString2(6503));
 			// Picks the generic two-parameter Enumerable overload (source plus a bool predicate,
 			// returning bool) by reflection. Single throws if no overload or more than one
 			// overload matches.
-			MethodInfo methodInfo = typeof(Enumerable).GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.DeclaredOnly).Single((MethodInfo m) => m.Name == ResourceStrings.GetString2(32196) && m.IsGenericMethodDefinition && m.IsStatic && m.GetGenericArguments().Length == 1 && m.GetParameters().Length == 2 && m.ReturnType == typeof(bool) && m.GetParameters().Select((ParameterInfo p1) => p1.ParameterType).SequenceEqual(new Type[]
+			MethodInfo methodInfo = typeof(Enumerable).GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.DeclaredOnly).Single((MethodInfo m) => m.Name == ResourceStrings.GetString2(32196) && m.IsGenericMethodDefinition && m.IsStatic && m.GetGenericArguments().Length == 1 && m.GetParameters().Length == 2 && m.ReturnType == typeof(bool) && m.GetParameters().Select((ParameterInfo parameterInfo) => parameterInfo.ParameterType).SequenceEqual(new Type[]
 			{
 				typeof(IEnumerable<>).MakeGenericType(m.GetGenericArguments()[0]),
 				typeof(Func<, >).MakeGenericType(new Type[] { m.GetGenericArguments()[0], typeof(bool) })
 			})).MakeGenericMethod(new Type[] { typeof(OrderSearchTestDTO) });
-			Expression[] array = new Expression[]
+			Expression[] callArguments = new Expression[]
 			{
 				null,
 				null
 			};
-			array[0] = Expression.Property(parameterExpression, typeof(ResultOrderAuditDTO).GetMethod(ResourceStrings.GetString2(32211)));
-			Expression[] array2 = array;
-			int num = 1;
-			ParameterExpression parameterExpression2 = Expression.Parameter(typeof(OrderSearchTestDTO), ResourceStrings.GetString2(5935));
+			callArguments[0] = Expression.Property(auditParameter, typeof(ResultOrderAuditDTO).GetMethod(ResourceStrings.GetString2(32211)));
+			Expression[] callArgumentSlots = callArguments;
+			int predicateIndex = 1;
+			ParameterExpression testParameter = Expression.Parameter(typeof(OrderSearchTestDTO), ResourceStrings.GetString2(5935));
 			// The inner predicate compares a test property, cast to int, with 256. This is the
 			// same constant the row-level filters use.
-			array2[num] = Expression.Lambda<Func<OrderSearchTestDTO, bool>>(Expression.Equal(Expression.Convert(Expression.Property(parameterExpression2, typeof(OrderSearchTestDTO).GetMethod(ResourceStrings.GetString2(32058))), typeof(int)), Expression.Constant(256, typeof(int))), new ParameterExpression[] { parameterExpression2 });
-			return Expression.Lambda<Func<ResultOrderAuditDTO, bool>>(Expression.Call(null, methodInfo, array), new ParameterExpression[] { parameterExpression });
+			callArgumentSlots[predicateIndex] = Expression.Lambda<Func<OrderSearchTestDTO, bool>>(Expression.Equal(Expression.Convert(Expression.Property(testParameter, typeof(OrderSearchTestDTO).GetMethod(ResourceStrings.GetString2(32058))), typeof(int)), Expression.Constant(256, typeof(int))), new ParameterExpression[] { testParameter });
+			return Expression.Lambda<Func<ResultOrderAuditDTO, bool>>(Expression.Call(null, methodInfo, callArguments), new ParameterExpression[] { auditParameter });
 		}
 
 		private IContainer components;

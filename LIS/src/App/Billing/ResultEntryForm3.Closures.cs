@@ -312,11 +312,11 @@ namespace App.Billing
             void IAsyncStateMachine.MoveNext()
             {
                 List<int> orderIds = default(List<int>);
-                int num = this.State;
+                int currentState = this.State;
                 ResultEntryForm3 owner = this.Owner;
                 try
                 {
-                    if (num != 0)
+                    if (currentState != 0)
                     {
                         ruleApplier = new ResultEntryForm3.ReflexRuleApplier();
                         // Order ids are taken once, in the order of RuleEntities; both the
@@ -327,7 +327,7 @@ namespace App.Billing
                     try
                     {
                         TaskAwaiter taskAwaiter;
-                        if (num != 0)
+                        if (currentState != 0)
                         {
                             // One id list is checked for mismatching rules; ids returned here must
                             // be confirmed one by one before their rules run.
@@ -358,9 +358,9 @@ namespace App.Billing
                             }
                             finally
                             {
-                                // On the first pass num is still -1 here, so the enumerator is
+                                // On the first pass currentState is still -1 here, so the enumerator is
                                 // disposed once the loop ends.
-                                if (num < 0)
+                                if (currentState < 0)
                                 {
                                     enumerator.Dispose();
                                 }
@@ -377,9 +377,9 @@ namespace App.Billing
                                 {
                                     // State 0 marks the suspension at the rule task; on resume the
                                     // else branch below picks up the stored awaiter.
-                                    int num2 = 0;
-                                    num = num2;
-                                    this.State = num2;
+                                    int awaitingState = 0;
+                                    currentState = awaitingState;
+                                    this.State = awaitingState;
                                     this.awaiter = taskAwaiter;
                                     this.builder.AwaitUnsafeOnCompleted(ref taskAwaiter, ref this);
                                     return;
@@ -391,18 +391,18 @@ namespace App.Billing
                         {
                             taskAwaiter = this.awaiter;
                             this.awaiter = default(TaskAwaiter);
-                            int num3 = -1;
-                            num = num3;
-                            this.State = num3;
+                            int runningState = -1;
+                            currentState = runningState;
+                            this.State = runningState;
                             taskAwaiter.GetResult();
                         }
                     }
                     finally
                     {
                         // The service is disposed only when the state machine is not suspended. A
-                        // pending await leaves num at 0, so the service stays alive until the task
+                        // pending await leaves currentState at 0, so the service stays alive until the task
                         // resumes and finishes.
-                        if (num < 0 && ruleApplier.ReflexRuleService != null)
+                        if (currentState < 0 && ruleApplier.ReflexRuleService != null)
                         {
                             ruleApplier.ReflexRuleService.Dispose();
                         }
@@ -452,13 +452,13 @@ namespace App.Billing
             TaskAwaiter awaiter;
             void IAsyncStateMachine.MoveNext()
             {
-                int num = this.State;
+                int currentState = this.State;
                 ResultEntryForm3 owner = this.Owner;
                 try
                 {
                     // Only the first entry, with State -1, runs setup. Values 0 and 1 are resume
                     // points and must skip it, or a second form would be created.
-                    if ((uint)num > 1u)
+                    if ((uint)currentState > 1u)
                     {
                         SplashHelper.ShowSplashForm(owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                         // Order data is reset before the requisition form loads, so that the
@@ -470,9 +470,9 @@ namespace App.Billing
                     try
                     {
                         TaskAwaiter taskAwaiter;
-                        if (num != 1)
+                        if (currentState != 1)
                         {
-                            if (num != 0)
+                            if (currentState != 0)
                             {
                                 // The splash is closed before the order form loads, as that form
                                 // is shown to the user and needs the UI free.
@@ -480,9 +480,9 @@ namespace App.Billing
                                 taskAwaiter = requisitionForm.ShowOrder(owner, OrderEditSource.Default, OrderId, true).GetAwaiter();
                                 if (!taskAwaiter.IsCompleted)
                                 {
-                                    int num2 = 0;
-                                    num = num2;
-                                    this.State = num2;
+                                    int awaitingState = 0;
+                                    currentState = awaitingState;
+                                    this.State = awaitingState;
                                     this.awaiter = taskAwaiter;
                                     this.builder.AwaitUnsafeOnCompleted(ref taskAwaiter, ref this);
                                     return;
@@ -492,9 +492,9 @@ namespace App.Billing
                             {
                                 taskAwaiter = this.awaiter;
                                 this.awaiter = default(TaskAwaiter);
-                                int num3 = -1;
-                                num = num3;
-                                this.State = num3;
+                                int runningState = -1;
+                                currentState = runningState;
+                                this.State = runningState;
                             }
 
                             taskAwaiter.GetResult();
@@ -509,9 +509,9 @@ namespace App.Billing
                             {
                                 // State 1 marks the second await, the reload. State 0 marks the
                                 // first, the order load, so that a resume goes to the right step.
-                                int num4 = 1;
-                                num = num4;
-                                this.State = num4;
+                                int awaitingReloadState = 1;
+                                currentState = awaitingReloadState;
+                                this.State = awaitingReloadState;
                                 this.awaiter = taskAwaiter;
                                 this.builder.AwaitUnsafeOnCompleted(ref taskAwaiter, ref this);
                                 return;
@@ -521,9 +521,9 @@ namespace App.Billing
                         {
                             taskAwaiter = this.awaiter;
                             this.awaiter = default(TaskAwaiter);
-                            int num5 = -1;
-                            num = num5;
-                            this.State = num5;
+                            int runningState = -1;
+                            currentState = runningState;
+                            this.State = runningState;
                         }
 
                         // The splash is closed whether or not the reload throws; any exception
@@ -541,7 +541,7 @@ namespace App.Billing
                     {
                         // The requisition form is disposed only on completion or failure, never
                         // while an await is pending.
-                        if (num < 0 && requisitionForm != null)
+                        if (currentState < 0 && requisitionForm != null)
                         {
                             requisitionForm.Dispose();
                         }

@@ -120,10 +120,10 @@ namespace App.Billing
           ItemClickEventArgs e)
         {
             ResultOrderMatcher matcher = new ResultOrderMatcher();
-            List<EditableResult> list = this.ResultData.GetSelectedRowObjects<EditableResult>().ToList<EditableResult>();
-            if (!list.Any<EditableResult>())
+            List<EditableResult> selectedEntries = this.ResultData.GetSelectedRowObjects<EditableResult>().ToList<EditableResult>();
+            if (!selectedEntries.Any<EditableResult>())
                 return;
-            matcher.Result = list.First<EditableResult>();
+            matcher.Result = selectedEntries.First<EditableResult>();
             // SingleOrDefault throws if more than one loaded order matches the first selected
             // result; with no match the patient id is null and the method returns without opening
             // anything.
@@ -133,7 +133,7 @@ namespace App.Billing
                 return;
             // Only the first selected result picks the patient, yet every selected result
             // contributes a test id to the order entry form.
-            List<int> allpatientOrders = list.Select<EditableResult, int>(ResultEntryForm3.DelegateCache.IdSelector ?? (ResultEntryForm3.DelegateCache.IdSelector = new Func<EditableResult, int>(ResultEntryForm3.DelegateCache.Instance.ItemTestIdFrom))).ToList<int>();
+            List<int> allpatientOrders = selectedEntries.Select<EditableResult, int>(ResultEntryForm3.DelegateCache.IdSelector ?? (ResultEntryForm3.DelegateCache.IdSelector = new Func<EditableResult, int>(ResultEntryForm3.DelegateCache.Instance.ItemTestIdFrom))).ToList<int>();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(212721), false, false, ParentFormState.Unlocked);
             // The splash is closed as soon as the form is constructed, before the modal dialog
             // shows; the form itself is disposed when the dialog closes.
@@ -208,9 +208,9 @@ namespace App.Billing
             // Export options: the first three labels need at least one selected order; the last
             // needs exactly one, so selecting two orders disables it while keeping the others
             // enabled.
-            int num = selectedOrders.Count<PatientOrder>();
-            this.OrderData.SetExportOptions(num > 0, new string[] { ResourceStrings.GetString2(210307), ResourceStrings.GetString2(210336), ResourceStrings.GetString2(210373) });
-            this.OrderData.SetExportOptions(num == 1, new string[] { ResourceStrings.GetString2(212676) });
+            int selectedOrderCount = selectedOrders.Count<PatientOrder>();
+            this.OrderData.SetExportOptions(selectedOrderCount > 0, new string[] { ResourceStrings.GetString2(210307), ResourceStrings.GetString2(210336), ResourceStrings.GetString2(210373) });
+            this.OrderData.SetExportOptions(selectedOrderCount == 1, new string[] { ResourceStrings.GetString2(212676) });
         }
 
         /// <summary>

@@ -57,9 +57,9 @@ internal class ResultFlagPicker : ScannerForm {
 
 	private void OnSaveClick(object sender, EventArgs e)
 	{
-		var flag = com_Flags.SelectedItem as EnumItem;
+		var selectedFlagItem = com_Flags.SelectedItem as EnumItem;
 		// With no selection, saving yields Nothing rather than keeping the previous Flag.
-		Flag = flag is not null ? (ResultFlagMicro)flag.Value : ResultFlagMicro.Nothing;
+		Flag = selectedFlagItem is not null ? (ResultFlagMicro)selectedFlagItem.Value : ResultFlagMicro.Nothing;
 
 		DialogResult = DialogResult.OK;
 	}

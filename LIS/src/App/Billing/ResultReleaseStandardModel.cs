@@ -75,8 +75,8 @@ namespace App.Billing
                     // depends on the running thread.
                     if (decimal.TryParse(resultToWorkOn, out decimal resultDecimalToBeFormatted))
                     {
-                        var result1 = resultDecimalToBeFormatted.ToString(GetFormatString());
-                        result = result1;
+                        var formattedResult = resultDecimalToBeFormatted.ToString(GetFormatString());
+                        result = formattedResult;
                     }
                     break;
             }

@@ -15,23 +15,23 @@ internal partial class ReviewReleaseForm : ScannerForm
 	/// </summary>
 	private IEnumerable<int> ResolveReleaseRows(IEnumerable<int> orderTestResultIds, bool isRelease = false)
 	{
-		List<OrderResultDTO> list = reviewOrders.SelectMany((ReviewReleaseOrderDTO order) => DelegateCache.Instance.GetResultsForMarkedRerun(order))
+		List<OrderResultDTO> matchedResults = reviewOrders.SelectMany((ReviewReleaseOrderDTO order) => DelegateCache.Instance.GetResultsForMarkedRerun(order))
 			.Where((OrderResultDTO result) => orderTestResultIds.Contains(result.OrderTestResultId))
 			.ToList();
 		// Only these rerun-marked results trigger the prompt; when none are marked, the caller's
 		// IDs pass through unchanged.
-		List<OrderResultDTO> list2 = list.Where((OrderResultDTO result) => DelegateCache.Instance.IsResultMarkedForReRun(result)).ToList();
-		if (!list2.Any())
+		List<OrderResultDTO> rerunMarkedResults = matchedResults.Where((OrderResultDTO result) => DelegateCache.Instance.IsResultMarkedForReRun(result)).ToList();
+		if (!rerunMarkedResults.Any())
 		{
 			return orderTestResultIds;
 		}
 		// Aggregate on an empty sequence would throw, so this is reached only after the Any check
 		// above.
-		string testNames = list2.Select((OrderResultDTO result) => DelegateCache.Instance.GetResultTestName(result)).Aggregate((string current, string next) => DelegateCache.Instance.JoinResultKey(current, next));
+		string testNames = rerunMarkedResults.Select((OrderResultDTO result) => DelegateCache.Instance.GetResultTestName(result)).Aggregate((string current, string next) => DelegateCache.Instance.JoinResultKey(current, next));
 		// Plural suffix is added only when more than one result is marked for rerun.
-		string value = ((list2.Count > 1) ? ResourceStrings.GetString2(8867) : "");
-		string value2 = (isRelease ? ResourceStrings.GetString2(209888) : ResourceStrings.GetString2(209869));
-		switch (MessageDialogs.ShowMessage(ResourceStrings.GetString2(209907) + value + ResourceStrings.GetString2(209944) + testNames + ResourceStrings.GetString2(209953) + value2 + ResourceStrings.GetString2(210054), ResourceStrings.GetString2(137237), ResourceStrings.GetString2(210071), ResourceStrings.GetString2(210102), ReviewStage.Draft, MessageBoxButtons.AbortRetryIgnore, ResourceStrings.GetString2(128173) + value + ResourceStrings.GetString2(210123), base.ParentForm, SwitchState.Off))
+		string pluralSuffix = ((rerunMarkedResults.Count > 1) ? ResourceStrings.GetString2(8867) : "");
+		string actionText = (isRelease ? ResourceStrings.GetString2(209888) : ResourceStrings.GetString2(209869));
+		switch (MessageDialogs.ShowMessage(ResourceStrings.GetString2(209907) + pluralSuffix + ResourceStrings.GetString2(209944) + testNames + ResourceStrings.GetString2(209953) + actionText + ResourceStrings.GetString2(210054), ResourceStrings.GetString2(137237), ResourceStrings.GetString2(210071), ResourceStrings.GetString2(210102), ReviewStage.Draft, MessageBoxButtons.AbortRetryIgnore, ResourceStrings.GetString2(128173) + pluralSuffix + ResourceStrings.GetString2(210123), base.ParentForm, SwitchState.Off))
 		{
 		// Abort keeps every requested ID, including the rerun-marked ones.
 		case DialogResult.Abort:
@@ -40,7 +40,7 @@ internal partial class ReviewReleaseForm : ScannerForm
 		// order results, because this is built from the matched list and not from
 		// orderTestResultIds.
 		case DialogResult.Retry:
-			return list.Except(list2).Select((OrderResultDTO result) => result.OrderTestResultId);
+			return matchedResults.Except(rerunMarkedResults).Select((OrderResultDTO result) => result.OrderTestResultId);
 		// Cancel and any other dialog result mean nothing is processed.
 		case DialogResult.Cancel:
 			return Enumerable.Empty<int>();
@@ -120,34 +120,34 @@ internal partial class ReviewReleaseForm : ScannerForm
 
 	private void UpdateMicrobiologyBarItems(IEnumerable<OrderMicrobiologyResultDTO> results)
 	{
-		List<OrderMicrobiologyResultDTO> list = results.ToList();
-		int num = list.Count;
-		bool flag = list.Any((OrderMicrobiologyResultDTO result) => DelegateCache.Instance.IsMicroReviewedCheck(result));
-		bool flag2 = list.Any((OrderMicrobiologyResultDTO result) => !DelegateCache.Instance.IsMicroReviewedCheck(result));
-		bool flag3 = list.Any((OrderMicrobiologyResultDTO result) => !DelegateCache.Instance.IsMicroReleasedCheck(result));
-		bool flag4 = list.Any((OrderMicrobiologyResultDTO result) => DelegateCache.Instance.IsMicroReleasedCheck(result));
+		List<OrderMicrobiologyResultDTO> resultList = results.ToList();
+		int resultCount = resultList.Count;
+		bool anyReviewed = resultList.Any((OrderMicrobiologyResultDTO result) => DelegateCache.Instance.IsMicroReviewedCheck(result));
+		bool anyNotReviewed = resultList.Any((OrderMicrobiologyResultDTO result) => !DelegateCache.Instance.IsMicroReviewedCheck(result));
+		bool anyNotReleased = resultList.Any((OrderMicrobiologyResultDTO result) => !DelegateCache.Instance.IsMicroReleasedCheck(result));
+		bool anyReleased = resultList.Any((OrderMicrobiologyResultDTO result) => DelegateCache.Instance.IsMicroReleasedCheck(result));
 		// The first item needs only a non-empty selection. The second needs a not-reviewed result.
 		// The third needs a reviewed result and no released result. The fourth needs a
 		// not-released result.
-		documentsGrid.SetBarItemEnabled(num > 0, new[] { ResourceStrings.GetString2(210158) });
-		documentsGrid.SetBarItemEnabled(num > 0 && flag2, new[] { firstBarItemName });
-		documentsGrid.SetBarItemEnabled(num > 0 && flag && !flag4, new[] { secondBarItemName });
-		documentsGrid.SetBarItemEnabled(num > 0 && flag3, new[] { thirdBarItemName });
+		documentsGrid.SetBarItemEnabled(resultCount > 0, new[] { ResourceStrings.GetString2(210158) });
+		documentsGrid.SetBarItemEnabled(resultCount > 0 && anyNotReviewed, new[] { firstBarItemName });
+		documentsGrid.SetBarItemEnabled(resultCount > 0 && anyReviewed && !anyReleased, new[] { secondBarItemName });
+		documentsGrid.SetBarItemEnabled(resultCount > 0 && anyNotReleased, new[] { thirdBarItemName });
 	}
 
 	private void UpdateResultBarItems(ExpressGridEditEntity grid, IEnumerable<OrderResultDTO> results)
 	{
-		List<OrderResultDTO> list = results.ToList();
-		int num = list.Count;
-		bool disable = list.Any((OrderResultDTO result) => DelegateCache.Instance.IsResultReviewedCheck(result));
-		bool disable2 = list.Any((OrderResultDTO result) => !DelegateCache.Instance.IsResultReviewedCheck(result));
-		bool flag = list.Any((OrderResultDTO result) => !DelegateCache.Instance.IsResultReleasedCheck(result));
-		bool flag2 = list.Any((OrderResultDTO result) => DelegateCache.Instance.IsResultReleasedCheck(result));
+		List<OrderResultDTO> resultList = results.ToList();
+		int resultCount = resultList.Count;
+		bool anyReviewed = resultList.Any((OrderResultDTO result) => DelegateCache.Instance.IsResultReviewedCheck(result));
+		bool anyNotReviewed = resultList.Any((OrderResultDTO result) => !DelegateCache.Instance.IsResultReviewedCheck(result));
+		bool anyNotReleased = resultList.Any((OrderResultDTO result) => !DelegateCache.Instance.IsResultReleasedCheck(result));
+		bool anyReleased = resultList.Any((OrderResultDTO result) => DelegateCache.Instance.IsResultReleasedCheck(result));
 		// Same enabling rules as the microbiology bar, applied to whichever result grid is passed
 		// in.
-		grid.SetBarItemEnabled(num > 0, new[] { ResourceStrings.GetString2(210158) });
-		grid.SetBarItemEnabled(num > 0 && disable2, new[] { firstBarItemName });
-		grid.SetBarItemEnabled(num > 0 && disable && !flag2, new[] { secondBarItemName });
-		grid.SetBarItemEnabled(num > 0 && flag, new[] { thirdBarItemName });
+		grid.SetBarItemEnabled(resultCount > 0, new[] { ResourceStrings.GetString2(210158) });
+		grid.SetBarItemEnabled(resultCount > 0 && anyNotReviewed, new[] { firstBarItemName });
+		grid.SetBarItemEnabled(resultCount > 0 && anyReviewed && !anyReleased, new[] { secondBarItemName });
+		grid.SetBarItemEnabled(resultCount > 0 && anyNotReleased, new[] { thirdBarItemName });
 	}
 }

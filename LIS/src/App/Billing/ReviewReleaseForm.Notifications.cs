@@ -32,8 +32,8 @@ namespace App.Billing {
         private async void OnReloadOrderPage(object sender, EventArgs e) {
             // Single throws unless exactly one order is selected, so this handler only suits a
             // single selection.
-            int num = reviewGrid.GetRowIds().Single<int>();
-            await ReloadReviewReleaseOrdersAsync(new[] { num });
+            int selectedOrderId = reviewGrid.GetRowIds().Single<int>();
+            await ReloadReviewReleaseOrdersAsync(new[] { selectedOrderId });
         }
 
         private async void OnOrderNotify(object sender, EventArgs e) {

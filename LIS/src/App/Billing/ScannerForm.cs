@@ -1221,8 +1221,8 @@ namespace App.Billing
     private void Form_HelpButtonClicked(object sender, CancelEventArgs e)
     {
       var generator = new ReferenceCodeGenerator();
-      var obj = this.FormHelpSection;
-      Process.Start(generator.GenerateCode(obj));
+      var helpSection = this.FormHelpSection;
+      Process.Start(generator.GenerateCode(helpSection));
     }
 
     /// <summary>

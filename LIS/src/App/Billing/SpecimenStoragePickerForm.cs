@@ -133,8 +133,8 @@ namespace App.Billing
             });
             // Maps from the core DTO type to the grid DTO type of the same name, because the grid
             // presenter is typed on the form-side class.
-            var list = LISMapper.Instance.Mapper.Map<IEnumerable<MIVITIX.Core.DataTransferObjects.SpecimenStorage.SpecimenStoragePickerDTO>, IEnumerable<SpecimenStoragePickerDTO>>(dtoMapper).ToList();
-            this.ApplyPickerItems(list);
+            var pickerItems = LISMapper.Instance.Mapper.Map<IEnumerable<MIVITIX.Core.DataTransferObjects.SpecimenStorage.SpecimenStoragePickerDTO>, IEnumerable<SpecimenStoragePickerDTO>>(dtoMapper).ToList();
+            this.ApplyPickerItems(pickerItems);
         }
 
         public void ApplyPickerItems(IList<SpecimenStoragePickerDTO> moduleCollection)

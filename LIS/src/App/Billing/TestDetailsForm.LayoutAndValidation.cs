@@ -33,13 +33,13 @@ namespace App.Billing {
             var gridItem = GetSelectedTestGrids().ToList();
             // Only the first selected grid's ratio formula is checked, so with several selected
             // the column follows the first one.
-            bool flag = count > 0 && gridItem.FirstOrDefault()?.RatioFormula != RatioFormula.NA;
-            grid.ApplyColumnFilter(flag, new string[]{ResourceStrings.GetString2(296824)});
-            bool flag2 = gridItem.All(item => item.RatioFormula == RatioFormula.NA);
+            bool firstUsesRatioFormula = count > 0 && gridItem.FirstOrDefault()?.RatioFormula != RatioFormula.NA;
+            grid.ApplyColumnFilter(firstUsesRatioFormula, new string[]{ResourceStrings.GetString2(296824)});
+            bool noneUseRatioFormula = gridItem.All(item => item.RatioFormula == RatioFormula.NA);
             // These two columns show only for a single selection in which no grid uses a
             // ratio formula. With nothing selected, All returns true, but the count check
             // still hides them.
-            grid.ApplyColumnFilter(count == 1 & flag2, new string[]{ResourceStrings.GetString2(296861), ResourceStrings.GetString2(296938)});
+            grid.ApplyColumnFilter(count == 1 & noneUseRatioFormula, new string[]{ResourceStrings.GetString2(296861), ResourceStrings.GetString2(296938)});
         }
         private void UpdateResultControls() {
             // With no result type chosen, all controls below keep their current enabled state.

@@ -176,8 +176,8 @@ internal partial class TestTreeControl : UserControl
 					{
 						// This cast is not null-checked, so every checked node must hold a
 						// TreeTestInfo.
-						TreeTestInfo treeTestInfo2 = testTree.GetDataRecordByNode(x) as TreeTestInfo;
-						treeTestInfo2.TreeOrderingPhysicianInfo = treeOrderingPhysicianInfo;
+						TreeTestInfo checkedTestInfo = testTree.GetDataRecordByNode(x) as TreeTestInfo;
+						checkedTestInfo.TreeOrderingPhysicianInfo = treeOrderingPhysicianInfo;
 					}
 				});
 			}
@@ -199,12 +199,12 @@ internal partial class TestTreeControl : UserControl
 	/// </summary>
 	private bool ConfirmSelectedTests(IEnumerable<TreeTestInfo> testsToValidate)
 	{
-		List<string> enumerable = (from x in testsToValidate
+		List<string> newTestNames = (from x in testsToValidate
 			where !x.IsAlreadyInserted
 			select x.TestName).ToList();
-		if (enumerable.Any())
+		if (newTestNames.Any())
 		{
-			return MessageDialogs.ShowMessage(string.Concat(string.Concat(string.Concat(string.Concat(string.Format(ResourceStrings.GetString2(375098), enumerable.Count, (enumerable.Count > 1) ? ResourceStrings.GetString2(18281) : ResourceStrings.GetString2(128173), (enumerable.Count > 1) ? ResourceStrings.GetString2(375251) : ResourceStrings.GetString2(375244)) + Environment.NewLine + ResourceStrings.GetString2(375260), Environment.NewLine), Environment.NewLine), string.Join(Environment.NewLine, enumerable.Take(3))), (enumerable.Count > 3) ? (Environment.NewLine + ResourceStrings.GetString2(105929)) : ""), ReviewStage.Approved, MessageBoxButtons.YesNo, "", ParentForm) == DialogResult.Yes;
+			return MessageDialogs.ShowMessage(string.Concat(string.Concat(string.Concat(string.Concat(string.Format(ResourceStrings.GetString2(375098), newTestNames.Count, (newTestNames.Count > 1) ? ResourceStrings.GetString2(18281) : ResourceStrings.GetString2(128173), (newTestNames.Count > 1) ? ResourceStrings.GetString2(375251) : ResourceStrings.GetString2(375244)) + Environment.NewLine + ResourceStrings.GetString2(375260), Environment.NewLine), Environment.NewLine), string.Join(Environment.NewLine, newTestNames.Take(3))), (newTestNames.Count > 3) ? (Environment.NewLine + ResourceStrings.GetString2(105929)) : ""), ReviewStage.Approved, MessageBoxButtons.YesNo, "", ParentForm) == DialogResult.Yes;
 		}
 		return true;
 	}
@@ -222,26 +222,26 @@ internal partial class TestTreeControl : UserControl
 	/// </summary>
 	private List<int> CollectTestIds(List<int> testToLabel)
 	{
-		List<int> list = new List<int>();
-		List<int> list2 = GetTests().Where((TreeTestInfo x) => testToLabel.Contains(x?.Id ?? 0)).Select((TreeTestInfo x) => x.Id).ToList();
-		if (!list2.Any())
+		List<int> extraTestIds = new List<int>();
+		List<int> matchedTestIds = GetTests().Where((TreeTestInfo x) => testToLabel.Contains(x?.Id ?? 0)).Select((TreeTestInfo x) => x.Id).ToList();
+		if (!matchedTestIds.Any())
 		{
-			list = (from x in GetTests().Where((TreeTestInfo x) => x.HasChildren).SelectMany((TreeTestInfo x) => GetTests().Where((TreeTestInfo y) => y.ParentId == x.Id && testToLabel.Contains(y.Id)))
+			extraTestIds = (from x in GetTests().Where((TreeTestInfo x) => x.HasChildren).SelectMany((TreeTestInfo x) => GetTests().Where((TreeTestInfo y) => y.ParentId == x.Id && testToLabel.Contains(y.Id)))
 				select x.Id).ToList();
 		}
 		else
 		{
-			list2.ForEach(delegate(int testId)
+			matchedTestIds.ForEach(delegate(int testId)
 			{
 				// This queries the label service once per test id, so its cost grows with the
 				// number of matched tests.
 				if (GetLabelsForTests(new List<int> { testId }).Any())
 				{
-					list.Add(testId);
+					extraTestIds.Add(testId);
 				}
 			});
 		}
-		return list2.Union(list).ToList() ?? new List<int>();
+		return matchedTestIds.Union(extraTestIds).ToList() ?? new List<int>();
 	}
 
 	private void HandleFlyoutButtonClick(object sender, FlyoutPanelButtonClickEventArgs e)
@@ -250,14 +250,14 @@ internal partial class TestTreeControl : UserControl
 		// closes the flyout and redraws the tree.
 		if (e.Button.Tag.ToString() == ResourceStrings.GetString2(144273))
 		{
-			GridView val = PhysicianGrid.MainView as GridView;
-			if (val == null)
+			GridView physicianView = PhysicianGrid.MainView as GridView;
+			if (physicianView == null)
 			{
 				return;
 			}
 			// With no selected row, FirstOrDefault gives handle 0, the first row.
-			int rowHandle = val.GetSelectedRows().FirstOrDefault();
-			if (!(val.GetRow(rowHandle) is TreeOrderingPhysicianInfo treeOrderingPhysicianInfo))
+			int rowHandle = physicianView.GetSelectedRows().FirstOrDefault();
+			if (!(physicianView.GetRow(rowHandle) is TreeOrderingPhysicianInfo treeOrderingPhysicianInfo))
 			{
 				return;
 			}

@@ -95,12 +95,12 @@ namespace App.Billing
             return frmResultHistoryToxicology;
         }
 
-        private string GetReferenceRange(ResultHistoryToxicologyGrid obj)
+        private string GetReferenceRange(ResultHistoryToxicologyGrid historyRow)
         {
-            if (obj.ResultType == ResultType.Cutoff)
-              return obj.CutOff;
+            if (historyRow.ResultType == ResultType.Cutoff)
+              return historyRow.CutOff;
             else
-              return obj.ReferenceRange;
+              return historyRow.ReferenceRange;
         }
 
         private String GetToxicologyVerification(string cellValue)

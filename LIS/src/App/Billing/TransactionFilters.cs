@@ -124,13 +124,13 @@ namespace App.Billing
         {
             // Entry order fixes the radio indexes: the "all" entry (value 2) first, NotSent (1)
             // second, Sent (0) third; StatusFilterIndex values elsewhere depend on this order.
-            List<EnumItem> list = new List<EnumItem>
+            List<EnumItem> statusItems = new List<EnumItem>
             {
                 new EnumItem(ResourceStrings.GetString2(6093), 2),
                 new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(BillingSendingStatus.NotSent, false), 1),
                 new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(BillingSendingStatus.Sent, false), 0)
             };
-            this.reportGrid.FillRadioGroup(list, 0);
+            this.reportGrid.FillRadioGroup(statusItems, 0);
             this.reportGrid.SelectionChanged3 += new BillingSummaryPanel.DataEventHandler(ApplySendingStatusFilter);
             // Index 2 selects the "all" entry by default; the constructor overrides it with 1
             // afterwards when selectNotSent is true, so the handler must be attached before either
@@ -141,11 +141,11 @@ namespace App.Billing
         private void ApplySendingStatusFilter(object sender, SelectedValueEventArgs e)
         {
             DevExpress.XtraGrid.Views.Grid.GridView grid = this.reportGrid.MainGridView;
-            System.Linq.Expressions.ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO), ResourceStrings.GetString2(6503));
+            System.Linq.Expressions.ParameterExpression searchParameter = System.Linq.Expressions.Expression.Parameter(typeof(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO), ResourceStrings.GetString2(6503));
             // The column is found by the property path of InvoiceSendingStatus rather than a
             // literal name, so renaming the property in TransactionSearchDTO moves the lookup with
             // it.
-            var propertyName = ExpressionHelper.GetExpressionPath<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, BillingSendingStatus?>(System.Linq.Expressions.Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, BillingSendingStatus?>>(System.Linq.Expressions.Expression.Property(parameterExpression, typeof(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO).GetMethod("get_InvoiceSendingStatus", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null)), parameterExpression));
+            var propertyName = ExpressionHelper.GetExpressionPath<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, BillingSendingStatus?>(System.Linq.Expressions.Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, BillingSendingStatus?>>(System.Linq.Expressions.Expression.Property(searchParameter, typeof(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO).GetMethod("get_InvoiceSendingStatus", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null)), searchParameter));
             // If the grid has no column for this path the indexer yields no column and the
             // following ClearFilter or FilterInfo assignment fails.
             DevExpress.XtraGrid.Columns.GridColumn columns = grid.Columns[propertyName];
@@ -161,11 +161,11 @@ namespace App.Billing
             // Only 0 maps to Sent; any other value that is not 2, including 1, falls through to
             // NotSent, so the radio values must stay 0, 1 and 2 as built in
             // InitializeSendingStatusFilter.
-            BillingSendingStatus value2 = ((value == 0) ? BillingSendingStatus.Sent : BillingSendingStatus.NotSent);
+            BillingSendingStatus sendingStatus = ((value == 0) ? BillingSendingStatus.Sent : BillingSendingStatus.NotSent);
             // The criteria string carries the enum's full type name, which only parses because
             // InitializeGridData registers BillingSendingStatus with EnumProcessingHelper;
             // removing that registration breaks this filter.
-            string filterString = string.Format(ResourceStrings.GetString2(146263), propertyName, typeof(MIVITIX.Core.Shared.Enums.Transactions.BillingSendingStatus).FullName, value2);
+            string filterString = string.Format(ResourceStrings.GetString2(146263), propertyName, typeof(MIVITIX.Core.Shared.Enums.Transactions.BillingSendingStatus).FullName, sendingStatus);
             columns.FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo(filterString);
         }
 
@@ -253,8 +253,8 @@ namespace App.Billing
         {
             get
             {
-                var parameterExpression3 = System.Linq.Expressions.Expression.Parameter(typeof(MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions), "t");
-                return System.Linq.Expressions.Expression.Lambda<System.Func<MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions, System.Boolean>>(System.Linq.Expressions.Expression.AndAlso(System.Linq.Expressions.Expression.Equal(System.Linq.Expressions.Expression.Convert(System.Linq.Expressions.Expression.Property(parameterExpression3, typeof(MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions).GetMethod("get_Type", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, System.Type.EmptyTypes, null)), typeof(int)), System.Linq.Expressions.Expression.Constant(0, typeof(int))), System.Linq.Expressions.Expression.Equal(System.Linq.Expressions.Expression.Convert(System.Linq.Expressions.Expression.Property(parameterExpression3, typeof(MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions).GetMethod("get_BillTo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, System.Type.EmptyTypes, null)), typeof(int)), System.Linq.Expressions.Expression.Constant(0, typeof(int)))), new System.Linq.Expressions.ParameterExpression[] { parameterExpression3 });
+                var viewParameter = System.Linq.Expressions.Expression.Parameter(typeof(MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions), "t");
+                return System.Linq.Expressions.Expression.Lambda<System.Func<MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions, System.Boolean>>(System.Linq.Expressions.Expression.AndAlso(System.Linq.Expressions.Expression.Equal(System.Linq.Expressions.Expression.Convert(System.Linq.Expressions.Expression.Property(viewParameter, typeof(MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions).GetMethod("get_Type", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, System.Type.EmptyTypes, null)), typeof(int)), System.Linq.Expressions.Expression.Constant(0, typeof(int))), System.Linq.Expressions.Expression.Equal(System.Linq.Expressions.Expression.Convert(System.Linq.Expressions.Expression.Property(viewParameter, typeof(MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions).GetMethod("get_BillTo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, System.Type.EmptyTypes, null)), typeof(int)), System.Linq.Expressions.Expression.Constant(0, typeof(int)))), new System.Linq.Expressions.ParameterExpression[] { viewParameter });
             }
         }
 
@@ -271,26 +271,26 @@ namespace App.Billing
 
         private System.Linq.Expressions.Expression<System.Func<MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions, System.Boolean>> GetRemarkCodeFilter()
         {
-            System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions, bool>> expression4 = null;
+            System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions, bool>> remarkCodeFilter = null;
             // Returns null when no remark code is chosen, so callers must treat null as "no remark
             // code restriction" rather than an empty result.
             if (this.customerFilter.CurrentDataObject is MIVITIX.Core.DataTransferObjects.Billing.RemarkCodeDTO remarkCode)
             {
-                expression4 = transactionService.GetTransactionRemarkCodeFilter(remarkCode.Id);
+                remarkCodeFilter = transactionService.GetTransactionRemarkCodeFilter(remarkCode.Id);
             }
-            return expression4;
+            return remarkCodeFilter;
         }
 
         private System.Linq.Expressions.Expression<System.Func<MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions, System.Boolean>> GetAdjustmentCodeFilter()
         {
-            System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions, bool>> expression5 = null;
+            System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions, bool>> adjustmentCodeFilter = null;
             // Same rule as the remark code filter: with no adjustment code chosen the result is
             // null and no restriction applies.
             if (this.adjustmentCodeLookup.CurrentDataObject is MIVITIX.Core.DataTransferObjects.Billing.AdjusmentCodeDTO adjustmentCode)
             {
-                expression5 = transactionService.GetTransactionAdjusmentCodeFilter(adjustmentCode.Id);
+                adjustmentCodeFilter = transactionService.GetTransactionAdjusmentCodeFilter(adjustmentCode.Id);
             }
-            return expression5;
+            return adjustmentCodeFilter;
         }
 
 
@@ -302,10 +302,10 @@ namespace App.Billing
             // clearing it.
             if (codes != null && codes.Any())
             {
-                var parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO), ResourceStrings.GetString2(6503));
+                var searchParameter = System.Linq.Expressions.Expression.Parameter(typeof(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO), ResourceStrings.GetString2(6503));
                 // The label holds the grid path of the Code property; it is used both to format
                 // each code into a criterion and to pick the column that receives the filter.
-                message.Label = ExpressionHelper.GetExpressionPath<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, string>(System.Linq.Expressions.Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, string>>(System.Linq.Expressions.Expression.Property(parameterExpression, typeof(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO).GetMethod("get_Code", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, System.Type.EmptyTypes, null)), parameterExpression));
+                message.Label = ExpressionHelper.GetExpressionPath<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, string>(System.Linq.Expressions.Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO, string>>(System.Linq.Expressions.Expression.Property(searchParameter, typeof(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO).GetMethod("get_Code", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, System.Type.EmptyTypes, null)), searchParameter));
                 // Each imported code is turned into one criterion and the pieces are joined with a
                 // separator from resources, so three codes give one criteria string with three
                 // terms that DevExpress parses as a whole.

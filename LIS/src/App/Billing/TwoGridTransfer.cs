@@ -348,12 +348,12 @@ namespace App.Billing
             int targetRowHandle = gridHitInfo.RowHandle;
             int targetRowIndex = target.GetDataSourceRowIndex(targetRowHandle);
             List<TDTOEntity> itemstoMove = [];
-            int num;
+            int sourceIndex;
             int rowHandle;
             foreach (int sourceRowHandle in sourceRows)
             {
-                num = gridView.GetDataSourceRowIndex(sourceRowHandle);
-                TDTOEntity currentRow = targetGridItemSource[num];
+                sourceIndex = gridView.GetDataSourceRowIndex(sourceRowHandle);
+                TDTOEntity currentRow = targetGridItemSource[sourceIndex];
                 itemstoMove.Add(currentRow);
             }
             int targetNewIndex;
@@ -569,17 +569,17 @@ namespace App.Billing
             // GridForm, and the cast throws if it is neither.
             if (t.BaseType.Name == ResourceStrings.GetString2(362094))
             {
-                using EntityEditForm needToClose = (EntityEditForm)Activator.CreateInstance(t);
-                needToClose.DialogHost.ApplyFilter(new[] { gridItemIndex });
-                DialogResult result = WinFormsHelpers.ShowDialogTracked(needToClose, ownerForm);
+                using EntityEditForm entityEditForm = (EntityEditForm)Activator.CreateInstance(t);
+                entityEditForm.DialogHost.ApplyFilter(new[] { gridItemIndex });
+                DialogResult result = WinFormsHelpers.ShowDialogTracked(entityEditForm, ownerForm);
                 SplashHelper.ShowSplashForm(ownerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(362115), false, false, ParentFormState.Locked);
                 SplashHelper.CloseSplash(true);
             }
             else
             {
-                using GridForm needToClose2 = (GridForm)Activator.CreateInstance(t);
-                needToClose2.Content.SetSelectedRow(gridItemIndex);
-                DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(needToClose2, ownerForm);
+                using GridForm gridForm = (GridForm)Activator.CreateInstance(t);
+                gridForm.Content.SetSelectedRow(gridItemIndex);
+                DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(gridForm, ownerForm);
                 SplashHelper.ShowSplashForm(ownerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(362115), false, false, ParentFormState.Locked);
                 SplashHelper.CloseSplash(true);
             }

@@ -24,10 +24,10 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             var tomorrow = date.AddDays(1);
 
             // Half-open interval [date, date+1) catches every time within the calendar day.
-            var num = count + repository.GetAll(false)
+            var sequenceNumber = count + repository.GetAll(false)
                           .Count(t => (t.Date >= date && t.Date < tomorrow));
 
-            var numAsString = num.ToString(today);
+            var numAsString = sequenceNumber.ToString(today);
 
             var dif = numAsString.Length;
 

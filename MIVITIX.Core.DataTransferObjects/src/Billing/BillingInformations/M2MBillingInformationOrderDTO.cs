@@ -29,10 +29,10 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.BillingInformations
         /// </summary>
         public override bool Equals(object obj)
         {
-            M2MBillingInformationOrderDTO m2M2 = obj as M2MBillingInformationOrderDTO;
+            M2MBillingInformationOrderDTO otherDto = obj as M2MBillingInformationOrderDTO;
 
-            return m2M2 != null && m2M2.BillingInformationId == BillingInformationId 
-                   && m2M2.OrderId == OrderId;
+            return otherDto != null && otherDto.BillingInformationId == BillingInformationId 
+                   && otherDto.OrderId == OrderId;
         }
 
         // Read by the desktop screens (010); nothing in this model fills them yet.

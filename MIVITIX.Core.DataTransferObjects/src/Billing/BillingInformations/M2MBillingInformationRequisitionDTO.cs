@@ -27,10 +27,10 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.BillingInformations
         public override bool Equals(object obj)
         {
 
-            M2MBillingInformationRequisitionDTO m2M2 = obj as M2MBillingInformationRequisitionDTO;
+            M2MBillingInformationRequisitionDTO otherDto = obj as M2MBillingInformationRequisitionDTO;
 
-            return m2M2 != null && m2M2.BillingInformationId == BillingInformationId
-                   && m2M2.RequisitionId == RequisitionId;
+            return otherDto != null && otherDto.BillingInformationId == BillingInformationId
+                   && otherDto.RequisitionId == RequisitionId;
         }
 
         #endregion Overrides of Object

@@ -143,8 +143,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Rules
             // instances by this rule.
             if (obj is M2MBillingPriceRuleCptCode d)
                 return PriceRuleId == d.BillingPriceRuleId && CptCodeId == d.CptCodeId;
-            if (obj is M2MBillingPriceRuleCptCodeDTO dto2)
-                return PriceRuleId == dto2.PriceRuleId && CptCodeId == dto2.CptCodeId;
+            if (obj is M2MBillingPriceRuleCptCodeDTO otherDto)
+                return PriceRuleId == otherDto.PriceRuleId && CptCodeId == otherDto.CptCodeId;
             return false;
         }
     }

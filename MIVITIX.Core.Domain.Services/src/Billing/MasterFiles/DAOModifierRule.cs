@@ -190,72 +190,72 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
             var clientDao = _context.GetRepository<Client>();
             var patientDao = _context.GetRepository<Patient>();
 
-            BillingModifierRule param1 = new BillingModifierRule();
-            param1.Name = param.Name;
-            param1.Active = param.Active;
-            param1.BillToInsurance = param.BillToInsurance;
-            param1.BillToClient = param.BillToClient;
-            param1.BillToPatient = param.BillToPatient;
-            param1.AllBillTypes = param.AllBillTypes;
-            param1.AllPayers = param.AllPayers;
-            param1.AllClients = param.AllClients;
-            param1.AllPatients = param.AllPatients;
+            BillingModifierRule newRule = new BillingModifierRule();
+            newRule.Name = param.Name;
+            newRule.Active = param.Active;
+            newRule.BillToInsurance = param.BillToInsurance;
+            newRule.BillToClient = param.BillToClient;
+            newRule.BillToPatient = param.BillToPatient;
+            newRule.AllBillTypes = param.AllBillTypes;
+            newRule.AllPayers = param.AllPayers;
+            newRule.AllClients = param.AllClients;
+            newRule.AllPatients = param.AllPatients;
 
-            param1.EffectiveDate = param.EffectiveDate;
-            param1.AmountDays = param.AmountDays;
-            param1.Comments = param.Comments;
-            param1.Charge = param.Charge;
-            param1.TestId = param.TestId;
-            param1.AdditionalFeeId = param.AdditionalFeeId;
-            param1.ProcedureId = param.ProcedureId;
-            param1.TravelFeeId = param.TravelFeeId;
-            param1.OrganismId = param.OrganismId;
-            param1.SensitivityId = param.SensitivityId;
-            param1.BillingRuleId = param.BillingRuleId;
+            newRule.EffectiveDate = param.EffectiveDate;
+            newRule.AmountDays = param.AmountDays;
+            newRule.Comments = param.Comments;
+            newRule.Charge = param.Charge;
+            newRule.TestId = param.TestId;
+            newRule.AdditionalFeeId = param.AdditionalFeeId;
+            newRule.ProcedureId = param.ProcedureId;
+            newRule.TravelFeeId = param.TravelFeeId;
+            newRule.OrganismId = param.OrganismId;
+            newRule.SensitivityId = param.SensitivityId;
+            newRule.BillingRuleId = param.BillingRuleId;
 
             // The check is made on the new entity's collection, not the DTO's. The DTO list is
             // still enumerated, so it must not be null when the entity collection exists.
-            if (param1.BillTypes != null)
+            if (newRule.BillTypes != null)
             {
                 foreach (int t in param.BillTypes)
                 {
-                    param1.BillTypes.Add(billTypeDao.GetById(t));
+                    newRule.BillTypes.Add(billTypeDao.GetById(t));
                 }
             }
 
-            if (param1.Payers != null)
+            if (newRule.Payers != null)
             {
                 foreach (int t in param.Payers)
                 {
-                    param1.Payers.Add(payerDao.GetById(t));
+                    newRule.Payers.Add(payerDao.GetById(t));
                 }
             }
 
-            if (param1.Clients != null)
+            if (newRule.Clients != null)
             {
                 foreach (int t in param.Clients)
                 {
-                    param1.Clients.Add(clientDao.GetById(t));
+                    newRule.Clients.Add(clientDao.GetById(t));
                 }
             }
 
-            if (param1.Patients != null)
+            if (newRule.Patients != null)
             {
                 foreach (int t in param.Patients)
                 {
-                    param1.Patients.Add(patientDao.GetById(t));
+                    newRule.Patients.Add(patientDao.GetById(t));
                 }
             }
 
-            if (param1.Modifiers != null)
+            if (newRule.Modifiers != null)
             {
                 foreach (int t in param.Modifiers)
                 {
-                    param1.Modifiers.Add(modifierDao.GetById(t));
+                    newRule.Modifiers.Add(modifierDao.GetById(t));
                 }
             }
 
-            return Insert(param1);
+            return Insert(newRule);
         }
         /// <summary>
         /// Overwrites every scalar field from the DTO, then reconciles every link list. The DTO is

@@ -212,10 +212,10 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
         {
 
             // At most the first three active entries by BillingOrder are returned.
-            var q1 = GetActives().Where(x => x.PatientId == PatientId).OrderBy(x => x.BillingOrder).Take(3);
+            var firstActiveEntries = GetActives().Where(x => x.PatientId == PatientId).OrderBy(x => x.BillingOrder).Take(3);
 
 
-            return ProjectionPatientBillingInformation().Invoke(q1);
+            return ProjectionPatientBillingInformation().Invoke(firstActiveEntries);
 
         }
 
@@ -495,7 +495,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
             // The new entry is placed after all existing rows for the patient, active or not. With
             // four existing rows it gets BillingOrder 5. Gaps or duplicates in stored positions
             // are not corrected here.
-            var num = GetAll(true).Count(x => x.PatientId == dto.PatientId) + 1;
+            var nextBillingOrder = GetAll(true).Count(x => x.PatientId == dto.PatientId) + 1;
             PatientBillingInformation billingEntity = new PatientBillingInformation
             {
                 PatientId = dto.PatientId,
@@ -504,7 +504,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
                 InsuranceId = dto.InsuranceId,
                 InsurancePlan = dto.InsurancePlan,
                 InstanceGroupId = dto.InsuranceGroupId,
-                BillingOrder = num,
+                BillingOrder = nextBillingOrder,
                 InsuredFirstName = dto.InsuredFirstName,
                 InsuredLastName = dto.InsuredLastName,
                 InsuredBirthDate = dto.InsuredBirthDate?.Date,

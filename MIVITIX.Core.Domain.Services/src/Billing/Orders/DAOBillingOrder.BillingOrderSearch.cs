@@ -151,14 +151,14 @@ namespace MIVITIX.Core.Domain.Services.Billing.Orders
         {
             // Tests with a MicroFlag result type are matched on their own MicroFlag; all other
             // tests are matched on the flag of their valid run.
-            var query1 = _context.GetRepository<M2MOrderTest>().GetActives().Where(t => t.Test.ResultType == ResultType.MicroFlag && flags.Contains(t.MicroFlag)).Select(t => t.OrderId);
+            var microFlagOrderIds = _context.GetRepository<M2MOrderTest>().GetActives().Where(t => t.Test.ResultType == ResultType.MicroFlag && flags.Contains(t.MicroFlag)).Select(t => t.OrderId);
 
             // The ValidRunId check keeps tests without a valid run out of this branch.
-            var query2 = _context.GetRepository<M2MOrderTest>().GetActives().Where(t => t.Test.ResultType != ResultType.MicroFlag && t.ValidRunId != null && flags.Contains(t.ValidRun.Flag)).Select(t => t.OrderId);
+            var validRunFlagOrderIds = _context.GetRepository<M2MOrderTest>().GetActives().Where(t => t.Test.ResultType != ResultType.MicroFlag && t.ValidRunId != null && flags.Contains(t.ValidRun.Flag)).Select(t => t.OrderId);
 
             // Concat keeps duplicates, so an order whose tests match through both the micro flag
             // and the valid run flag, or through several tests, appears once per match.
-            return query1.Concat(query2);
+            return microFlagOrderIds.Concat(validRunFlagOrderIds);
         }
 
         public IQueryable<int> GetOrderPhysiciansToFilter(IEnumerable<int> physicianIds)

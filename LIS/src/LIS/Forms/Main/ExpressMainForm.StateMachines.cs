@@ -26,14 +26,14 @@ namespace LIS.Forms.Main
             /// </summary>
             void IAsyncStateMachine.MoveNext()
             {
-                int num = State;
+                int state = State;
                 ExpressMainForm form = Form;
                 try
                 {
                     TaskAwaiter<ToxicologyResultHistoryForm> taskAwaiter;
                     // Any state other than 0 is a first entry: show the wait screen and start
                     // creating the history form.
-                    if (num != 0)
+                    if (state != 0)
                     {
                         // The wait screen locks the main form, so the user cannot start another
                         // action while the window is built.
@@ -41,7 +41,7 @@ namespace LIS.Forms.Main
                         taskAwaiter = ToxicologyResultHistoryForm.CreateAsync().GetAwaiter();
                         if (!taskAwaiter.IsCompleted)
                         {
-                            num = (State = 0);
+                            state = (State = 0);
                             awaiter = taskAwaiter;
                             // The builder stores this struct and calls MoveNext again when the
                             // task completes. Fields hold the state between the two calls, because
@@ -56,7 +56,7 @@ namespace LIS.Forms.Main
                         // Clearing the stored awaiter releases the finished task so it is not kept
                         // alive by this machine.
                         awaiter = default(TaskAwaiter<ToxicologyResultHistoryForm>);
-                        num = (State = -1);
+                        state = (State = -1);
                     }
                     ToxicologyResultHistoryForm result = taskAwaiter.GetResult();
                     // The wait screen is closed before the new window is shown, so it does not
@@ -98,12 +98,12 @@ namespace LIS.Forms.Main
 
             void IAsyncStateMachine.MoveNext()
             {
-                int num = State;
+                int state = State;
                 ExpressMainForm expressMainForm = Form;
                 try
                 {
                     TaskAwaiter<bool> taskAwaiter;
-                    if (num != 0)
+                    if (state != 0)
                     {
                         // All administrator-only menu items share one visibility value. Any other
                         // role hides all of them.
@@ -122,7 +122,7 @@ namespace LIS.Forms.Main
                         taskAwaiter = Task.Run(DelegateCache.MassReviewReleaseSelector ?? (DelegateCache.MassReviewReleaseSelector = new Func<bool>(DelegateCache.Instance.IsMassReviewReleased))).GetAwaiter();
                         if (!taskAwaiter.IsCompleted)
                         {
-                            num = (State = 0);
+                            state = (State = 0);
                             awaiter = taskAwaiter;
                             // Suspending here leaves the administrator items already set. Only
                             // menuItem23 waits for the background result.
@@ -134,22 +134,22 @@ namespace LIS.Forms.Main
                     {
                         taskAwaiter = awaiter;
                         awaiter = default(TaskAwaiter<bool>);
-                        num = (State = -1);
+                        state = (State = -1);
                     }
-                    BarItemVisibility barItemVisibility2;
+                    BarItemVisibility menuItem23Visibility;
                     // menuItem23 is shown only when the check returns true, independent of the
                     // user's role.
                     if (taskAwaiter.GetResult())
                     {
-                        barItemVisibility2 = BarItemVisibility.Always;
+                        menuItem23Visibility = BarItemVisibility.Always;
                     }
                     else
                     {
-                        barItemVisibility2 = BarItemVisibility.Never;
+                        menuItem23Visibility = BarItemVisibility.Never;
                     }
                     // The continuation resumes on the captured UI synchronization context, so the
                     // menu item is changed on the UI thread.
-                    expressMainForm.menuItem23.Visibility = barItemVisibility2;
+                    expressMainForm.menuItem23.Visibility = menuItem23Visibility;
                 }
                 catch (Exception e)
                 {
@@ -302,12 +302,12 @@ namespace LIS.Forms.Main
 
             void IAsyncStateMachine.MoveNext()
             {
-                int num = State;
+                int state = State;
                 ExpressMainForm expressMainForm = Form;
                 try
                 {
                     TaskAwaiter<BillingPerformanceForm> taskAwaiter;
-                    if (num != 0)
+                    if (state != 0)
                     {
                         // This wait screen has no description text, unlike the history window's.
                         SplashHelper.ShowSplashForm(expressMainForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -316,7 +316,7 @@ namespace LIS.Forms.Main
                         taskAwaiter = BillingPerformanceForm.CreateAsync().GetAwaiter();
                         if (!taskAwaiter.IsCompleted)
                         {
-                            num = (State = 0);
+                            state = (State = 0);
                             awaiter = taskAwaiter;
                             Builder.AwaitUnsafeOnCompleted(ref taskAwaiter, ref this);
                             return;
@@ -326,7 +326,7 @@ namespace LIS.Forms.Main
                     {
                         taskAwaiter = awaiter;
                         awaiter = default(TaskAwaiter<BillingPerformanceForm>);
-                        num = (State = -1);
+                        state = (State = -1);
                     }
                     BillingPerformanceForm result = taskAwaiter.GetResult();
                     SplashHelper.CloseSplash(true);
@@ -364,12 +364,12 @@ namespace LIS.Forms.Main
 
             void IAsyncStateMachine.MoveNext()
             {
-                int num = State;
+                int state = State;
                 ExpressMainForm expressMainForm = Form;
                 try
                 {
                     TaskAwaiter<ChatAgentSettingsForm> taskAwaiter;
-                    if (num != 0)
+                    if (state != 0)
                     {
                         // The same wait-screen, create, close and show sequence as the billing
                         // window is used for the chat agent settings window.
@@ -377,7 +377,7 @@ namespace LIS.Forms.Main
                         taskAwaiter = ChatAgentSettingsForm.CreateAsync().GetAwaiter();
                         if (!taskAwaiter.IsCompleted)
                         {
-                            num = (State = 0);
+                            state = (State = 0);
                             awaiter = taskAwaiter;
                             Builder.AwaitUnsafeOnCompleted(ref taskAwaiter, ref this);
                             return;
@@ -387,7 +387,7 @@ namespace LIS.Forms.Main
                     {
                         taskAwaiter = awaiter;
                         awaiter = default(TaskAwaiter<ChatAgentSettingsForm>);
-                        num = (State = -1);
+                        state = (State = -1);
                     }
                     ChatAgentSettingsForm result = taskAwaiter.GetResult();
                     SplashHelper.CloseSplash(true);
@@ -423,19 +423,19 @@ namespace LIS.Forms.Main
 
             void IAsyncStateMachine.MoveNext()
             {
-                int num = State;
+                int state = State;
                 ExpressMainForm expressMainForm = Form;
                 try
                 {
                     TaskAwaiter<SalesCommissionReportForm2> taskAwaiter;
-                    if (num != 0)
+                    if (state != 0)
                     {
                         // The same sequence is used for the second sales commission report.
                         SplashHelper.ShowSplashForm(expressMainForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                         taskAwaiter = SalesCommissionReportForm2.CreateAsync().GetAwaiter();
                         if (!taskAwaiter.IsCompleted)
                         {
-                            num = (State = 0);
+                            state = (State = 0);
                             awaiter = taskAwaiter;
                             Builder.AwaitUnsafeOnCompleted(ref taskAwaiter, ref this);
                             return;
@@ -445,7 +445,7 @@ namespace LIS.Forms.Main
                     {
                         taskAwaiter = awaiter;
                         awaiter = default(TaskAwaiter<SalesCommissionReportForm2>);
-                        num = (State = -1);
+                        state = (State = -1);
                     }
                     SalesCommissionReportForm2 result = taskAwaiter.GetResult();
                     SplashHelper.CloseSplash(true);
@@ -481,19 +481,19 @@ namespace LIS.Forms.Main
 
             void IAsyncStateMachine.MoveNext()
             {
-                int num = State;
+                int state = State;
                 ExpressMainForm expressMainForm = Form;
                 try
                 {
                     TaskAwaiter<SalesCommissionReportForm> taskAwaiter;
-                    if (num != 0)
+                    if (state != 0)
                     {
                         // The same sequence is used for the first sales commission report.
                         SplashHelper.ShowSplashForm(expressMainForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                         taskAwaiter = SalesCommissionReportForm.CreateAsync().GetAwaiter();
                         if (!taskAwaiter.IsCompleted)
                         {
-                            num = (State = 0);
+                            state = (State = 0);
                             awaiter = taskAwaiter;
                             Builder.AwaitUnsafeOnCompleted(ref taskAwaiter, ref this);
                             return;
@@ -503,7 +503,7 @@ namespace LIS.Forms.Main
                     {
                         taskAwaiter = awaiter;
                         awaiter = default(TaskAwaiter<SalesCommissionReportForm>);
-                        num = (State = -1);
+                        state = (State = -1);
                     }
                     SalesCommissionReportForm result = taskAwaiter.GetResult();
                     SplashHelper.CloseSplash(true);

@@ -166,8 +166,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
 			// Without a ReportAs text the rule's Result enum value is reported as text.
 			if (string.IsNullOrEmpty(range.ReportAs))
 			{
-				var result1 = EnumUtils.ValueToString(range.Result);
-				return result1;
+				var reportedResult = EnumUtils.ValueToString(range.Result);
+				return reportedResult;
 			}
 
 			// The whole ReportAs text is upper-cased, not just the first character.

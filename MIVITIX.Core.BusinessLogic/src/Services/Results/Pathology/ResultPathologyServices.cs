@@ -100,7 +100,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
             DateTime utcServerTime = _context.GetUTCServerTime();
             // Loads every test of every order that holds a requested result, so parent tests and
             // sibling results are at hand for the status refresh below.
-            List<IGrouping<int, M2MOrderTest>> list1 = _context.GetRepository<M2MOrderTest>()
+            List<IGrouping<int, M2MOrderTest>> testsByOrder = _context.GetRepository<M2MOrderTest>()
                 .GetById(resultIds.ToList(), true, 1000)
                 .Select(x => x.Order)
                 .Distinct()
@@ -109,16 +109,16 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
                 .GroupBy(x => x.OrderId)
                 .ToList();
 
-            foreach (IGrouping<int, M2MOrderTest> instruments in list1)
+            foreach (IGrouping<int, M2MOrderTest> instruments in testsByOrder)
             {
                 // Parent tests are left out here; their status is derived from their children in
                 // RefreshStatus.
-                List<M2MOrderTest> list2 = instruments.Where(x => x.Status != TestStatus.IsParentTest).ToList();
+                List<M2MOrderTest> nonParentTests = instruments.Where(x => x.Status != TestStatus.IsParentTest).ToList();
 
                 // Only results asked for, not yet released and with at least one report that is
                 // not deleted are changed; results marked for rerun become preliminary, all others
                 // fully released.
-                foreach (M2MOrderTest result in list2.Where(x => resultIds.Contains(x.Id) && !x.Released && this.ValidateRelease(x)))
+                foreach (M2MOrderTest result in nonParentTests.Where(x => resultIds.Contains(x.Id) && !x.Released && this.ValidateRelease(x)))
                 {
                     bool isMarkedForRerun = result.MarkedForRerun;
                     result.Released = !isMarkedForRerun;
@@ -147,7 +147,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
                 {
                     foreach (M2MOrderTest parentTest in instruments.Where(x => parentIds.Contains(x.TestId)))
                     {
-                        this.RefreshStatus(parentTest, list2, releasedById, utcServerTime);
+                        this.RefreshStatus(parentTest, nonParentTests, releasedById, utcServerTime);
                     }
                 }
             }
@@ -155,7 +155,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
             // Order statuses are refreshed only after the commit, so they are worked out from the
             // released results.
             this._context.BulkCommit(true);
-            this.UpdateOrderStatus(list1.Select(x => x.Key).ToList());
+            this.UpdateOrderStatus(testsByOrder.Select(x => x.Key).ToList());
         }
 
         /// <summary>

@@ -395,11 +395,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
         {
             // Clinical ranges are applied to a temporary DTO, so the flag can be worked out
             // without changing the caller's result.
-            var result2 = new ResultClinicalRangeDTO { ResultType = result.ResultType, Symbol = result.Symbol, Result = result.Result, Gender = result.Gender, Age = result.Age, ClinicalRanges = result.Test };
+            var clinicalRangeResult = new ResultClinicalRangeDTO { ResultType = result.ResultType, Symbol = result.Symbol, Result = result.Result, Gender = result.Gender, Age = result.Age, ClinicalRanges = result.Test };
 
-            RefreshClinicalRange(result2);
+            RefreshClinicalRange(clinicalRangeResult);
 
-            return HasCriticalData(result.ResultType, result2.Flag);
+            return HasCriticalData(result.ResultType, clinicalRangeResult.Flag);
         }
 
         public static bool HasCriticalData(ResultType resultType, string flag)

@@ -539,7 +539,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
             var normalTo = clinicalRange.NormalTo;
             var criticalFrom = clinicalRange.CriticalFrom;
             var criticalTo = clinicalRange.CriticalTo;
-            var result2 = result.DecimalResult.Value;
+            var decimalResult = result.DecimalResult.Value;
 
             switch (result.ResultType)
             {
@@ -549,11 +549,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
                         return ResultFlagNumeric.NA;
                     }
                     //Rango Normal
-                    if (result2 < normalFrom || (result2 == normalFrom && result.ValidRun.Symbol == "<"))
+                    if (decimalResult < normalFrom || (decimalResult == normalFrom && result.ValidRun.Symbol == "<"))
                     {
                         // In the critical band, an equal value counts as beyond the limit only
                         // when the run's symbol points outward, such as "<" at the lower bound.
-                        if (criticalFrom != null && (result2 < criticalFrom || (result2 == criticalFrom && result.ValidRun.Symbol == "<")))
+                        if (criticalFrom != null && (decimalResult < criticalFrom || (decimalResult == criticalFrom && result.ValidRun.Symbol == "<")))
                         {
                             return ResultFlagNumeric.CriticalFrom;
                         }
@@ -561,9 +561,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
                     }
 
                     //Rango Critico
-                    if (result2 > normalTo || (result2 == normalTo && result.ValidRun.Symbol == ">"))
+                    if (decimalResult > normalTo || (decimalResult == normalTo && result.ValidRun.Symbol == ">"))
                     {
-                        if (criticalTo != null && (result2 > criticalTo || (result2 == criticalTo && result.ValidRun.Symbol == ">")))
+                        if (criticalTo != null && (decimalResult > criticalTo || (decimalResult == criticalTo && result.ValidRun.Symbol == ">")))
                         {
                             return ResultFlagNumeric.CriticalTo;
                         }
@@ -579,9 +579,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
                     }
 
                     //Rango Normal
-                    if (result2 < normalFrom || (result2 == normalFrom && result.ValidRun.Symbol == "<"))
+                    if (decimalResult < normalFrom || (decimalResult == normalFrom && result.ValidRun.Symbol == "<"))
                     {
-                        if (criticalFrom != null && (result2 < criticalFrom || (result2 == criticalFrom && result.ValidRun.Symbol == "<")))
+                        if (criticalFrom != null && (decimalResult < criticalFrom || (decimalResult == criticalFrom && result.ValidRun.Symbol == "<")))
                         {
                             return ResultFlagNumeric.CriticalFrom;
                         }
@@ -595,11 +595,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
                     }
 
                     //Rango Normal
-                    if (result2 < normalFrom || (result2 == normalFrom && (result.ValidRun.Symbol == "<" || result.ValidRun.Symbol == ">=" || result.ValidRun.Symbol == "<=" || string.IsNullOrEmpty(result.ValidRun.Symbol))))
+                    if (decimalResult < normalFrom || (decimalResult == normalFrom && (result.ValidRun.Symbol == "<" || result.ValidRun.Symbol == ">=" || result.ValidRun.Symbol == "<=" || string.IsNullOrEmpty(result.ValidRun.Symbol))))
                     {
                         // For detection results, an equal lower bound is also treated as low when
                         // there is no symbol or the symbol is "<=" or ">=".
-                        if (criticalFrom != null && (result2 < criticalFrom || (result2 == criticalFrom && result.ValidRun.Symbol == "<")))
+                        if (criticalFrom != null && (decimalResult < criticalFrom || (decimalResult == criticalFrom && result.ValidRun.Symbol == "<")))
                         {
                             return ResultFlagNumeric.CriticalFrom;
                         }
@@ -613,9 +613,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
                         return ResultFlagNumeric.NA;
                     }
                     //Rango Critico
-                    if (result2 > normalTo || (result2 == normalTo && result.ValidRun.Symbol == ">"))
+                    if (decimalResult > normalTo || (decimalResult == normalTo && result.ValidRun.Symbol == ">"))
                     {
-                        if (criticalTo != null && (result2 > criticalTo || (result2 == criticalTo && result.ValidRun.Symbol == ">")))
+                        if (criticalTo != null && (decimalResult > criticalTo || (decimalResult == criticalTo && result.ValidRun.Symbol == ">")))
                         {
                             return ResultFlagNumeric.CriticalTo;
                         }
@@ -629,12 +629,12 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
                         return ResultFlagNumeric.NA;
                     }
                     //Rango Critico
-                    if (result2 > normalTo || (result2 == normalTo && (result.ValidRun.Symbol == ">" || result.ValidRun.Symbol == ">=" || result.ValidRun.Symbol == "<=" || string.IsNullOrEmpty(result.ValidRun.Symbol))))
+                    if (decimalResult > normalTo || (decimalResult == normalTo && (result.ValidRun.Symbol == ">" || result.ValidRun.Symbol == ">=" || result.ValidRun.Symbol == "<=" || string.IsNullOrEmpty(result.ValidRun.Symbol))))
                     {
                         // For results without detection, an equal upper bound is treated as high
                         // under the same extra symbols, but the critical bound still needs ">" to
                         // count.
-                        if (criticalTo != null && (result2 > criticalTo || (result2 == criticalTo && result.ValidRun.Symbol == ">")))
+                        if (criticalTo != null && (decimalResult > criticalTo || (decimalResult == criticalTo && result.ValidRun.Symbol == ">")))
                         {
                             return ResultFlagNumeric.CriticalTo;
                         }

@@ -461,22 +461,22 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.Autovalidations
         {
             // Both values must parse as decimal in the current culture; otherwise nothing matches.
             // Example: rule "10" with LessThan matches "9.5" but not "10" or "abc".
-            if (!decimal.TryParse(ruleResult, out var value1) || !decimal.TryParse(result, out var value2))
+            if (!decimal.TryParse(ruleResult, out var ruleValue) || !decimal.TryParse(result, out var resultValue))
                 return false;
 
             // The run result is the left operand: LessThan means result < rule value.
             switch (ruleExpression)
             {
                 case ComparisonOperator.LessThan:
-                    return value2 < value1;
+                    return resultValue < ruleValue;
                 case ComparisonOperator.GreaterThan:
-                    return value2 > value1;
+                    return resultValue > ruleValue;
                 case ComparisonOperator.EqualTo:
-                    return value2 == value1;
+                    return resultValue == ruleValue;
                 case ComparisonOperator.EqualOrLessThan:
-                    return value2 <= value1;
+                    return resultValue <= ruleValue;
                 case ComparisonOperator.EqualOrGreaterThan:
-                    return value2 >= value1;
+                    return resultValue >= ruleValue;
                 // Operators outside the standard set never match.
                 default:
                     return false;

@@ -155,10 +155,10 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 			var payAppliedPayment = transaction.TransactionType == BillingTransactionType.Payment
 				? appliedPayment - transaction.Amount
 				: appliedPayment;
-			var payment2 = transaction.TransactionType == BillingTransactionType.Payment
+			var transactionPayment = transaction.TransactionType == BillingTransactionType.Payment
 				? transaction.Amount
 				: 0;
-			var totalPayment = payAppliedPayment + payment2;
+			var totalPayment = payAppliedPayment + transactionPayment;
 				
 			var creditAdjusted = transactionsFromInvoices.Where(x => x.TransactionType == BillingTransactionType.Adjustment)
 				.Sum(x => x.Amount);
@@ -174,7 +174,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 			var availableCredit = credits.Where(x => x.ClientId == invoice.TransactionClientId)
 				.Sum(x => x.Amount);
 
-			var result2 = new PaymentClientDTO
+			var invoicePayment = new PaymentClientDTO
 			{
 				Id = invoice.Id,
 				Active = true,
@@ -185,7 +185,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 				Billed = invoice.Amount,
 				TotalPayment = totalPayment,
 				AppliedPayment = payAppliedPayment,
-				Payment = payment2,
+				Payment = transactionPayment,
 				Adjusted = adjusted,
 				Adjustment = adjustment,
 				AppliedCredit = appliedCredit,
@@ -200,12 +200,12 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 				ZipCodeExtra = invoice.TransactionClient.ZipCodeExtra
 			};
 
-			var calculateTotalPayment = result2.TotalPayment + result2.Adjustment + result2.Adjusted + result2.AppliedCredit +
-			                            result2.Credit;
+			var calculateTotalPayment = invoicePayment.TotalPayment + invoicePayment.Adjustment + invoicePayment.Adjusted + invoicePayment.AppliedCredit +
+			                            invoicePayment.Credit;
 			var pendingPayment = invoice.Amount > calculateTotalPayment ? invoice.Amount - calculateTotalPayment : 0;
-			result2.Overpay = calculateTotalPayment > invoice.Amount ? calculateTotalPayment - invoice.Amount : 0;
-			result2.Balance = pendingPayment;
-			result.ListInvoices.Add(result2);
+			invoicePayment.Overpay = calculateTotalPayment > invoice.Amount ? calculateTotalPayment - invoice.Amount : 0;
+			invoicePayment.Balance = pendingPayment;
+			result.ListInvoices.Add(invoicePayment);
 			return result;
 		}
 
@@ -256,7 +256,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                             paymentsIds.Any(z => z == x.Id) &&
                             x.ParentTransactionId == invoice.Id)
                         ?.Amount ?? 0);
-                var payment2 = transactionsFromInvoices.FirstOrDefault(x =>
+                var paymentAmount = transactionsFromInvoices.FirstOrDefault(x =>
                         x.TransactionType == BillingTransactionType.Payment &&
                         paymentsIds.Any(z => z == x.Id) &&
                         x.ParentTransactionId == invoice.Id)?.Amount;
@@ -278,7 +278,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                     x.TransactionType == BillingTransactionType.PaymentCredit &&
                     x.ParentTransactionId == invoice.Id &&
                     x.PaymentMethodId == payment.PaymentMethodId)?.Amount;
-                var result2 = new PaymentClientDTO
+                var invoicePayment = new PaymentClientDTO
                 {
                     Id = invoice.Id,
                     Active = true,
@@ -288,8 +288,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                     InvoiceDate = invoice.Date,
                     Billed = invoice.Amount,
                     TotalPayment = appliedPayment,
-                    AppliedPayment = appliedPayment - (payment2 ?? 0),
-                    Payment = payment2 ?? 0,
+                    AppliedPayment = appliedPayment - (paymentAmount ?? 0),
+                    Payment = paymentAmount ?? 0,
                     Adjusted = creditAdjusted,
                     Adjustment = adjusted ?? 0,
                     AppliedCredit = appliedCredit,
@@ -303,11 +303,11 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                     CountryId = invoice.TransactionClient.ZipCode?.City.State.CountryId,
                     ZipCodeExtra = invoice.TransactionClient.ZipCodeExtra
                 };
-                var calculateTotalPayment = result2.TotalPayment + result2.Adjustment + result2.Adjusted + result2.AppliedCredit + result2.Credit;
+                var calculateTotalPayment = invoicePayment.TotalPayment + invoicePayment.Adjustment + invoicePayment.Adjusted + invoicePayment.AppliedCredit + invoicePayment.Credit;
                 var pendingPayment = invoice.Amount > calculateTotalPayment ? invoice.Amount - calculateTotalPayment : 0;
-                result2.Overpay = calculateTotalPayment > invoice.Amount ? calculateTotalPayment - invoice.Amount : 0;
-                result2.Balance = pendingPayment;
-                result.ListInvoices.Add(result2);
+                invoicePayment.Overpay = calculateTotalPayment > invoice.Amount ? calculateTotalPayment - invoice.Amount : 0;
+                invoicePayment.Balance = pendingPayment;
+                result.ListInvoices.Add(invoicePayment);
             });
 
             return result;
@@ -600,13 +600,13 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                 _daoInvoice.UpdateStatus(invoiceIds, BillingInvoiceStatus.PendingPayment);
                 _daoInvoice.UpdateStatusChargesToPending(invoiceIds);
             }
-            var invoiceIds2 = param
+            var paidInvoiceIds = param
                 .Where(x => x.NetBalance == 0)
                 .Select(x => x.Id).ToList();
-            if (invoiceIds2.Any())
+            if (paidInvoiceIds.Any())
             {
-                _daoInvoice.UpdateStatus(invoiceIds2, BillingInvoiceStatus.Paid);
-                _daoInvoice.UpdateStatusChargesToPaid(invoiceIds2);
+                _daoInvoice.UpdateStatus(paidInvoiceIds, BillingInvoiceStatus.Paid);
+                _daoInvoice.UpdateStatusChargesToPaid(paidInvoiceIds);
             }
             _context.BulkCommit();
         }
@@ -683,12 +683,12 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 				_daoInvoice.UpdateStatus(invoiceIds, BillingInvoiceStatus.PendingPayment);
 				_daoInvoice.UpdateStatusChargesToPending(invoiceIds);
 			}
-			var invoiceIds2 = param.Where(x => x.NetBalance == 0)
+			var paidInvoiceIds = param.Where(x => x.NetBalance == 0)
 				.Select(x => x.Id).ToList();
-			if (invoiceIds2.Any())
+			if (paidInvoiceIds.Any())
 			{
-				_daoInvoice.UpdateStatus(invoiceIds2, BillingInvoiceStatus.Paid);
-				_daoInvoice.UpdateStatusChargesToPaid(invoiceIds2);
+				_daoInvoice.UpdateStatus(paidInvoiceIds, BillingInvoiceStatus.Paid);
+				_daoInvoice.UpdateStatusChargesToPaid(paidInvoiceIds);
 			}
             _context.Update(repositoryTransaction);
             _context.BulkCommit();
@@ -834,10 +834,10 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 
 		private void ChangeInvoiceStatus(IList<PaymentClientDTO> param)
 		{
-			var invoiceIds2 = param.Where(x => x.NetBalance == 0)
+			var paidInvoiceIds = param.Where(x => x.NetBalance == 0)
 				.Select(x => x.Id);
-			_daoInvoice.UpdateStatus(invoiceIds2, BillingInvoiceStatus.Paid);
-			_daoInvoice.UpdateStatusChargesToPaid(invoiceIds2);
+			_daoInvoice.UpdateStatus(paidInvoiceIds, BillingInvoiceStatus.Paid);
+			_daoInvoice.UpdateStatusChargesToPaid(paidInvoiceIds);
         }
 
     }

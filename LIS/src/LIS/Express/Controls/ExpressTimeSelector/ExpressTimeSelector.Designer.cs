@@ -73,8 +73,8 @@ public class ExpressTimeSelector : DevExpress.XtraEditors.XtraUserControl
 				}
 				else
 				{
-					int obj = hour - 12;
-					hourComboBox.SelectedItem = string.Format(ResourceStrings.GetString2(378512), obj);
+					int afternoonHour = hour - 12;
+					hourComboBox.SelectedItem = string.Format(ResourceStrings.GetString2(378512), afternoonHour);
 				}
 			}
 
@@ -142,31 +142,31 @@ public class ExpressTimeSelector : DevExpress.XtraEditors.XtraUserControl
 			{
 				get
 				{
-					int result = 0;
+					int minutes = 0;
 					if (minuteComboBox.SelectedItem != null)
 					{
-						result = int.Parse(minuteComboBox.SelectedItem.ToString());
+						minutes = int.Parse(minuteComboBox.SelectedItem.ToString());
 					}
-					int num = 0;
+					int hourOfDay = 0;
 					if (hourComboBox.SelectedItem != null && hourComboBox.SelectedItem.ToString().Length > 4)
 					{
-						num = int.Parse(hourComboBox.SelectedItem.ToString().Substring(0, 2));
-						if (hourComboBox.SelectedItem.ToString().Substring(3, 2) == ResourceStrings.GetString2(378623) && num != 12)
+						hourOfDay = int.Parse(hourComboBox.SelectedItem.ToString().Substring(0, 2));
+						if (hourComboBox.SelectedItem.ToString().Substring(3, 2) == ResourceStrings.GetString2(378623) && hourOfDay != 12)
 						{
-							num += 12;
+							hourOfDay += 12;
 						}
 						if (hourComboBox.SelectedItem.ToString() == ResourceStrings.GetString2(378471))
 						{
-							num = 0;
+							hourOfDay = 0;
 						}
 					}
 					DateTime now = DateTime.Now;
-					return new DateTime(now.Year, now.Month, now.Day, num, result, 0);
+					return new DateTime(now.Year, now.Month, now.Day, hourOfDay, minutes, 0);
 				}
 				set
 				{
-					var value2 = value;
-					string text = value2.Minute.ToString(CultureInfo.InvariantCulture);
+					var newTime = value;
+					string text = newTime.Minute.ToString(CultureInfo.InvariantCulture);
 					DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit = minuteComboBox;
 					object selectedItem;
 					if (text.Length < 2)
@@ -179,7 +179,7 @@ public class ExpressTimeSelector : DevExpress.XtraEditors.XtraUserControl
 						selectedItem = text;
 					}
 					comboBoxEdit.SelectedItem = selectedItem;
-					SetHour(value2.Hour);
+					SetHour(newTime.Hour);
 				}
 			}
 

@@ -69,10 +69,10 @@ namespace LIS.Express.Controls.Transmissions {
             cmbType.SelectedIndex = cmbType.Properties.Items.Count == 1 ? 0 : -1;
         }
 
-        private void OnGridConfigLoad(IGridView<DestinationDTO> obj) {
+        private void OnGridConfigLoad(IGridView<DestinationDTO> gridView) {
             // The grid is bound to feedbackSource itself. Changes to the list appear only after
             // gridEntity.ReloadData().
-            obj.SetDataSourceWithType(GridDataSourceType.List, feedbackSource)
+            gridView.SetDataSourceWithType(GridDataSourceType.List, feedbackSource)
                .SetShowGroupPanel(true)
                .ConfigureGrid(h => h.AddTextColumn(t => t.Code, g => g.WithCaption(ResourceStrings.GetString2(160893)).WithWidth(100), null, null, null, null, false, Priority2.None, null, false)
                                     .AddTextColumn(t => t.DestinationName, g => g.WithCaption(ResourceStrings.GetString2(160931)), null, null, null, null, false, Priority2.None, null, false)

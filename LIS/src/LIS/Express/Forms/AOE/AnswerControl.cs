@@ -77,7 +77,7 @@ namespace LIS.Express.Forms.AOE
             this.chkMultiSelect.Checked = answer.Multiple;
             // With OnPropertyChanged, every edit is written to AnswerText at once instead of on
             // leaving the field.
-            Binding binding1 = this.txtAnswerByText.DataBindings.Add("Text", answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
+            Binding answerTextBinding = this.txtAnswerByText.DataBindings.Add("Text", answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
 
             switch (answer.AnswerType)
             {
@@ -102,9 +102,9 @@ namespace LIS.Express.Forms.AOE
         {
             // The apply-to list is enabled only when ApplyToSource has text. Its items are the
             // ';'-separated parts, e.g. "A;B" gives two choices.
-            int num = string.IsNullOrEmpty(answer.ApplyToSource) ? 0 : 1;
-            this.cmbApplyTo.Enabled = num != 0;
-            if (num == 0)
+            int hasApplyToSource = string.IsNullOrEmpty(answer.ApplyToSource) ? 0 : 1;
+            this.cmbApplyTo.Enabled = hasApplyToSource != 0;
+            if (hasApplyToSource == 0)
             {
                 return;
             }
@@ -124,7 +124,7 @@ namespace LIS.Express.Forms.AOE
 
             // The binding is added after the items exist, so the bound ApplyTo value can match
             // them. SetEditValue then shows it right away.
-            Binding binding3 = this.cmbApplyTo.DataBindings.Add("EditValue", answer, "ApplyTo", true, DataSourceUpdateMode.OnPropertyChanged);
+            Binding applyToBinding = this.cmbApplyTo.DataBindings.Add("EditValue", answer, "ApplyTo", true, DataSourceUpdateMode.OnPropertyChanged);
             this.cmbApplyTo.SetEditValue(answer.ApplyTo);
         }
 
@@ -133,7 +133,7 @@ namespace LIS.Express.Forms.AOE
             this.txtAnswerText.Enabled = true;
             this.cmbSelectableAnswers.Enabled = false;
             this.chkMultiSelect.Enabled = false;
-            Binding binding2 = this.txtAnswerText.DataBindings.Add("Text", answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
+            Binding answerTextBinding = this.txtAnswerText.DataBindings.Add("Text", answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
         }
 
         private void cmbAnswerTextBySelectableAnswers(ReferenceLabQuestion answer)
@@ -160,10 +160,10 @@ namespace LIS.Express.Forms.AOE
 
             // A stale EditValue binding from an earlier question must go before rebinding, or
             // adding the new one would fail.
-            Binding binding1 = this.cmbSelectableAnswers.DataBindings["EditValue"];
-            if (binding1 != null)
+            Binding staleBinding = this.cmbSelectableAnswers.DataBindings["EditValue"];
+            if (staleBinding != null)
             {
-                this.cmbSelectableAnswers.DataBindings.Remove(binding1);
+                this.cmbSelectableAnswers.DataBindings.Remove(staleBinding);
             }
 
             this.cmbSelectableAnswers.DataBindings.Add("EditValue", answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
@@ -257,13 +257,13 @@ namespace LIS.Express.Forms.AOE
 
             // An existing EditValue binding is removed before a new one is added, since WinForms
             // rejects a second binding for the same property.
-            Binding binding1 = this.cmbSelectableAnswers.DataBindings["EditValue"];
-            if (binding1 != null)
+            Binding staleBinding = this.cmbSelectableAnswers.DataBindings["EditValue"];
+            if (staleBinding != null)
             {
-                this.cmbSelectableAnswers.DataBindings.Remove(binding1);
+                this.cmbSelectableAnswers.DataBindings.Remove(staleBinding);
             }
 
-            Binding binding2 = this.cmbSelectableAnswers.DataBindings.Add("EditValue", answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
+            Binding editValueBinding = this.cmbSelectableAnswers.DataBindings.Add("EditValue", answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
             this.cmbSelectableAnswers.SetEditValue(answer.AnswerText);
             this.cmbSelectableAnswers.Popup += new EventHandler(this.cmbSelectableAnswers_Popup);
             bool multiple = answer.Multiple;

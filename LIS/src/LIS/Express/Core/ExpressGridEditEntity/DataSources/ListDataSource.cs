@@ -106,11 +106,11 @@ namespace LIS.Express.Core.ExpressGridEditEntity.DataSources
         public void AddToDataSource(IList<T> list)
         {
             this.View.BeginUpdate();
-            List<T> list2 = this.items as List<T>;
-            if (list2 != null)
+            List<T> currentItems = this.items as List<T>;
+            if (currentItems != null)
             {
-                list2.AddRange(list);
-                this.gridControl.DataSource = list2;
+                currentItems.AddRange(list);
+                this.gridControl.DataSource = currentItems;
             }
             this.View.RefreshData();
             this.View.EndUpdate();

@@ -80,18 +80,18 @@ namespace LIS.Express.Forms.Results.Microbiology
                 {
                     SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
                     List<FindingSource> list = relation.GetActiveItems<FindingSource>().ToList();
-                    List<int> source2 = (from c1 in findingPreliminaryResults
+                    List<int> currentIds = (from c1 in findingPreliminaryResults
                                          select c1.Finding.Id).ToList();
                     // Two-way diff by id. For example, if the current entries are {1,2,3} and the
                     // dialog returns {2,3,4}, then 1 is removed and 4 is added, while 2 and 3 stay
                     // untouched and keep their existing data.
-                    List<int> list2 = source2.Except(from c in list
+                    List<int> removedIds = currentIds.Except(from c in list
                                                      select c.Id).ToList();
                     List<int> ids = (from c in list
-                                     select c.Id).Except(source2).ToList();
-                    foreach (int finding2 in list2)
+                                     select c.Id).Except(currentIds).ToList();
+                    foreach (int removedFindingId in removedIds)
                     {
-                        int id = finding2;
+                        int id = removedFindingId;
                         // Removes only the first entry with that id. Ids absent from the list are
                         // skipped.
                         FindingPreliminaryResultDetails? findingPreliminaryResultDetails = findingPreliminaryResults.FirstOrDefault((FindingPreliminaryResultDetails c) => c.Finding.Id! == id);
@@ -117,7 +117,7 @@ namespace LIS.Express.Forms.Results.Microbiology
 
                     // Listeners hear only of an actual change. Reopening the dialog and confirming
                     // the same set raises no event.
-                    if (list2.Any() || ids.Any())
+                    if (removedIds.Any() || ids.Any())
                     {
                         findingListHandlers?.Invoke(findingPreliminaryResults, EventArgs.Empty);
                     }
@@ -145,17 +145,17 @@ namespace LIS.Express.Forms.Results.Microbiology
                 {
                     SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
                     List<ProcedureGlassDTO> list = relation.GetActiveItems<ProcedureGlassDTO>().ToList();
-                    List<int> source2 = (from c in microbiologyResults
+                    List<int> currentIds = (from c in microbiologyResults
                                          select c.Procedure.Id).ToList();
                     // Same diff as for findings. Kept procedures keep their original employee and
                     // action time; only new ones are stamped.
-                    List<int> list2 = source2.Except(from c in list
+                    List<int> removedIds = currentIds.Except(from c in list
                                                      select c.Id).ToList();
                     List<int> ids = (from c in list
-                                     select c.Id).Except(source2).ToList();
-                    foreach (int procedure2 in list2)
+                                     select c.Id).Except(currentIds).ToList();
+                    foreach (int removedProcedureId in removedIds)
                     {
-                        int id = procedure2;
+                        int id = removedProcedureId;
                         ProcedureAction? procedureAction = microbiologyResults.FirstOrDefault((ProcedureAction c) => c.Procedure.Id == id);
                         if (procedureAction != null)
                         {
@@ -198,7 +198,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                         }
                     }
 
-                    if (list2.Any() || ids.Any())
+                    if (removedIds.Any() || ids.Any())
                     {
                         procedureEntriesChanged?.Invoke(microbiologyResults, EventArgs.Empty);
                     }

@@ -66,9 +66,9 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor.Base
             foreach (var item in _lastList)
             {
                 bool exists = false;
-                foreach (var item2 in currentList)
+                foreach (var currentItem in currentList)
                 {
-                    if (_equalComparer(item, item2))
+                    if (_equalComparer(item, currentItem))
                     {
                         exists = true;
                         break;
@@ -87,9 +87,9 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor.Base
             foreach (var item in currentList)
             {
                 bool exists = false;
-                foreach (var item2 in _lastList)
+                foreach (var lastItem in _lastList)
                 {
-                    if (_equalComparer(item2, item))
+                    if (_equalComparer(lastItem, item))
                     {
                         exists = true;
                         break;

@@ -106,7 +106,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor.Base
             return change;
         }
 
-        private static void SetPropertyValue(PropertyInfo property, object obj, string value)
+        private static void SetPropertyValue(PropertyInfo property, object target, string value)
         {
             // Values longer than MaxLength are cut silently; for example, with MaxLength 50, a
             // 60-character name keeps its first 50 characters. A null value throws here when the
@@ -114,12 +114,12 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor.Base
             var maxLengthAttribute = property.GetCustomAttribute<MaxLengthAttribute>();
             if (maxLengthAttribute != null)
             {
-                property.SetValue(obj,
+                property.SetValue(target,
                     value.Length > maxLengthAttribute.Length ? value.Substring(0, maxLengthAttribute.Length) : value);
             }
             else
             {
-                property.SetValue(obj, value);
+                property.SetValue(target, value);
             }
         }
     }
