@@ -15,9 +15,7 @@ namespace MIVITIX.Core.DataTransferObjects.Settings
         public AutovalidationRuleSetting()
         {
             this.HoldCriticalMicrobiology = this.HoldCriticalToxicology = this.HoldCriticalStandard = true;
-            // This repeats the literal 7 instead of DefaultTimeDaysRange, so changing the constant
-            // alone leaves these defaults unchanged.
-            this.DaysRangeMicrobiology = this.DaysRangeToxicology = this.DaysRangeStandard = 7;
+            this.DaysRangeMicrobiology = this.DaysRangeToxicology = this.DaysRangeStandard = DefaultTimeDaysRange;
         }
 
         public bool EnabledStandard { get; set; }

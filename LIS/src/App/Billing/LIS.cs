@@ -440,8 +440,8 @@ namespace App.Billing
 		public void UpdateMousePosition(int x,
 			int y)
 		{
-			if (Math.Abs(this.lastMousePosition.X - x) > 5 ||
-				Math.Abs(this.lastMousePosition.Y - y) > 5)
+			if (Math.Abs(this.lastMousePosition.X - x) > MouseMoveThreshold ||
+				Math.Abs(this.lastMousePosition.Y - y) > MouseMoveThreshold)
 			{
 				this.lastMousePosition.X = x;
 				this.lastMousePosition.Y = y;

@@ -132,7 +132,7 @@ namespace App.Billing
 				// example, with server time 10:05:00 the cutoff is 10:00:00. A lock stamped
 				// 10:00:00 is then neither stale here nor outside IsBillLockRecent's limit of 300
 				// seconds or less, so the two checks agree at the boundary.
-				var cutoff = serverTime.Subtract(new TimeSpan(0, 0, 300));
+				var cutoff = serverTime.Subtract(new TimeSpan(0, 0, BillLockTimeoutSeconds));
 				// ToList runs the query before the unit of work is disposed. A deferred query
 				// returned from here would run against a closed context. Ids with no matching
 				// order are simply absent from the result.
@@ -159,7 +159,7 @@ namespace App.Billing
 			var lockTime = order.BillLockTime ?? DateTime.MinValue;
 			// A missing lock becomes DateTime.MinValue, so its age is vastly over 300 seconds and
 			// reads as not recent.
-			return (serverTime - lockTime).TotalSeconds <= 300;
+			return (serverTime - lockTime).TotalSeconds <= BillLockTimeoutSeconds;
 		}
 
 		internal static void SetBillLocks(this ICollection<int> orderIds)
@@ -319,7 +319,7 @@ namespace App.Billing
 			using (var unitOfWork = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create())
 			{
 				var serverTime = unitOfWork.GetServerTime();
-				var cutoff = serverTime.Subtract(new TimeSpan(0, 0, 300));
+				var cutoff = serverTime.Subtract(new TimeSpan(0, 0, MultipleOrdersLockTimeoutSeconds));
 				// Same staleness rule as bill locks, applied to requisitions' multiple-orders
 				// lock.
 				return unitOfWork.GetRepository<Requisition>().GetAll(false).Where(x => requisitionIds.Contains(x.Id) && (x.MultipleOrdersLockTime == null || x.MultipleOrdersLockTime < cutoff)).Select(x => x.Id).ToList();
@@ -341,7 +341,7 @@ namespace App.Billing
 			var serverTime = unitOfWork.GetServerTime();
 			var lockTime = requisition.MultipleOrdersLockTime ?? DateTime.MinValue;
 			// Requisitions without a lock time map to DateTime.MinValue and count as not recent.
-			return (serverTime - lockTime).TotalSeconds <= 300;
+			return (serverTime - lockTime).TotalSeconds <= MultipleOrdersLockTimeoutSeconds;
 		}
 
 		internal static void SetMultipleOrdersLocks(this ICollection<int> requisitionIds)
@@ -379,7 +379,7 @@ namespace App.Billing
 			try
 			{
 				var serverTime = unitOfWork.GetServerTime();
-				var cutoff = serverTime.Subtract(new TimeSpan(0, 0, 300));
+				var cutoff = serverTime.Subtract(new TimeSpan(0, 0, ToxicologyLockTimeoutSeconds));
 				return unitOfWork.GetRepository<Order>().GetAll(false).Where(x => orderIds.Contains(x.Id) && (x.ToxicologyLockTime == null || x.ToxicologyLockTime < cutoff)).Select(x => x.Id).ToList();
 			}
 			finally
@@ -416,7 +416,7 @@ namespace App.Billing
 			{
 				lockTime = toxicologyLockTime.GetValueOrDefault();
 			}
-			return (serverTime - lockTime).TotalSeconds <= 300;
+			return (serverTime - lockTime).TotalSeconds <= ToxicologyLockTimeoutSeconds;
 		}
 
 		internal static void SetToxicologyLocks(this ICollection<int> orderIds)
