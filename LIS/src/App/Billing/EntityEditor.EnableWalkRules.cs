@@ -11,7 +11,7 @@ namespace App.Billing
         private sealed partial class DelegateCache
         {
             // Second walk of ApplyControlRules (EntityEditor100): the counterpart of
-            // ConfigureControlBindings (.6), which disables the bound controls for the search;
+            // ConfigureControlBindings (EntityEditor.SearchControls.cs), which disables the bound controls for the search;
             // this walk enables them again. Hidden controls, labels and unnamed panels are not
             // walked.
             internal bool IsHiddenOrPanelControl(Control control) => !control.Visible || IsSkippableLabelOrPanel(control);

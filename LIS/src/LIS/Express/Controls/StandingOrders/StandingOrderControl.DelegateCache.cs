@@ -10,7 +10,7 @@ namespace LIS.Express.Controls.StandingOrders
     public partial class StandingOrderControl
     {
         /// <summary>
-        /// The cache's single instance and the fields in which its pieces (.5, .6, .7) keep each delegate once
+        /// The cache's single instance and the fields in which its pieces (ColumnDelegates, OrderDelegates, FeeFilters) keep each delegate once
         /// created: the grid-column configurators, the sort builders and the id selectors.
         /// </summary>
         private sealed partial class DelegateCache
