@@ -1,4 +1,5 @@
 using System;
+using App.Management;
 using MIVITIX.LIS.System.Configurations;
 using Newtonsoft.Json;
 
@@ -53,6 +54,15 @@ namespace MIVITIX.LIS.System.Providers
 			return null;
 		}
 
+		// GetAccount hands back a blank account that is not kept when the current user has no entry yet,
+		// so the account is put under the same name GetAccount reads for the change to be saved.
+		private static AccountConfiguration GetStoredAccount(LISConfiguration configuration)
+		{
+			AccountConfiguration account = configuration.GetAccount();
+			configuration.Accounts[configuration.InstallScopePerMachine ? EncodedStringTable.DecodeString(1697) : Environment.UserName] = account;
+			return account;
+		}
+
 		public void SetLastSignedPassword(string password)
 		{
 		}
@@ -60,21 +70,21 @@ namespace MIVITIX.LIS.System.Providers
 		public void SetLastSignedUsername(string username)
 		{
 			LISConfiguration configuration = Configuration;
-			configuration.GetAccount().LastSignedUsername = username;
+			GetStoredAccount(configuration).LastSignedUsername = username;
 			Save(configuration);
 		}
 
 		public void SetLastUsedProfileId(Guid profileId)
 		{
 			LISConfiguration configuration = Configuration;
-			configuration.GetAccount().LastUsedProfileId = profileId;
+			GetStoredAccount(configuration).LastUsedProfileId = profileId;
 			Save(configuration);
 		}
 
 		public void SetRememberCredentials(bool enabled)
 		{
 			LISConfiguration configuration = Configuration;
-			configuration.GetAccount().RememberCredentials = enabled;
+			GetStoredAccount(configuration).RememberCredentials = enabled;
 			Save(configuration);
 		}
 
