@@ -65,6 +65,15 @@ namespace MIVITIX.Core.Domain.Data.Entities.Tests
         }
 
         [Fact]
+        public void CardPaymentKeepsOnlyTheLastFourDigitsAndNoSecurityCode()
+        {
+            var payment = new Archive.Payment { CreditCardNumber = "4111111111111111", SecurityCode = "123" };
+
+            Assert.Equal("************1111", payment.CreditCardNumber);
+            Assert.Null(payment.SecurityCode);
+        }
+
+        [Fact]
         public void PageRowBoundsAreOneBased()
         {
             var page = new PageItems<int>(Enumerable.Range(41, 15), pageIndex: 2, pageSize: 20, pageCount: 3, rowCount: 15, itemsCount: 55);

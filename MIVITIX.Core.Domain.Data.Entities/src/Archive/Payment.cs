@@ -2,6 +2,7 @@ using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using System.Text.RegularExpressions;
 
 namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
@@ -33,11 +34,27 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
         public DateTime? CheckDateTime { get; set; }
         [MaxLength(100)]
         public string CreditCardHolder { get; set; }
+        private string creditCardNumber;
+        /// <summary>
+        /// Only the last four digits are kept, masked as the client and patient payments store
+        /// them; every reader shows only those four digits.
+        /// </summary>
         [MaxLength(50)]
-        public string CreditCardNumber { get; set; }
+        public string CreditCardNumber
+        {
+            get { return this.creditCardNumber; }
+            set
+            {
+                this.creditCardNumber = value == null || value.Length <= 4 ? value :
+                    Regex.Replace(value.Substring(0, value.Length - 4), @"\d", "*") + value.Substring(value.Length - 4);
+            }
+        }
         public CreditCardType CreditCardType { get; set; }
+        /// <summary>
+        /// The card security code is not kept, so none is stored.
+        /// </summary>
         [MaxLength(50)]
-        public string SecurityCode { get; set; }
+        public string SecurityCode { get { return null; } set { } }
         public DateTime? ExpirationDate { get; set; }
     }
 }
