@@ -41,13 +41,15 @@ namespace MIVITIX.Core.BusinessLogic.Services.Vendors.ReferenceLabs
         /// </summary>
         public bool Add(TestReferenceLabDTO instance)
         {
-            // The bulk delete runs before the insert is committed. If the insert or the commit
-            // then fails, the older mappings may already be gone.
+            // The bulk delete runs in the same transaction as the insert, so if the insert or the
+            // commit fails, the older mappings are kept.
+            using var transaction = ((EfUnitOfWork)_context).BeginTransaction();
             FindDeleteOtherTestReferences(instance.TestId);
             var entity = new TestReferenceLab();
             UpdateFromDto(instance, ref entity);
             _context.Insert(entity);
             _context.Commit(true);
+            transaction.Commit();
             return true;
         }
 

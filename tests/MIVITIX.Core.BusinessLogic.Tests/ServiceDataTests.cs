@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using MIVITIX.Core.BusinessLogic.Services.Vendors.ReferenceLabs;
+using MIVITIX.Core.DataTransferObjects.Vendors.ReferenceLabs;
+using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
+using MIVITIX.Core.Domain.Data.EntityFramework;
+using Xunit;
+
+namespace MIVITIX.Core.BusinessLogic.Tests
+{
+    /// <summary>
+    /// 002's services on a database the SQL Server stand-in creates (stubs/SqlServer, chosen by app.config), built as
+    /// ProviderService builds them: from the connection string.
+    /// </summary>
+    public class ServiceDataTests : IDisposable
+    {
+        private readonly string _file = Path.Combine(Path.GetTempPath(), "mivitix-" + Guid.NewGuid().ToString("N") + ".db");
+        private readonly string _connectionString;
+
+        public ServiceDataTests()
+        {
+            _connectionString = "Data Source=" + _file + ";Initial Catalog=LIS;Integrated Security=True";
+        }
+
+        public void Dispose()
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            foreach (var file in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(_file) + "*"))
+            {
+                File.Delete(file);
+            }
+        }
+
+        private IUnitOfWork Data() => new EfUnitOfWork(_connectionString);
+
+        private static Test NewTest(string code) => new Test { Code = code, Name = code, ShortName = code, Active = true };
+
+        // Reference labs: a new mapping replaces the test's old one when it is saved; one that cannot be saved (its
+        // laboratory is gone) leaves the old mapping in place.
+        [Fact]
+        public void ReferenceLabs_AMappingThatCannotBeSaved_KeepsTheTestsMapping()
+        {
+            var test = NewTest("VITD");
+            var mapping = new TestReferenceLab { Test = test, ReferenceLaboratory = new ReferenceLaboratory { Code = "QST", Name = "Quest", Active = true }, Active = true, Schedule = new() };
+            using (var data = Data())
+            {
+                data.Insert(mapping);
+                data.Commit();
+            }
+            TestReferenceLabDTO NewMapping(int labId) => new TestReferenceLabDTO { TestId = test.Id, ReferenceLaboratoryId = labId, Active = true,
+                AlternateSpecimen = new List<int>(), OrderCPTCodes = new(), ResultCPTCodes = new() };
+            int Stored() { using (var data = Data()) return data.GetRepository<TestReferenceLab>().GetAll(true).Single().Id; }
+
+            using (var service = new TestReferenceLabServices(_connectionString, null))
+                Assert.ThrowsAny<Exception>(() => service.Add(NewMapping(mapping.ReferenceLaboratoryId + 1)));
+            Assert.Equal(mapping.Id, Stored());
+
+            using (var service = new TestReferenceLabServices(_connectionString, null))
+                Assert.True(service.Add(NewMapping(mapping.ReferenceLaboratoryId)));
+            Assert.NotEqual(mapping.Id, Stored());
+        }
+    }
+}
