@@ -2,12 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.Vendors.ReferenceLabs;
 using MIVITIX.Core.DataTransferObjects.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data.EntityFramework;
+using MIVITIX.Core.Shared.Enums.ReferenceLab;
 using Xunit;
 
 namespace MIVITIX.Core.BusinessLogic.Tests
@@ -38,6 +44,40 @@ namespace MIVITIX.Core.BusinessLogic.Tests
         private IUnitOfWork Data() => new EfUnitOfWork(_connectionString);
 
         private static Test NewTest(string code) => new Test { Code = code, Name = code, ShortName = code, Active = true };
+
+        /// <summary>Saves an order, for a patient of a client with the address its table requires, holding the given tests.</summary>
+        private int SeedOrder(params M2MOrderTest[] tests)
+        {
+            using (var data = Data())
+            {
+                var client = new Client { Code = "C-1", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+                var order = new Order { CodeValue = "O-1", Patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, Active = true },
+                    PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client, Tests = tests.ToList() };
+                data.Insert(order);
+                data.Commit();
+                return order.Id;
+            }
+        }
+
+        // Reference labs: resetting the results sent takes back to Requested every test whose results went out, whatever
+        // became of its send status (here already reset to Requested).
+        [Fact]
+        public void OrderEntry_ResetResultsSent_ResetsTestsWhoseResultsWereSent()
+        {
+            int orderId = SeedOrder(new M2MOrderTest { Test = NewTest("GLU"), ReferenceLabStatus = ReferenceLabStatus.Requested,
+                ReferenceLabResultStatus = ReferenceLabStatus.Sent, ResultsSentFromReferenceLabDate = DateTime.Today });
+
+            using (var service = new OrderServices(_connectionString, null))
+                service.ResetResultSentFromReferenceLabData(new[] { orderId });
+
+            using (var data = Data())
+            {
+                var stored = data.GetRepository<M2MOrderTest>().GetAll(true).Single();
+                Assert.Equal(ReferenceLabStatus.Requested, stored.ReferenceLabResultStatus);
+                Assert.Null(stored.ResultsSentFromReferenceLabDate);
+            }
+        }
 
         // Reference labs: a new mapping replaces the test's old one when it is saved; one that cannot be saved (its
         // laboratory is gone) leaves the old mapping in place.

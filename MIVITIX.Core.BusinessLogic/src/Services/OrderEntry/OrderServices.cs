@@ -363,10 +363,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
         {
             foreach (var chunk in orderIds.Split())
             {
-                // Only rows whose send status is Sent are matched, but the result status is what
-                // gets reset; a row with result status Sent and send status Requested is left
-                // unchanged.
-                _context.Update<M2MOrderTest>(ot => chunk.Contains(ot.OrderId) && ot.ReferenceLabStatus == ReferenceLabStatus.Sent,
+                // Only rows whose results were sent are matched, whatever their send status; their
+                // result status goes back to Requested with the results date cleared.
+                _context.Update<M2MOrderTest>(ot => chunk.Contains(ot.OrderId) && ot.ReferenceLabResultStatus == ReferenceLabStatus.Sent,
                                               ot => new M2MOrderTest
                                               {
                                                   ResultsSentFromReferenceLabDate = null,
