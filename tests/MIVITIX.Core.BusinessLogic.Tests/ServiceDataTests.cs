@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using MIVITIX.Core.BusinessLogic.Archive.PriceManagers;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.Vendors.ReferenceLabs;
 using MIVITIX.Core.DataTransferObjects.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
@@ -13,6 +15,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data.EntityFramework;
+using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.ReferenceLab;
 using Xunit;
 
@@ -102,6 +105,28 @@ namespace MIVITIX.Core.BusinessLogic.Tests
             using (var service = new TestReferenceLabServices(_connectionString, null))
                 Assert.True(service.Add(NewMapping(mapping.ReferenceLaboratoryId)));
             Assert.NotEqual(mapping.Id, Stored());
+        }
+
+        // Pricing rules (as the ABN requisition prices a test): an active rule for the party billed overrides the test's price.
+        [Fact]
+        public void Billing_PricingRuleOfATest_OverridesItsPrice()
+        {
+            int testId;
+            using (var data = Data())
+            {
+                var test = NewTest("PSA");
+                test.Price = 50;
+                data.Insert(new PricingRule { Test = test, BillingInfoType = BillingType.Cash, BillableType = BillableType.Test, Price = 30, EffectiveDate = DateTime.Today, Active = true });
+                data.Commit();
+                testId = test.Id;
+            }
+
+            using (var data = Data())
+            {
+                var test = data.GetRepository<Test>().GetById(testId);
+                Assert.Equal(30, test.GetBestPricingRule(BillingType.Cash)?.Price);
+                Assert.Equal(30, PriceManager.GetVirtualPriceWithUnits(test, BillingType.Cash));
+            }
         }
     }
 }

@@ -25,6 +25,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.PriceManagers
         public AditionalFeePriceManager(AditionalFee item)
         {
             _item = item;
+            PricingRules = item.PricingRules?.ToList();
         }
 
         public IList<PricingRule> PricingRules { get; set; }

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using MIVITIX.Core.BusinessLogic.Archive.Attributes;
 using MIVITIX.Core.BusinessLogic.Archive.Helpers;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
+using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 using MIVITIX.Core.Domain.Data.Extensions.AuxiliarEntities;
 using MIVITIX.Core.Shared.Constants;
 using MIVITIX.Core.Shared.Enums;
@@ -18,13 +20,14 @@ namespace MIVITIX.Core.BusinessLogic.Archive.PriceManagers
     {
 
         /// <summary>
-        /// Only the item's base price is kept. It is used by the out overload when no rule matches.
+        /// The item's base price. It is used by the out overload when no rule matches.
         /// </summary>
         private decimal Price;
 
         public OrganismPriceManager(BillableItem item)
         {
             Price = item.Price;
+            PricingRules = ((Organism)item).PricingRules?.ToList();
         }
         public IList<PricingRule> PricingRules { get; set; }
 

@@ -38,8 +38,8 @@ namespace MIVITIX.Core.BusinessLogic.Archive.PriceManagers
 
         public static PricingRule GetBestPricingRule(this BillableItem item, BillingType billTo, int? clientId = default, int? billTypeId = default, int? payerId = default, int? patientId = default, DateTime? date = null)
         {
-            // A fresh manager is created here and again inside GetPricingRules, so PricingRules is
-            // only non-null if the manager fills it itself.
+            // A fresh manager is created here and again inside GetPricingRules; each takes the
+            // item's own rules, so PricingRules is null only when the item's rules are.
             if (PriceFactory.GetPriceManagerType(item).PricingRules == null)
                 return null;
 

@@ -6,6 +6,7 @@ using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Procedures;
 using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.PriceManagers
 {
@@ -18,6 +19,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.PriceManagers
         public ProcedurePriceManager(Procedure item)
         {
             _item = item;
+            PricingRules = item.PricingRules?.ToList();
         }
 
         public IList<PricingRule> PricingRules { get; set; }

@@ -5,6 +5,7 @@ using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.PriceManagers
 {
@@ -17,6 +18,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.PriceManagers
         public TravelFeePriceManager(TravelFee item)
         {
             _item = item;
+            PricingRules = item.PricingRules?.ToList();
         }
 
         public IList<PricingRule> PricingRules { get; set; }
