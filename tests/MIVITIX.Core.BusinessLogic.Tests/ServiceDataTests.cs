@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using MIVITIX.Core.BusinessLogic.Archive.PriceManagers;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests;
 using MIVITIX.Core.BusinessLogic.Services.Vendors.ReferenceLabs;
 using MIVITIX.Core.DataTransferObjects.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data;
@@ -105,6 +106,25 @@ namespace MIVITIX.Core.BusinessLogic.Tests
             using (var service = new TestReferenceLabServices(_connectionString, null))
                 Assert.True(service.Add(NewMapping(mapping.ReferenceLaboratoryId)));
             Assert.NotEqual(mapping.Id, Stored());
+        }
+
+        // Panels: a test's associated links are those naming it as owner or as child, not every link in the database.
+        [Fact]
+        public void Tests_AssociatedTests_AreTheLinksOfTheGivenTest()
+        {
+            Test panel = NewTest("LIPID"), child = NewTest("CHOL"), otherPanel = NewTest("BMP"), otherChild = NewTest("NA");
+            using (var data = Data())
+            {
+                data.Insert(new M2MTestTest { Owner = panel, Child = child, OrdinalNumber = 1, Active = true });
+                data.Insert(new M2MTestTest { Owner = otherPanel, Child = otherChild, OrdinalNumber = 1, Active = true });
+                data.Commit();
+            }
+
+            using (var service = new TestTestService(_connectionString, null))
+            {
+                Assert.Equal(new[] { (panel.Id, child.Id) }, service.GetAllAssociatedTests(panel.Id).Select(l => (l.OwnerId, l.ChildId)));
+                Assert.Equal(new[] { (panel.Id, child.Id) }, service.GetAllAssociatedTests(child.Id).Select(l => (l.OwnerId, l.ChildId)));
+            }
         }
 
         // Pricing rules (as the ABN requisition prices a test): an active rule for the party billed overrides the test's price.

@@ -43,8 +43,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
         
         public IEnumerable<TestTestDTO> GetAllAssociatedTests(int testId)
         {
-            // testId is not applied here. This returns every test-to-test link.
-            return _context.GetRepository<M2MTestTest>().GetAll(true).ProjectTo<TestTestDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+            // Every link that names the test, as owner or as child.
+            return _context.GetRepository<M2MTestTest>().GetAll(true)
+                .Where(x => x.OwnerId == testId || x.ChildId == testId)
+                .ProjectTo<TestTestDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
         
         public IEnumerable<TestTestDTO> GetChildren(int testId)
