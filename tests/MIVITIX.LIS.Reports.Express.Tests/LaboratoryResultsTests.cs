@@ -14,6 +14,9 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services.Impl;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Reports.Express.BuilderExpress;
+using MIVITIX.LIS.Reports.Express.DataExpress.Toxicology;
+using MIVITIX.LIS.Reports.Express.Enums;
+using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
 using Xunit;
 
 namespace MIVITIX.LIS.Reports.Express.Tests
@@ -112,6 +115,27 @@ namespace MIVITIX.LIS.Reports.Express.Tests
 
                 Assert.Contains("(4.26)", System.Text.Encoding.ASCII.GetString(builder.ExportToPdf()));
             }
+        }
+
+        [Fact]
+        public void AToxicologyPreviewGivesTheAlphaResultsOfAnOrder()
+        {
+            var order = new Order { Id = 23, Status = OrderStatus.Completed };
+            order.Tests = new List<M2MOrderTest>
+            {
+                new M2MOrderTest
+                {
+                    Id = 33, OrderId = 23, Order = order, TestId = 6, Released = true, Status = TestStatus.Valid,
+                    Test = new Test { Id = 6, Code = "HCG", Name = "Pregnancy", ShortName = "Pregnancy", Type = TestType.Test, ResultType = ResultType.Ag_Rx,
+                        ToxicologyType = ToxicologyType.NotSpecified },
+                    ValidRun = new TestRun { Result = "Negative" },
+                }
+            };
+            var config = new[] { new ToxicologyPreviewResultConfig { Category = ReportCategory.Toxicology, OrderId = 23, TestId = 6 } };
+
+            var regions = new ToxicologyPreviewRegions(new[] { order }, config, null, new MIVITIX.LIS.Reports.Core.ReportParams(new Dictionary<string, object>()));
+
+            Assert.Equal("Pregnancy", Assert.Single(regions.GetAlpha(23)).TestName);
         }
     }
 }

@@ -53,7 +53,8 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Toxicology
                 { ToxicologyRegionEnum.UnexpectedNegative,  new UnexpectedNegativeRegion(tests, config, med, ref medicationsIds, reportParams)},
                 { ToxicologyRegionEnum.UnexpectedPositive,  new UnexpectedPositiveRegion(tests, config, reportParams)},
                 { ToxicologyRegionEnum.Previuos,  new PreviousResultsRegion(items.SelectMany(c=>c.Tests), context, reportParams)},
-                { ToxicologyRegionEnum.OtherMedications,  new OtherMedicationRegion(items, medicationsIds, true)}
+                { ToxicologyRegionEnum.OtherMedications,  new OtherMedicationRegion(items, medicationsIds, true)},
+                { ToxicologyRegionEnum.AlphaResult,  new AlphaToxicologyResultRegions(items, true)}
             };
         }
 
