@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.DataAccess.ObjectBinding (DevExpress not served): an object data source hands a report
 // the objects it is given (a list or sequence), or an empty list when it is given only their type; enumerating it
-// gives those objects.
+// gives those objects. Like the real one it takes the BeginInit/EndInit calls a report layout's designer code makes.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace DevExpress.DataAccess.ObjectBinding
 {
-    public class ObjectDataSource : Component, IListSource, IEnumerable
+    public class ObjectDataSource : Component, IListSource, IEnumerable, ISupportInitialize
     {
         public ObjectDataSource() { }
         public ObjectDataSource(IContainer container) { container?.Add(this); }
@@ -30,5 +30,8 @@ namespace DevExpress.DataAccess.ObjectBinding
         }
 
         public IEnumerator GetEnumerator() => GetList().GetEnumerator();
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }
