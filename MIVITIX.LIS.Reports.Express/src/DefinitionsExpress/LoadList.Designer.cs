@@ -112,7 +112,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // 
             // xrLabel1
             // 
-            xrLabel1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "xrLabel6.Text = DevExResolveCountryName_xrLabel6(\'CountryID\')") });
+            xrLabel1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Patient.BirtDate]") });
             xrLabel1.Font = new DevExpress.Drawing.DXFont("Tahoma", 9.75F);
             xrLabel1.LocationFloat = new DevExpress.Utils.PointFloat(185.7771F, 45.99997F);
             xrLabel1.Name = "xrLabel1";
@@ -126,7 +126,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // 
             // xrLabel2
             // 
-            xrLabel2.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "xrLabel6.Text = DevExResolveCountryName_xrLabel6(\'CountryID\')") });
+            xrLabel2.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Patient.Code]") });
             xrLabel2.Font = new DevExpress.Drawing.DXFont("Tahoma", 9.75F);
             xrLabel2.LocationFloat = new DevExpress.Utils.PointFloat(185.7771F, 22.99999F);
             xrLabel2.Name = "xrLabel2";
@@ -140,7 +140,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // 
             // xrLabel45
             // 
-            xrLabel45.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "xrLabel6.Text = DevExResolveCountryName_xrLabel6(\'CountryID\')") });
+            xrLabel45.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Patient.FullName]") });
             xrLabel45.Font = new DevExpress.Drawing.DXFont("Tahoma", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             xrLabel45.LocationFloat = new DevExpress.Utils.PointFloat(185.7771F, 0F);
             xrLabel45.Name = "xrLabel45";
@@ -154,7 +154,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // 
             // xrLabel46
             // 
-            xrLabel46.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "xrLabel6.Text = DevExResolveCountryName_xrLabel6(\'CountryID\')") });
+            xrLabel46.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Client.Name]") });
             xrLabel46.Font = new DevExpress.Drawing.DXFont("Tahoma", 9.75F);
             xrLabel46.LocationFloat = new DevExpress.Utils.PointFloat(3.999996F, 45.99997F);
             xrLabel46.Name = "xrLabel46";
@@ -168,7 +168,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // 
             // xrLabel47
             // 
-            xrLabel47.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "xrLabel6.Text = DevExResolveCountryName_xrLabel6(\'CountryID\')") });
+            xrLabel47.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Order.Code]") });
             xrLabel47.Font = new DevExpress.Drawing.DXFont("Tahoma", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             xrLabel47.LocationFloat = new DevExpress.Utils.PointFloat(1.589457E-05F, 0F);
             xrLabel47.Name = "xrLabel47";
@@ -182,7 +182,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // 
             // xrLabel48
             // 
-            xrLabel48.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "xrLabel6.Text = DevExResolveCountryName_xrLabel6(\'CountryID\')") });
+            xrLabel48.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Tests]") });
             xrLabel48.Font = new DevExpress.Drawing.DXFont("Tahoma", 9.75F);
             xrLabel48.LocationFloat = new DevExpress.Utils.PointFloat(449.8459F, 0F);
             xrLabel48.Name = "xrLabel48";
@@ -194,7 +194,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // 
             // xrLabel50
             // 
-            xrLabel50.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "xrLabel6.Text = DevExResolveCountryName_xrLabel6(\'CountryID\')") });
+            xrLabel50.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Order.CollectionDate]") });
             xrLabel50.Font = new DevExpress.Drawing.DXFont("Tahoma", 9.75F);
             xrLabel50.LocationFloat = new DevExpress.Utils.PointFloat(0F, 22.99999F);
             xrLabel50.Name = "xrLabel50";
