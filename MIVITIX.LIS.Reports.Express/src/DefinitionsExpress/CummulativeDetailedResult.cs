@@ -376,8 +376,8 @@ public class CummulativeDetailedResult : DevExpress.XtraReports.UI.XtraReport, A
         //
         // Address
         //
-        Address.Description = "Parameter1";
-        Address.Name = "Parameter1";
+        Address.Description = "Address";
+        Address.Name = "Address";
         //
         // BottomMargin
         //
@@ -702,8 +702,8 @@ public class CummulativeDetailedResult : DevExpress.XtraReports.UI.XtraReport, A
         //
         // Url
         //
-        Url.Description = "Parameter1";
-        Url.Name = "Parameter1";
+        Url.Description = "Url";
+        Url.Name = "Url";
         //
         // Fax
         //
