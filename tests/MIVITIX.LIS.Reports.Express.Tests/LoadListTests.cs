@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.UI;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
@@ -7,6 +9,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Results.Pathology;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Express.BuilderExpress;
+using MIVITIX.LIS.Reports.Express.DefinitionsExpress;
 using Xunit;
 
 namespace MIVITIX.LIS.Reports.Express.Tests
@@ -41,5 +44,18 @@ namespace MIVITIX.LIS.Reports.Express.Tests
             }
         }
 
+        [Theory]
+        [InlineData("Left", ImageAlignment.MiddleLeft)]
+        [InlineData("Right", ImageAlignment.MiddleRight)]
+        public void TheLogoGoesToTheSideTheLogoParameterNames(string side, ImageAlignment expected)
+        {
+            using (var report = new LoadList())
+            {
+                report.Parameters["Logo"].Value = side;
+                report.SetLogo(new DevExpress.Drawing.DXBitmap(2, 2));
+
+                Assert.Equal(expected, ((XRPictureBox)report.Bands[BandKind.TopMargin].FindControl("xrPictureBox1", false)).ImageAlignment);
+            }
+        }
     }
 }

@@ -22,10 +22,10 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // a large logo shrinks to its 370x50 bounds.
             xrPictureBox1.Image = (System.Drawing.Image)image;
             string alignment = Parameters["Logo"]?.Value?.ToString();
-            // Alignment is inverted: "Right" yields MiddleLeft and "Left" yields MiddleRight; any
-            // other value, including a missing Logo parameter, centres the logo.
-            xrPictureBox1.ImageAlignment = alignment == "Right" ? DevExpress.XtraPrinting.ImageAlignment.MiddleLeft
-                : alignment == "Left" ? DevExpress.XtraPrinting.ImageAlignment.MiddleRight : DevExpress.XtraPrinting.ImageAlignment.MiddleCenter;
+            // "Left" and "Right" place the logo on that side; any other value, including a missing
+            // Logo parameter, centres the logo.
+            xrPictureBox1.ImageAlignment = alignment == "Left" ? DevExpress.XtraPrinting.ImageAlignment.MiddleLeft
+                : alignment == "Right" ? DevExpress.XtraPrinting.ImageAlignment.MiddleRight : DevExpress.XtraPrinting.ImageAlignment.MiddleCenter;
         }
     }
 }
