@@ -42,14 +42,13 @@ namespace MIVITIX.LIS.Reports.Express
 		}
 
 		/// <summary>
-		/// Applies the predicates of every registered type to every item, whatever the item's type.
+		/// Applies to each item the predicates registered for the types it is an instance of.
 		/// Filtering is deferred until the result is enumerated.
 		/// </summary>
 		public System.Collections.IEnumerable ApplyDomainRestrinctions(System.Collections.IEnumerable items)
 		{
-			var predicates = DomainRestrictions.Values.SelectMany(l => l);
-
-			return predicates.Aggregate(items.Cast<object>(), (current, predicate) => current.Where(predicate));
+			return items.Cast<object>().Where(item => DomainRestrictions.Where(r => r.Key.IsInstanceOfType(item))
+				.SelectMany(r => r.Value).All(predicate => predicate(item)));
 		}
 		#endregion
 	}

@@ -485,10 +485,9 @@ namespace MIVITIX.LIS.Reports.Local
 
         public IEnumerable ApplyDomainRestrinctions(IEnumerable items)
         {
-            // Every registered restriction runs against every item, whatever its key type. Items
-            // of other types pass only because restrictions added through AddDomainRestriction
-            // return true for objects that are not their TEntity.
-            return DomainRestrictions.Values.SelectMany(o => o).Aggregate(items.Cast<object>(), (current, restriction) => current.Where(o => restriction(o)));
+            // Each item meets only the restrictions registered for the types it is an instance of,
+            // as the generic overload applies only those of its TEntity.
+            return items.Cast<object>().Where(o => DomainRestrictions.Where(r => r.Key.IsInstanceOfType(o)).SelectMany(r => r.Value).All(restriction => restriction(o)));
         }
     }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
@@ -71,6 +73,22 @@ namespace MIVITIX.LIS.Reports.Express.Tests
 
                 Assert.Contains("ORD-0009", pdf);
                 Assert.DoesNotContain("ORD-0010", pdf);
+            }
+        }
+
+        [Fact]
+        public void DomainRestrictionsKeyedByATypeLeaveItemsOfOtherTypesAlone()
+        {
+            using (var builder = new OrderLogBuilder(ReportTypeEnum.OrderLog, ReportFormat.Pdf))
+            {
+                builder.AddDomainRestrictions(new Dictionary<Type, IEnumerable<Func<object, bool>>>
+                {
+                    [typeof(Order)] = new Func<object, bool>[] { o => ((Order)o).CodeValue != "ORD-0010" },
+                    [typeof(Test)] = new Func<object, bool>[] { t => ((Test)t).ShortName != "HIV" },
+                });
+                var tests = new List<Test> { new Test { Id = 1, ShortName = "CBC" }, new Test { Id = 6, ShortName = "HIV" } };
+
+                Assert.Equal(new[] { "CBC" }, builder.ApplyDomainRestrinctions((System.Collections.IEnumerable)tests).Cast<Test>().Select(t => t.ShortName));
             }
         }
     }
