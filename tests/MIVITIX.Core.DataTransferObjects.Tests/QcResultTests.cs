@@ -20,5 +20,19 @@ namespace MIVITIX.Core.DataTransferObjects.Tests
 
             Assert.Equal(string.Empty, result.PreviewResultFlag);
         }
+
+        [Fact]
+        public void AlphaResultPreviewsTheMatchingEntrysFlagAndReferenceRange()
+        {
+            var lot = new QCLotDTO
+            {
+                QCLotType = QCLotType.Alpha,
+                AlphaResults = new List<AlphaResultDTO> { new AlphaResultDTO { Result = "POS", Flag = ResultFlagAlpha.Abnormal, ReferenceRange = "NEG", Active = true } }
+            };
+            var result = new QCAlphaResultDTO { QcLotDto = lot, Result = "POS" };
+
+            Assert.Equal("Abnormal", result.PreviewResultFlag);
+            Assert.Equal("NEG", result.PreviewReferenceRange);
+        }
     }
 }

@@ -91,7 +91,7 @@ namespace MIVITIX.Core.DataTransferObjects.QC.QCResult
                     return string.Empty;
                 }
                 var alpha = QcLotDto.AlphaResults.SingleOrDefault(a => a.Result == Result && a.Active);
-                return alpha?.Flag?.ToString() ?? string.Empty;
+                return alpha?.ReferenceRange ?? string.Empty;
             }
         }
 
