@@ -23,7 +23,7 @@ namespace MIVITIX.Core.Domain.Services.Procedures
 
         public IQueryable<ProcedureDTO> GetActiveProcedures()
         {
-            return Projection(GetAll(false));
+            return Projection(GetActives());
         }
 
         public IQueryable<Procedure> GetAllProceduresEntities()
@@ -33,7 +33,7 @@ namespace MIVITIX.Core.Domain.Services.Procedures
 
         public IQueryable<ProcedureDTO> GetAllProcedures()
         {
-            return Projection(GetActives());
+            return Projection(GetAll(false));
         }
 
         private static IQueryable<ProcedureDTO> Projection(IQueryable<Procedure> query)
