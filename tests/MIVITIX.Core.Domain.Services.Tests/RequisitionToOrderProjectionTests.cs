@@ -14,9 +14,9 @@ using Xunit;
 namespace MIVITIX.Core.Domain.Services.Tests
 {
     /// <summary>
-    /// Turning a requisition into an order carries over only its level-100 tests, and flags the requisition while an
-    /// active question of those tests has no answer. The projection is a LINQ Select, so it runs here over rows in
-    /// memory; no database is opened.
+    /// Turning a requisition into an order carries over its patient and only its level-100 tests, and flags the
+    /// requisition while an active question of those tests has no answer. The projection is a LINQ Select, so it runs
+    /// here over rows in memory; no database is opened.
     /// </summary>
     public class RequisitionToOrderProjectionTests
     {
@@ -31,7 +31,8 @@ namespace MIVITIX.Core.Domain.Services.Tests
                 Id = 5,
                 CodeValue = "R-5",
                 ABNStatus = ABNStatus.None,
-                Patient = new Patient { Code = "P1" },
+                PatientId = 9,
+                Patient = new Patient { Id = 9, Code = "P1" },
                 PatientClient = new Client { Name = "Clinic" },
                 PatientUnit = new Unit(),
                 PatientRoom = new Room(),
@@ -45,6 +46,7 @@ namespace MIVITIX.Core.Domain.Services.Tests
             Assert.Equal(new[] { "PANEL" }, unanswered.Tests.ToArray());
             Assert.True(unanswered.HasUnansweredAoes);
             Assert.False(unanswered.HasABN);
+            Assert.Equal(9, unanswered.PatientId);
 
             requisition.Answers.Add(new RequisitionAnswer { QuestionId = 7, TestId = 1, Text = "yes" });
             Assert.False(DAORequisition.ProjectionRequisitionToOrder()(new[] { requisition }.AsQueryable()).Single().HasUnansweredAoes);
