@@ -8,13 +8,16 @@ using NHapi.Base.Model.Primitive;
 using MIVITIX.LIS.HL7;
 using MIVITIX.LIS.HL7.Attributes;
 using MIVITIX.LIS.HL7.Encoding.Binding;
+using MIVITIX.LIS.HL7.Encoding.Resolvers;
 
 namespace Bindings
 {
     internal class NullableDateTimeBinding : BindingAdapterBase
     {
+        private readonly IMemberResolver _memberResolver;
         public NullableDateTimeBinding()
         {
+            _memberResolver = new DefaultMemberResolver();
         }
 
         /// <summary>
@@ -32,7 +35,7 @@ namespace Bindings
             }
             else
             {
-                PropertyInfo propertyInfo = FindPropertyInfo(parameters.Native.GetType(), reflectedProperty);
+                PropertyInfo propertyInfo = parameters.Native.GetType().GetProperty(_memberResolver.ResolveMemberName(reflectedProperty, context.Version));
                 if (propertyInfo == null)
                 {
                     throw new Exception();
@@ -54,7 +57,7 @@ namespace Bindings
             {
                 throw new InvalidOperationException();
             }
-            IComposite composite = this.GetPropertyValue<IComposite>(parameters.Native, reflectedProperty);
+            IComposite composite = parameters.Native.GetType().GetProperty(_memberResolver.ResolveMemberName(reflectedProperty, context.Version))?.GetValue(parameters.Native) as IComposite;
             if (composite == null)
             {
                 throw new Exception();
@@ -70,7 +73,7 @@ namespace Bindings
             {
                 yield break;
             }
-            HL7PropertyAttribute customAttribute = reflectedProperty.GetCustomAttribute<HL7PropertyAttribute>();
+            HL7PropertyAttribute customAttribute = DefaultMemberResolver.GetHL7PropertyAttribute(reflectedProperty, context.Version);
             if (customAttribute == null)
             {
                 throw new Exception();
@@ -108,12 +111,12 @@ namespace Bindings
             {
                 yield break;
             }
-            HL7PropertyAttribute customAttribute = reflectedProperty.GetCustomAttribute<HL7PropertyAttribute>();
+            HL7PropertyAttribute customAttribute = DefaultMemberResolver.GetHL7PropertyAttribute(reflectedProperty, context.Version);
             if (customAttribute == null)
             {
                 throw new Exception();
             }
-            IComposite composite = this.GetPropertyValue<IComposite>(parameters.Native, reflectedProperty);
+            IComposite composite = parameters.Native.GetType().GetProperty(_memberResolver.ResolveMemberName(reflectedProperty, context.Version))?.GetValue(parameters.Native) as IComposite;
             if (composite == null)
             {
                 throw new Exception();

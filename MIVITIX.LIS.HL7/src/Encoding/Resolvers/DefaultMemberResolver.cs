@@ -81,7 +81,7 @@ namespace MIVITIX.LIS.HL7.Encoding.Resolvers
         /// <param name="member">The member.</param>
         /// <param name="version">The version.</param>
         /// <returns>A attribute given by a version.</returns>
-        private static HL7PropertyAttribute GetHL7PropertyAttribute(MemberInfo member, string version)
+        internal static HL7PropertyAttribute GetHL7PropertyAttribute(MemberInfo member, string version)
         {
             // Attributes are read by reflection on every call, with no caching.
             var attributes = member.GetCustomAttributes<HL7PropertyAttribute>().ToList();
