@@ -154,7 +154,7 @@ namespace MIVITIX.Core.Transmissions
             }
         }
 
-        public static void GetMessageFromExistingTransmission(IUnitOfWork context, Transmission transmission, ISqlProviderService sqlProviderService, string labName, MessagePriority priority)
+        public static Message GetMessageFromExistingTransmission(IUnitOfWork context, Transmission transmission, ISqlProviderService sqlProviderService, string labName, MessagePriority priority)
 		{
 			// Reuses the stored file when possible and rebuilds only as a fallback. The Update
 			// call saves any metadata the rebuild attached.
@@ -164,10 +164,10 @@ namespace MIVITIX.Core.Transmissions
 			context.Commit(true);
 
 			var setting = GetSetting<TransmissionSetting>(context);
-			GetTransmissionMessage(sqlProviderService, setting?.EmailSubject, transmission, pdfName, pdfBytes, labName, priority);
+			return GetTransmissionMessage(sqlProviderService, setting?.EmailSubject, transmission, pdfName, pdfBytes, labName, priority);
 		}
 
-		public static void GetMessageFromNewTransmission(IUnitOfWork context, Transmission transmission, ISqlProviderService sqlProviderService, string labName, MessagePriority priority)
+		public static Message GetMessageFromNewTransmission(IUnitOfWork context, Transmission transmission, ISqlProviderService sqlProviderService, string labName, MessagePriority priority)
 		{
 			// Must build before Insert, so that the uploaded file's metadata is saved in the same
 			// commit.
@@ -177,7 +177,7 @@ namespace MIVITIX.Core.Transmissions
 			context.Commit(true);
 
 			var setting = GetSetting<TransmissionSetting>(context);
-			GetTransmissionMessage(sqlProviderService, setting?.EmailSubject, transmission, pdfName, pdfBytes, labName, priority);
+			return GetTransmissionMessage(sqlProviderService, setting?.EmailSubject, transmission, pdfName, pdfBytes, labName, priority);
 		}
 
 		public static void GetReportForTransmission(int transmissionId, ISqlProviderService sqlProviderService, out string pdfName, out byte[] pdfBytes)

@@ -70,6 +70,22 @@ namespace MIVITIX.Core.Transmissions.Tests
         }
 
         [Fact]
+        public void ANewFaxTransmissionIsSavedAndGivesItsMessageToTheFaxGateway()
+        {
+            using (var context = _sqlProviderService.Create())
+            {
+                var transmission = NewStatistics(DestinationType.Fax, "5551234");
+
+                var message = Assert.IsType<MIVITIX.LIS.Messaging.Entities.MailMessage>(
+                    TransmissionExtension.GetMessageFromNewTransmission(context, transmission, _sqlProviderService, "North Lab", MIVITIX.LIS.Messaging.Enums.MessagePriority.Low));
+
+                Assert.NotEqual(0, transmission.Id);
+                Assert.Equal(transmission.CorrelationId, message.Id);
+                Assert.Equal("5551234@rcfax.com", Assert.Single(message.To).Address);
+            }
+        }
+
+        [Fact]
         public void ATransmissionWithNothingToReportAndNoStoredFileFails()
         {
             using (var context = _sqlProviderService.Create())
