@@ -8,6 +8,8 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using App.Billing;
 using DevExpress.XtraEditors;
+using LIS.Express.Forms.Pickers;
+using LIS.Express.Helpers;
 using LIS.Forms.Main;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing;
@@ -32,6 +34,7 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
+using MIVITIX.Core.Domain.Data.Entities.Common.Documents;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
@@ -238,6 +241,43 @@ namespace LIS.Tests
                 Assert.Equal(new[] { lotB }, service.GetQCLotIds(control));
                 Assert.Equal(1, service.GetQCLotCount(control));
             }
+        }
+
+        [Fact]
+        public void QualityControl_AddADocumentToAControl_KeepsTheDocumentsItHad()
+        {
+            SignIn();
+            var sheet = new Document { Name = "Insert sheet", DocumentId = Guid.NewGuid(), Active = true };
+            int control = Seed(new QCControl { Code = "QC-1", Name = "Chem level 1", ShortName = "CH1", Active = true, Documents = new List<Document> { sheet } });
+            int added = Seed(new Document { Name = "Target values", DocumentId = Guid.NewGuid(), Active = true });
+            ExpressMainForm main = MainWindow();
+
+            // The QC control editor stops in its grid's layout combo (hidden string reads empty); its document button
+            // calls this helper with the selected control ids. The user adds one document in the picker and presses OK.
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var picker = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<ExpressDocumentPicker>()).FirstOrDefault();
+                    if (picker == null) return;
+                    timer.Stop();
+                    var panels = picker.Controls.OfType<PanelControl>().ToList();
+                    panels.SelectMany(p => p.Controls.OfType<LookUpEdit>()).Single().EditValue = added;
+                    panels.SelectMany(p => p.Controls.OfType<SimpleButton>()).Single(b => b.Text == "+").PerformClick();
+                    picker.OkButton.PerformClick();
+                };
+                timer.Start();
+                ExpressDocumentHelper.SelectQcControlDocuments(new[] { control }, main);
+                Pump(() => DocumentIds(control).Contains(added), 20000);
+            }
+
+            Assert.Equal(new[] { sheet.Id, added }, DocumentIds(control));
+        }
+
+        private int[] DocumentIds(int control)
+        {
+            using (IUnitOfWork unitOfWork = Data())
+                return unitOfWork.GetRepository<QCControl>().GetAll().Where(c => c.Id == control).SelectMany(c => c.Documents).Select(d => d.Id).OrderBy(id => id).ToArray();
         }
 
         [Fact]

@@ -202,7 +202,7 @@ namespace LIS.Express.Helpers
             await SelectDocumentsAsync(
                 entityIds,
                 parentForm,
-                (documentService, id) => documentService.GetPickerByOrderId(id),
+                (documentService, id) => documentService.GetPickerByEntityId<MIVITIX.Core.Domain.Data.Entities.QC.QCControl>(id, e => e.Documents),
                 (ids, documentIds) =>
                 {
                     using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<QCControlService>();
