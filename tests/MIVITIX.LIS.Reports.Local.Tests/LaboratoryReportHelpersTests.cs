@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
@@ -18,6 +20,7 @@ using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Antibiotics;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Findings;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.Reports.Core;
 using MIVITIX.LIS.Reports.Local.Builders;
 using MIVITIX.LIS.Reports.Local.Data;
 using Xunit;
@@ -67,6 +70,34 @@ namespace MIVITIX.LIS.Reports.Local.Tests
             Assert.Equal(new[] { "Ampicillin", null }, lines.Select(l => l.AntibioticName));
             Assert.Equal("E. coli", lines[0].OrganismName);
             Assert.Equal("Gram-negative rods", lines[1].FindingName);
+        }
+
+        private class MicroResultsProbe : MicroResultsReportBuilder
+        {
+            public MicroResultsProbe() : base(null, ReportTypeEnum.MicroResultsVerificationReport, ReportFormat.Pdf)
+            {
+                AddSetting(new ReportParams(new Dictionary<string, object>()));
+            }
+
+            public IList Rows => DataSources.Values.Single();
+        }
+
+        // The micro results verification report lists only orders with a microbiology test: an order of other
+        // tests alone gets no row.
+        [Fact]
+        public void MicroResultsReportLeavesOutOrdersWithoutMicrobiologyTests()
+        {
+            var order = new Order { Id = 1, Status = OrderStatus.Completed, Patient = new Patient { Id = 2, Code = "P-2" } };
+            order.Tests.Add(new M2MOrderTest
+            {
+                Id = 2, OrderId = 1, Order = order, TestId = 3, Released = true,
+                Test = new Test { Id = 3, Code = "GLU", Name = "Glucose", ShortName = "GLU", Type = TestType.Normal },
+            });
+            var builder = new MicroResultsProbe();
+
+            builder.ConfigureForGeneric(new List<Order> { order }, UnitOfWork.Over(new List<M2MOrderTest>()));
+
+            Assert.Empty(builder.Rows);
         }
 
         private class TransactionsProbe : TransactionsReportBuilder
@@ -142,7 +173,7 @@ namespace MIVITIX.LIS.Reports.Local.Tests
             Assert.Equal("20", rows.Single(r => r.Description == "Oxycodone").Notes);
         }
 
-        // A unit of work whose repositories read the given entities; nothing else is called.
+        // A unit of work whose repositories read the given order tests, and no other entities; nothing else is called.
         private sealed class UnitOfWork : RealProxy
         {
             private readonly IList<M2MOrderTest> _tests;
@@ -154,10 +185,12 @@ namespace MIVITIX.LIS.Reports.Local.Tests
             public override IMessage Invoke(IMessage msg)
             {
                 var call = (IMethodCallMessage)msg;
+                var type = ((MethodInfo)call.MethodBase).ReturnType;
                 object value = call.MethodName switch
                 {
-                    "GetRepository" => new UnitOfWork(typeof(IRepository<M2MOrderTest>), _tests).GetTransparentProxy(),
-                    "GetAll" or "GetActives" => _tests.AsQueryable(),
+                    "GetRepository" => new UnitOfWork(type, _tests).GetTransparentProxy(),
+                    "GetAll" or "GetActives" when type == typeof(IQueryable<M2MOrderTest>) => _tests.AsQueryable(),
+                    "GetAll" or "GetActives" => Array.CreateInstance(type.GetGenericArguments()[0], 0).AsQueryable(),
                     _ => throw new NotSupportedException(call.MethodName),
                 };
                 return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);

@@ -41,9 +41,9 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             var list = new List<LaboratoryResultViewModel>();
 
             var localizedOrders = ApplyDomainRestrinctions<Order>(items).ToList();
-            // Cancelled tests are dropped before the domain restrictions apply, so they never
-            // produce result rows.
-            var localizedOrderTest = ApplyDomainRestrinctions(localizedOrders.SelectMany(o => o.Tests.Where(t => !t.Cancelled))).ToList();
+            // Cancelled and non-microbiology tests are dropped before the domain restrictions apply,
+            // so they never produce result rows.
+            var localizedOrderTest = ApplyDomainRestrinctions(localizedOrders.SelectMany(o => o.Tests.Where(t => !t.Cancelled && t.Test.Type == TestType.Microbiology))).ToList();
 
             // Get the list of orders which contains at least one microbiology test
             localizedOrders = localizedOrders.Where(o => localizedOrderTest.Any(m2M => m2M.OrderId == o.Id)).ToList();
