@@ -5,11 +5,13 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Billing;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
 using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
+using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
@@ -98,6 +100,30 @@ namespace MIVITIX.LIS.Reports.Local.Tests
             builder.ConfigureForGeneric(new List<Order> { order }, UnitOfWork.Over(new List<M2MOrderTest>()));
 
             Assert.Empty(builder.Rows);
+        }
+
+        private class MissingInformationProbe : MissingInformationReportBuilder
+        {
+            public MissingInformationProbe() : base(null, ReportTypeEnum.MissingInformationReport, ReportFormat.Pdf) { }
+
+            public IList Rows => DataSources.Values.Single();
+        }
+
+        // The missing information report lists what each order lacks, here a responsible-party order whose patient
+        // has no address.
+        [Fact]
+        public void MissingInformationReportListsWhatEachOrderLacks()
+        {
+            var order = new Order
+            {
+                Id = 1, CodeValue = "ORD-0001", BillingInfoType = BillingType.RP, InvoiceDatas = new List<InvoiceData>(),
+                Patient = new Patient { Id = 2, Contacts = new List<ResponsiblePartyContacts>(), Attorney = new List<ResponsiblePartyAttorney>() },
+            };
+            var builder = new MissingInformationProbe();
+
+            builder.ConfigureForGeneric(new List<Order> { order }, null);
+
+            Assert.Equal(new[] { "ORD-0001" }, builder.Rows.Cast<RequiredResult>().Select(r => r.Code));
         }
 
         private class TransactionsProbe : TransactionsReportBuilder

@@ -45,6 +45,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
                                                            MedicalNecessity.Names.HtiAnalysisServices2, MedicalNecessity.Names.PathologicalDiagnosis };
             var ordersWithMissingData = items.ToList();
             var ownerParameter = BillingRequiredInfo;
+            var requiredResults = new List<RequiredResult>();
             foreach (var order in ordersWithMissingData)
             {
                 var result = new BillingRulesAnalyzer()
@@ -82,7 +83,9 @@ namespace MIVITIX.LIS.Reports.Local.Builders
                         result.AddRange(order.NotCancelledTests().Where(x => x.MedicalNecessityType == MedicalNecessity.Names.HtiAnalysisServices2)
                             .Select(x => new RequiredResult(order, $"Test: {x.Name()} | Medical Necessity: {x.MedicalNecessityType}")));
                 }
+                requiredResults.AddRange(result);
             }
+            AddDataSource<RequiredResult>(requiredResults);
             // The closure sub-report is registered before its processing hook.
             AddSubReport("MissingInformationReportClosure");
             AddSubreportProcessing(ProccessClosureCommentsCount);
