@@ -126,6 +126,27 @@ namespace MIVITIX.LIS.Reports.Local.Tests
             Assert.Equal(new[] { "ORD-0001" }, builder.Rows.Cast<RequiredResult>().Select(r => r.Code));
         }
 
+        // Invoices come from EF as proxies deriving from the entity; InvoiceFactory looks them up by that base type.
+        private class LoadedInvoice : InvoiceOrder
+        {
+        }
+
+        // Over two or more invoices, a line's BalanceTotal adds its invoice's balance to those of the invoices
+        // before it.
+        [Fact]
+        public void TransactionBalanceTotalAddsUpTheInvoicesBeforeIt()
+        {
+            LoadedInvoice InvoiceOf(int id, decimal price) => new LoadedInvoice
+            {
+                Id = id, Code = "INV-" + id, TransactionType = TransactionType.Invoice, Date = new DateTime(2021, 3, id),
+                BilledEntities = new List<BilledEntity> { new BilledEntity { Price = price } },
+            };
+
+            var lines = new Transaction[] { InvoiceOf(1, 100m), InvoiceOf(2, 50m) }.GetViewTransactions();
+
+            Assert.Equal(new[] { "100", "150" }, lines.Select(l => l.BalanceTotal));
+        }
+
         private class TransactionsProbe : TransactionsReportBuilder
         {
             public TransactionsProbe(ReportTypeEnum type) : base(null, type, ReportFormat.Pdf) { }

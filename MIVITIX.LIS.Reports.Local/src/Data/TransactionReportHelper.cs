@@ -43,12 +43,12 @@ namespace MIVITIX.LIS.Reports.Local.Data
 
             var viewTransactions = new List<ViewTransaction>();
             var invoiceSort = 0;
+            // balanceTotal is declared outside the invoice loop, so BalanceTotal keeps adding each
+            // invoice's opening amount and linked lines to those of the invoices before it.
+            decimal balanceTotal = 0;
             foreach (var item in invoiceTransactions)
             {
                 var sort = 0;
-                // balanceTotal is reset for every invoice. BalanceTotal therefore covers only this
-                // invoice's opening amount plus its linked lines, not earlier invoices.
-                decimal balanceTotal = 0;
                 // The buffer is reused, and the lines collected for the previous invoice have
                 // already been copied into result.
                 viewTransactions.Clear();
