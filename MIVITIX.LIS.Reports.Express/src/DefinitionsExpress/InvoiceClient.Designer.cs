@@ -629,7 +629,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress{
             // lineCell7
             // 
             this.lineCell7.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Product.ProductServiceName]")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Product.PriceBrutto]")});
             this.lineCell7.Name = "xrTableCell57";
             this.lineCell7.StylePriority.UseTextAlignment = false;
             this.lineCell7.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
