@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using MIVITIX.Core.BusinessLogic.Archive.Helpers;
 using MIVITIX.Core.BusinessLogic.Archive.PriceManagers;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests;
@@ -14,6 +15,8 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data.Entities.Results;
+using MIVITIX.Core.Domain.Data.Entities.Results.ClinicalRanges;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Shared.Enums;
@@ -146,6 +149,30 @@ namespace MIVITIX.Core.BusinessLogic.Tests
                 var test = data.GetRepository<Test>().GetById(testId);
                 Assert.Equal(30, test.GetBestPricingRule(BillingType.Cash)?.Price);
                 Assert.Equal(30, PriceManager.GetVirtualPriceWithUnits(test, BillingType.Cash));
+            }
+        }
+
+        // Results: a specific-cut run of a test that is neither test nor profile takes the flag of the range its changed
+        // result now falls in, so a range without a flag leaves no flag beside its report text.
+        [Fact]
+        public void Results_SpecificCutRangeWithoutFlag_ClearsTheEarlierFlag()
+        {
+            var test = NewTest("THC");
+            test.Type = TestType.Normal;
+            test.ResultType = ResultType.SpecificCut;
+            using (var data = Data())
+            {
+                data.Insert(new ClinicalRangeSpecificCut { Test = test, Sign = ClinicalRangeSpecificCutSign.Greq, ResultComparer = 50, Flag = SpecificCutOffFlag.Critical, ReportAs = "POSITIVE", Active = true });
+                data.Insert(new ClinicalRangeSpecificCut { Test = test, Sign = ClinicalRangeSpecificCutSign.Less, ResultComparer = 50, ReportAs = "NEGATIVE", Active = true });
+                data.Commit();
+
+                var run = new TestRun { Parent = new M2MOrderTest { Test = test }, Result = "80" };
+                run.RefreshFlag(null, null, null, data.GetRepository<ClinicalRangeSpecificCut>(), null, data);
+                Assert.Equal(("CRITICAL", "POSITIVE"), (run.Flag, run.ReportAs));
+
+                run.Result = "10";
+                run.RefreshFlag(null, null, null, data.GetRepository<ClinicalRangeSpecificCut>(), null, data);
+                Assert.Equal((null, "NEGATIVE"), (run.Flag, run.ReportAs));
             }
         }
     }

@@ -168,11 +168,9 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers {
                 return;
             }
 
-            // A range without a flag leaves the current Flag in place, whereas the public overload
-            // writes Undefined in that case.
-            if (cr.Flag != null) {
-                self.Flag = cr.Flag.Value.ValueToString();
-            }
+            // A range without a flag clears the Flag, whereas the public overload writes Undefined
+            // in that case.
+            self.Flag = cr.Flag?.ValueToString();
 
             self.SpecialResult = cr.Result.ValueToString();
             self.ReportAs = cr.GetVirtualResult(self.GetDecimalResult().Value);
