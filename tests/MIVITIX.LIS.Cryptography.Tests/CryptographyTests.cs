@@ -88,6 +88,18 @@ namespace MIVITIX.LIS.Cryptography.Tests
         }
 
         [Fact]
+        public void KeyedHashesOfTwoInstancesWithTheSameKeyAgree()
+        {
+            byte[] data = Encoding.ASCII.GetBytes("Hi There");
+            byte[] hmacKey = new byte[20];
+            for (int i = 0; i < hmacKey.Length; i++) hmacKey[i] = 0x0b;
+            byte[] macKey = Encoding.ASCII.GetBytes("0123456789abcdefFEDCBA98");
+
+            Assert.Equal("B617318655057264E28BC0B6FB378C8EF146BE00", BitConverter.ToString(new HMACSHA1Service(hmacKey).ComputeHash(data)).Replace("-", ""));
+            Assert.Equal(new MACTripleDESService(macKey).ComputeHash(data), new MACTripleDESService(macKey).ComputeHash(data));
+        }
+
+        [Fact]
         public void RsaSignatureVerifiesOnlyTheSignedBuffer()
         {
             RsaXmlKey key = new RSAProviderService(Path.GetTempPath()).CreateXmlKey(1024);

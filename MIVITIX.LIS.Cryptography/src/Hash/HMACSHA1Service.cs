@@ -9,7 +9,8 @@ namespace MIVITIX.LIS.Cryptography.Hash
     public class HMACSHA1Service : HashService
     {
         /// <summary>Servicio para realizar el calculo hash.</summary>
-        public HMACSHA1Service() : base(new HMACSHA1())
+        /// <param name="key">Clave secreta; el mismo valor da el mismo hash en cualquier instancia.</param>
+        public HMACSHA1Service(byte[] key) : base(new HMACSHA1(key))
         {}
 
         /// <summary>

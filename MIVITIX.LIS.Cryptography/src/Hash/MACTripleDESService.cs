@@ -9,7 +9,8 @@ namespace MIVITIX.LIS.Cryptography.Hash
     public class MACTripleDESService : HashService
     {
         /// <summary>Servicio para realizar el calculo hash.</summary>
-        public MACTripleDESService() : base(new MACTripleDES())
+        /// <param name="key">Clave secreta; el mismo valor da el mismo hash en cualquier instancia.</param>
+        public MACTripleDESService(byte[] key) : base(new MACTripleDES(key))
         {}
 
         /// <summary>
