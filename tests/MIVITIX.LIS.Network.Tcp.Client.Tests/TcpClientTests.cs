@@ -51,6 +51,7 @@ namespace MIVITIX.LIS.Network.Tcp.Client.Tests
 
             client.Disconnect();
             Assert.False(client.IsConnected);
+            client.Disconnect();
         }
 
         [Fact]

@@ -428,6 +428,7 @@ namespace ClientInternal
                 // polling task is abandoned first.
                 pollingCancellation?.Cancel();
                 pollingCancellation?.Dispose();
+                pollingCancellation = null;
                 client?.Close();
                 // Nulling the client and stream lets a later Connect build a fresh client and
                 // makes Send fail until then.
