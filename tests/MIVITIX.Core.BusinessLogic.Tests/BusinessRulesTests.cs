@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.BusinessLogic.Archive.Helpers;
+using MIVITIX.Core.BusinessLogic.Archive.PriceManagers;
 using MIVITIX.Core.BusinessLogic.Services;
 using MIVITIX.Core.BusinessLogic.Services.Audit;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Rules;
@@ -158,6 +159,16 @@ namespace MIVITIX.Core.BusinessLogic.Tests
             Assert.True(CallRuleHelper.Check(toxicology, Tox("CRITICAL")));
             Assert.False(CallRuleHelper.Check(toxicology, Tox("N")));
         }
+
+        // Archived billable items are priced by the manager of the entity type a loaded (proxied) row derives from; a
+        // sensitivity carries no pricing rules and is priced at 0.
+        [Fact]
+        public void Billing_ArchivedSensitivity_IsPricedAtZero()
+        {
+            Assert.Equal(0m, new LoadedSensitivity { Price = 12 }.GetVirtualPrice(BillingType.Cash));
+        }
+
+        private class LoadedSensitivity : Domain.Data.Entities.Archive.Sensitivity { }
 
         // Price, billing, modifier and diagnosis rules find their overlapping rules by comparing id lists.
         [Theory]

@@ -13,6 +13,12 @@ namespace MIVITIX.Core.BusinessLogic.Archive.PriceManagers
     [Obsolete("This wont be used anymore.")]
     internal class AntibioticPriceManager : IBillRulable
     {
+        /// <summary>
+        /// The item is not read: a sensitivity carries no pricing rules and is priced at 0.
+        /// </summary>
+        public AntibioticPriceManager(BillableItem item)
+        {
+        }
 
         public IList<PricingRule> PricingRules { get; set; }
         public decimal GetVirtualPrice(BillingType billTo, int? clientId = null, int? billTypeId = null, int? payerId = null, int? patientId = null, DateTime? date = null)
