@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Data.Entity;
 using System.Globalization;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Threading;
 using Audit.EntityFramework;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
@@ -89,6 +92,42 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Tests
                 Assert.Equal("Medications", c.PropertyName);
                 Assert.Equal("ASP - Aspirin", c.Value);
             });
+        }
+
+        /// <summary>Serves the rows from memory in place of the query on the database.</summary>
+        private sealed class InMemoryMedicationOrderAuditMap : M2MMedicationOrderAuditMap
+        {
+            public List<M2MMedicationOrder> Rows { get; } = new List<M2MMedicationOrder>();
+
+            protected override IEnumerable<M2MMedicationOrder> GetEntities(DbContext context, Expression<Func<M2MMedicationOrder, bool>> filterBy)
+            {
+                return Rows.Where(filterBy.Compile());
+            }
+        }
+
+        [Fact]
+        public void AFilteredBulkUpdateOfOrderMedicationsIsAuditedPerOrder()
+        {
+            var map = new InMemoryMedicationOrderAuditMap();
+            var medication = new Medication { Id = 3, Code = "ASP", Name = "Aspirin" };
+            map.Rows.Add(new M2MMedicationOrder { Id = 1, OrderId = 5, MedicationId = 3, Medication = medication });
+            map.Rows.Add(new M2MMedicationOrder { Id = 2, OrderId = 6, MedicationId = 3, Medication = medication });
+
+            using (var probe = new EfModelTests.ModelProbe())
+            {
+                Database.SetInitializer<EfModelTests.QueryContext>(null);
+                using (var context = new EfModelTests.QueryContext(probe.BuildModel().Compile()))
+                {
+                    var audit = Assert.Single(map.GetAudits(context, x => x.OrderId == 5, new Dictionary<string, object> { { "Confirm", true } })
+                        .Cast<OrderAuditEntry>());
+
+                    Assert.Equal(5, audit.OrderId);
+                    var change = Assert.Single(audit.Changes);
+                    Assert.Equal(("Medications", "ASP - Aspirin"), (change.PropertyName, change.Value));
+                    var detail = Assert.Single(change.Changes);
+                    Assert.Equal(("Confirm", "", "True"), (detail.PropertyName, detail.OldValue, detail.Value));
+                }
+            }
         }
 
         [Fact]

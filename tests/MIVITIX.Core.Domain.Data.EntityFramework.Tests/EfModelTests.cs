@@ -11,7 +11,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Tests
     public class EfModelTests
     {
         /// <summary>Runs EfUnitOfWork's own OnModelCreating into a builder of our own.</summary>
-        private sealed class ModelProbe : EfUnitOfWork
+        internal sealed class ModelProbe : EfUnitOfWork
         {
             public DbModel BuildModel()
             {
@@ -22,7 +22,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Tests
         }
 
         /// <summary>A context over the compiled model whose connection is never opened.</summary>
-        private sealed class QueryContext : DbContext
+        internal sealed class QueryContext : DbContext
         {
             public QueryContext(DbCompiledModel model) : base(new SqlConnection("Data Source=127.0.0.1,1;Initial Catalog=lis"), model, true)
             {

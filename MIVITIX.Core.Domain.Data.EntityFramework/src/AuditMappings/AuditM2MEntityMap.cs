@@ -95,14 +95,15 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings
                 {
                     Entity = t,
                     Action = "Update",
-                    ColumnValues = dictChanges
+                    ColumnValues = dictChanges,
+                    // The caller's update has already run, so no old value is known and each change has an
+                    // empty one.
+                    Changes = dictChanges.Select(x => new EventEntryChange { ColumnName = x.Key, OriginalValue = string.Empty, NewValue = x.Value }).ToList()
                 });
                 // Resets the row to Unchanged so a later SaveChanges does not write the values set
                 // above.
                 context.Entry(t).State = EntityState.Unchanged;
             }
-            // These entries have no Changes list and Action "Update", so GetChangeDetails yields
-            // nothing and they are skipped unless a subclass overrides it.
             return GetAudits(context, eventEntries);
         }
 
