@@ -5,16 +5,15 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
     public partial class Iteration118AddUnit_Patient : DbMigration
     {
         /// <summary>
-        /// Ties every patient to a care unit through a required reference.
+        /// Ties patients to a care unit through an optional reference.
         /// </summary>
         public override void Up()
         {
-            // The column is NOT NULL with no default given, so adding it relies on how the
-            // database fills existing rows.
-            AddColumn("dbo.Patients", "UnitId", c => c.Int(nullable: false));
+            // The column is nullable, as Patient.UnitId is, so existing rows get no unit.
+            AddColumn("dbo.Patients", "UnitId", c => c.Int());
             CreateIndex("dbo.Patients", "UnitId");
-            // Each UnitId must match an existing unit. A unit can't be deleted while patients
-            // still point at it.
+            // Each UnitId that is set must match an existing unit. A unit can't be deleted while
+            // patients still point at it.
             AddForeignKey("dbo.Patients", "UnitId", "dbo.Units", "Id");
         }
         
