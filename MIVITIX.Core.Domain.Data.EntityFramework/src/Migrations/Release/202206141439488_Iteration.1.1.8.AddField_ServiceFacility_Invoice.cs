@@ -10,11 +10,10 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
             // The new ReferenceLabCost column is not nullable. Existing invoice rows receive the
             // column default of zero.
             AddColumn("dbo.BillingInvoices", "ReferenceLabCost", c => c.Decimal(nullable: false, precision: 18, scale: 2));
-            // These columns are not nullable, so existing insurance invoice rows get 0. The
-            // foreign keys below will fail if no ReferenceLaboratories or Physicians row has id 0
-            // while such rows exist.
-            AddColumn("dbo.BillingInvoicesInsuarance", "ServiceFacilityLabId", c => c.Int(nullable: false));
-            AddColumn("dbo.BillingInvoicesInsuarance", "ServiceFacilityPhysicianId", c => c.Int(nullable: false));
+            // These columns are nullable, as BillingInvoiceInsurance's are, so existing insurance
+            // invoice rows get none and the foreign keys below hold for them.
+            AddColumn("dbo.BillingInvoicesInsuarance", "ServiceFacilityLabId", c => c.Int());
+            AddColumn("dbo.BillingInvoicesInsuarance", "ServiceFacilityPhysicianId", c => c.Int());
             CreateIndex("dbo.BillingInvoicesInsuarance", "ServiceFacilityLabId");
             CreateIndex("dbo.BillingInvoicesInsuarance", "ServiceFacilityPhysicianId");
             AddForeignKey("dbo.BillingInvoicesInsuarance", "ServiceFacilityLabId", "dbo.ReferenceLaboratories", "Id");

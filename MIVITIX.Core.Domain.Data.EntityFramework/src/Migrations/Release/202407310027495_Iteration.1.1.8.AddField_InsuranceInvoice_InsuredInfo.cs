@@ -38,10 +38,10 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
             AddColumn("dbo.BillingInvoicesInsuarance", "InsuredMiddleName", c => c.String(maxLength: 50));
             AddColumn("dbo.BillingInvoicesInsuarance", "InsuredAddress", c => c.String(maxLength: 250));
             AddColumn("dbo.BillingInvoicesInsuarance", "InsuredGender", c => c.String(maxLength: 50));
-            AddColumn("dbo.BillingInvoicesInsuarance", "InsuredCountryId", c => c.Int(nullable: false));
-            AddColumn("dbo.BillingInvoicesInsuarance", "InsuredStateId", c => c.Int(nullable: false));
-            AddColumn("dbo.BillingInvoicesInsuarance", "InsuredCityId", c => c.Int(nullable: false));
-            AddColumn("dbo.BillingInvoicesInsuarance", "InsuredZipCodeId", c => c.Int(nullable: false));
+            AddColumn("dbo.BillingInvoicesInsuarance", "InsuredCountryId", c => c.Int());
+            AddColumn("dbo.BillingInvoicesInsuarance", "InsuredStateId", c => c.Int());
+            AddColumn("dbo.BillingInvoicesInsuarance", "InsuredCityId", c => c.Int());
+            AddColumn("dbo.BillingInvoicesInsuarance", "InsuredZipCodeId", c => c.Int());
             AddColumn("dbo.BillingInvoicesInsuarance", "InsuredZipCodeExtra", c => c.String(maxLength: 4));
             AddColumn("dbo.BillingInvoicesInsuarance", "InsuredBirthDate", c => c.DateTime());
             AddColumn("dbo.BillingInvoicesInsuarance", "InsuredRelationship", c => c.String(maxLength: 50));
