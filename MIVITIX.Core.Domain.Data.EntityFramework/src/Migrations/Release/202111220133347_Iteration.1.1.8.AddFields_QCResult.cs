@@ -6,13 +6,13 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
     public partial class Iteration118AddFields_QCResult : DbMigration
     {
         /// <summary>
-        /// Adds a required expected result and a required measuring unit to each quality-control
+        /// Adds a required expected result and an optional measuring unit to each quality-control
         /// result, with an indexed foreign key to the unit.
         /// </summary>
         public override void Up()
         {
             AddColumn("dbo.QCResults", "ExpectedResult", c => c.String(nullable: false, maxLength: 200));
-            AddColumn("dbo.QCResults", "MeasuringUnitId", c => c.Int(nullable: false));
+            AddColumn("dbo.QCResults", "MeasuringUnitId", c => c.Int());
             CreateIndex("dbo.QCResults", "MeasuringUnitId");
             AddForeignKey("dbo.QCResults", "MeasuringUnitId", "dbo.MeasuringUnits", "Id");
         }
