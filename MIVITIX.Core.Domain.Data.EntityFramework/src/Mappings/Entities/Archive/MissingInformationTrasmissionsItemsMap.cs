@@ -14,8 +14,8 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
 			HasMany(m => m.Orders).WithMany();
 			// Deleting a transmission also deletes its required-information rows in the database.
 			HasMany(m => m.RequiredInformations).WithRequired(m => m.Transmission).HasForeignKey(m => m.TransmissionId).WillCascadeOnDelete();
-			// Rows are stored in this table only when Type equals MissingInformation; that value
-			// acts as the discriminator and is set by EF.
+			// This type's rows are kept in this table beside their TransmissionItems row. Requires(...)
+			// .Equals adds no condition: Type is a plain column, set by the entity's constructor.
 			Map((t) =>
 			{
 				t.Requires(m => m.Type).Equals(TransmissionItemsType.MissingInformation);

@@ -10,8 +10,8 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Transmissio
             // Stored as bit, so the flag is a plain true or false in the table.
             Property(p => p.IncludePendingResults).HasColumnType("bit");
             Property(p => p.UseTestsSelectedJustForFilteringOrders).HasColumnName("UseTestsSelectedJustForFilteringOrders");
-            // The type condition and table decide which rows load as this class; change them only
-            // together with the stored Type values.
+            // The table and EF's Discriminator column decide which rows load as this class.
+            // Requires(...).Equals adds no condition: Type is a plain column, set by the constructor.
             Map(t =>
             {
                 t.Requires(m => m.Type).Equals(TransmissionItemsType.LaboratoryOrder);
