@@ -218,9 +218,10 @@ namespace MIVITIX.Core.Domain.Services.Orders
             IQueryable<Data.Entities.Common.Documents.Document> docs = _context.GetRepository<Data.Entities.Common.Documents.Document>().GetAll(false);
             foreach (M2MOrderTest test in entity.Tests)
             {
-                // Each existing test is matched by TestId, so every current test must appear in
-                // dto.OrderTest. When no match is found, the next line reads a null result.
+                // Each existing test is matched by TestId; a test absent from dto.OrderTest keeps
+                // its documents, confirmatory owner and physician.
                 M2MOrderTestDTO updatedTest = dto.OrderTest.Where(x => x.TestId == test.TestId).FirstOrDefault();
+                if (updatedTest == null) continue;
 
                 if (updatedTest.Documents != null)
                 {

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Common.Documents;
+using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data.EntityFramework;
+using MIVITIX.Core.Domain.Services.Orders;
+using Xunit;
+
+namespace MIVITIX.Core.Domain.Services.Tests
+{
+    /// <summary>
+    /// A partial order update rewrites the documents of the tests the DTO lists and leaves the order's other tests as
+    /// they are. Runs on a database the SQL Server stand-in creates.
+    /// </summary>
+    public class OrderUpdateTests : IDisposable
+    {
+        private readonly string _file = Path.Combine(Path.GetTempPath(), "mivitix-" + Guid.NewGuid().ToString("N") + ".db");
+        private string ConnectionString => "Data Source=" + _file + ";Initial Catalog=LIS;Integrated Security=True";
+
+        public void Dispose()
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            foreach (var file in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(_file) + "*"))
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void PartialUpdate_ATestMissingFromTheDto_KeepsItsDocuments()
+        {
+            int orderId, listed, absent, report, consent;
+            using (IUnitOfWork data = new EfUnitOfWork(ConnectionString))
+            {
+                var client = new Client { Code = "C-1", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+                var consentForm = new Document { Name = "Consent", DocumentId = Guid.NewGuid(), Active = true };
+                var glucose = new M2MOrderTest { Test = new Test { Code = "GLU", Name = "GLU", ShortName = "GLU", Active = true } };
+                var sodium = new M2MOrderTest { Test = new Test { Code = "NA", Name = "NA", ShortName = "NA", Active = true }, Documents = new List<Document> { consentForm } };
+                var reportForm = new Document { Name = "Report", DocumentId = Guid.NewGuid(), Active = true };
+                var order = new Order { CodeValue = "O-1", Patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, Active = true },
+                    PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client, Tests = new List<M2MOrderTest> { glucose, sodium } };
+                data.Insert(order);
+                data.Insert(reportForm);
+                data.Commit();
+                orderId = order.Id;
+                listed = glucose.TestId;
+                absent = sodium.TestId;
+                report = reportForm.Id;
+                consent = consentForm.Id;
+            }
+
+            using (var dao = new DAOOrder(ConnectionString, null))
+            {
+                dao.UpdateOrder(new OrderDTO { Id = orderId, ReportComment = "fasting",
+                    OrderTest = new List<M2MOrderTestDTO> { new M2MOrderTestDTO { TestId = listed, Documents = new List<int> { report } } } }, false);
+            }
+
+            using (IUnitOfWork data = new EfUnitOfWork(ConnectionString))
+            {
+                var tests = data.GetRepository<M2MOrderTest>().GetAll().Where(t => t.OrderId == orderId).ToList();
+                Assert.Equal(new[] { report }, tests.Single(t => t.TestId == listed).Documents.Select(d => d.Id));
+                Assert.Equal(new[] { consent }, tests.Single(t => t.TestId == absent).Documents.Select(d => d.Id));
+                Assert.Equal("fasting", data.GetRepository<Order>().GetById(orderId).ReportComment);
+            }
+        }
+    }
+}
