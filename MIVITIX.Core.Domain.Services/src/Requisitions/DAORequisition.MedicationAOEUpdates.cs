@@ -89,7 +89,7 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
 
          // Materialized first so removing from entity.Answers and deleting rows does not change
          // the sequence being enumerated.
-         foreach (var del in requisitionAnswerList.Where(x => !dto.Select(m => m.Id).ToList().Contains(x.Id)).ToList())
+         foreach (var del in requisitionAnswerList.Where(x => dto == null || !dto.Select(m => m.Id).ToList().Contains(x.Id)).ToList())
          {
             entity.Answers.Remove(del);
             requisitionAnswer.Delete(del);
