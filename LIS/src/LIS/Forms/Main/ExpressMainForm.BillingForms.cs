@@ -31,21 +31,35 @@ namespace LIS.Forms.Main
         private async void ShowPerDiemTransactions()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            var loader = new PerDiemTransactionsForm();
-            // The report is generated before the form is shown, so the window opens already filled
-            // while the splash keeps the main window locked.
-            await loader.LoadSearchResultsAsync();
-            // Closing the splash must come before showing the screen; if the awaited load throws,
-            // this line never runs and the splash stays up.
-            SplashHelper.CloseSplash(true);
+            PerDiemTransactionsForm loader;
+            try
+            {
+                loader = new PerDiemTransactionsForm();
+                // The report is generated before the form is shown, so the window opens already
+                // filled while the splash keeps the main window locked.
+                await loader.LoadSearchResultsAsync();
+            }
+            finally
+            {
+                // Closing the splash must come before showing the screen; it also runs when the
+                // awaited load throws, so the splash does not stay up.
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(loader, this, true, true);
         }
 
         private async void ShowOnlinePayment()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            var form = await OnlinePaymentForm.CreateAsync();
-            SplashHelper.CloseSplash(true);
+            OnlinePaymentForm form;
+            try
+            {
+                form = await OnlinePaymentForm.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
 
@@ -54,33 +68,61 @@ namespace LIS.Forms.Main
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Opens with every order, billing status and billing type selected and full access,
             // rather than a filtered view.
-            var form = await BillingOrderActions.CreateAsync(OrderStatus.All, BillingStatus.All, BillingType.All, null, null, PermissionFlags2.FullAccess, false);
-            SplashHelper.CloseSplash(true);
+            BillingOrderActions form;
+            try
+            {
+                form = await BillingOrderActions.CreateAsync(OrderStatus.All, BillingStatus.All, BillingType.All, null, null, PermissionFlags2.FullAccess, false);
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
 
         private async void ShowBillingOrderExporter()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            var form = await BillingOrderExporter.CreateAsync();
-            SplashHelper.CloseSplash(true);
+            BillingOrderExporter form;
+            try
+            {
+                form = await BillingOrderExporter.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
 
         private async void ShowBillingCharges()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            var loader = new BillingChargesForm();
-            await loader.ChargeSearching();
-            SplashHelper.CloseSplash(true);
+            BillingChargesForm loader;
+            try
+            {
+                loader = new BillingChargesForm();
+                await loader.ChargeSearching();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(loader, this, true, true);
         }
 
         private async void ShowBillingTransactions()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            var form = await BillingTransactionsForm.OpenAsync();
-            SplashHelper.CloseSplash(true);
+            BillingTransactionsForm form;
+            try
+            {
+                form = await BillingTransactionsForm.OpenAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
 
@@ -89,8 +131,15 @@ namespace LIS.Forms.Main
             // Unlike the other screens, this splash also shows a second line of text under the
             // caption.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391020), false, false, ParentFormState.Locked);
-            var form = await OrderBillingForm.CreateAsync(BillingStatus.All, false);
-            SplashHelper.CloseSplash(true);
+            OrderBillingForm form;
+            try
+            {
+                form = await OrderBillingForm.CreateAsync(BillingStatus.All, false);
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
     }

@@ -22,11 +22,17 @@ namespace LIS.Forms.Main
             // closed.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Locked);
 
-            var form = await BillingOrdersForm.ProcessOrdersByStatusAsync(BillingStatus.All, false);
-
-            // The splash is closed after the await resumes on the UI thread and before the new
-            // window is shown, so it never sits over that window.
-            SplashHelper.CloseSplash(true);
+            BillingOrdersForm form;
+            try
+            {
+                form = await BillingOrdersForm.ProcessOrdersByStatusAsync(BillingStatus.All, false);
+            }
+            finally
+            {
+                // The splash is closed after the await resumes on the UI thread and before the new
+                // window is shown, so it never sits over that window.
+                SplashHelper.CloseSplash(true);
+            }
             // Passing this as the second argument opens the window beside the main one rather than
             // as a dialog.
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -36,9 +42,15 @@ namespace LIS.Forms.Main
         {
             SplashHelper.ShowSplashForm(defaultInstance, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            var form = await OrderEntryForm2.LoadOrdersAsync(OrderStatus.All, BillingStatus.All, null);
-
-            SplashHelper.CloseSplash(true);
+            OrderEntryForm2 form;
+            try
+            {
+                form = await OrderEntryForm2.LoadOrdersAsync(OrderStatus.All, BillingStatus.All, null);
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, false, true);
         }
 
@@ -46,9 +58,15 @@ namespace LIS.Forms.Main
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            var form = await ClientGlassSorter.CreateAsync(null, RequisitionStatus.All, RequisitionStatus.Created);
-
-            SplashHelper.CloseSplash(true);
+            ClientGlassSorter form;
+            try
+            {
+                form = await ClientGlassSorter.CreateAsync(null, RequisitionStatus.All, RequisitionStatus.Created);
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, false, true);
         }
 
@@ -56,9 +74,15 @@ namespace LIS.Forms.Main
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110614), false, false, ParentFormState.Locked);
 
-            var form = await ResultHistoryForm.CreateAsync();
-
-            SplashHelper.CloseSplash(true);
+            ResultHistoryForm form;
+            try
+            {
+                form = await ResultHistoryForm.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
 
@@ -68,9 +92,15 @@ namespace LIS.Forms.Main
 
             // This window is built the same way as the others, but it is shown directly below
             // instead of through the helper.
-            var form = await SelectPatientForm.CreateAsync();
-
-            SplashHelper.CloseSplash(true);
+            SelectPatientForm form;
+            try
+            {
+                form = await SelectPatientForm.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             // Form.Show(owner) makes the main window its owner, so the picker stays above it,
             // minimizes with it and closes with it.
             form.Show(this);
@@ -80,9 +110,15 @@ namespace LIS.Forms.Main
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            var form = await BillingSettingsForm.CreateAsync();
-
-            SplashHelper.CloseSplash(true);
+            BillingSettingsForm form;
+            try
+            {
+                form = await BillingSettingsForm.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
 
@@ -100,9 +136,15 @@ namespace LIS.Forms.Main
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            var form = await TransmissionSettingsForm3.CreateAsync();
-
-            SplashHelper.CloseSplash(true);
+            TransmissionSettingsForm3 form;
+            try
+            {
+                form = await TransmissionSettingsForm3.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, false, true);
         }
     }

@@ -26,16 +26,30 @@ namespace LIS.Forms.Main
         private async void OpenVolumeReport()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            VolumeReportForm3 form = await VolumeReportForm3.CreateAsync();
-            SplashHelper.CloseSplash(true);
+            VolumeReportForm3 form;
+            try
+            {
+                form = await VolumeReportForm3.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
 
         private async void OpenTransactionFilters()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            TransactionFilters form = await TransactionFilters.OpenFormAsync();
-            SplashHelper.CloseSplash(true);
+            TransactionFilters form;
+            try
+            {
+                form = await TransactionFilters.OpenFormAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
     }

@@ -69,6 +69,7 @@ namespace LIS.Forms.Main
                     // With a void builder, SetException raises the error on the captured
                     // synchronization context rather than returning it to a caller.
                     State = -2;
+                    SplashHelper.CloseSplash(true);
                     Builder.SetException(e);
                     return;
                 }
@@ -337,6 +338,7 @@ namespace LIS.Forms.Main
                 catch (Exception e)
                 {
                     State = -2;
+                    SplashHelper.CloseSplash(true);
                     Builder.SetException(e);
                     return;
                 }
@@ -454,6 +456,7 @@ namespace LIS.Forms.Main
                 catch (Exception e)
                 {
                     State = -2;
+                    SplashHelper.CloseSplash(true);
                     Builder.SetException(e);
                     return;
                 }
@@ -512,6 +515,7 @@ namespace LIS.Forms.Main
                 catch (Exception e)
                 {
                     State = -2;
+                    SplashHelper.CloseSplash(true);
                     Builder.SetException(e);
                     return;
                 }

@@ -23,11 +23,17 @@ namespace LIS.Forms.Main
             // Awaiting returns control to the message loop, so the main window keeps painting. In
             // Windows Forms the code after the await resumes on the UI thread, which is required
             // for the splash and form calls that follow.
-            var form = await VolumeReportForm4.CreateAsync();
-
-            // The splash must close before the report window is shown; otherwise it would stay
-            // above the new window and keep the main window locked.
-            SplashHelper.CloseSplash(true);
+            VolumeReportForm4 form;
+            try
+            {
+                form = await VolumeReportForm4.CreateAsync();
+            }
+            finally
+            {
+                // The splash must close before the report window is shown; otherwise it would stay
+                // above the new window and keep the main window locked.
+                SplashHelper.CloseSplash(true);
+            }
 
             // Shown modeless with this window as owner, so the main window stays usable while the
             // report is open.
@@ -39,9 +45,15 @@ namespace LIS.Forms.Main
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                 null, false, false, ParentFormState.Locked);
 
-            var form = await VolumeReportForm.CreateAsync();
-
-            SplashHelper.CloseSplash(true);
+            VolumeReportForm form;
+            try
+            {
+                form = await VolumeReportForm.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
 
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
@@ -51,9 +63,15 @@ namespace LIS.Forms.Main
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                 null, false, false, ParentFormState.Locked);
 
-            var form = await VolumeReportForm6.CreateAsync();
-
-            SplashHelper.CloseSplash(true);
+            VolumeReportForm6 form;
+            try
+            {
+                form = await VolumeReportForm6.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
 
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
@@ -63,9 +81,15 @@ namespace LIS.Forms.Main
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                 null, false, false, ParentFormState.Locked);
 
-            var form = await OrderVolumeReportForm.CreateAsync();
-
-            SplashHelper.CloseSplash(true);
+            OrderVolumeReportForm form;
+            try
+            {
+                form = await OrderVolumeReportForm.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
 
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
@@ -75,9 +99,15 @@ namespace LIS.Forms.Main
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                 null, false, false, ParentFormState.Locked);
 
-            var form = await PaymentVolumeForm.CreateAsync();
-
-            SplashHelper.CloseSplash(true);
+            PaymentVolumeForm form;
+            try
+            {
+                form = await PaymentVolumeForm.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
 
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
@@ -87,9 +117,15 @@ namespace LIS.Forms.Main
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                 null, false, false, ParentFormState.Locked);
 
-            var form = await VolumeReportForm5.CreateAsync();
-
-            SplashHelper.CloseSplash(true);
+            VolumeReportForm5 form;
+            try
+            {
+                form = await VolumeReportForm5.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
 
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
@@ -99,9 +135,15 @@ namespace LIS.Forms.Main
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                 null, false, false, ParentFormState.Locked);
 
-            var form = await VolumeReportForm2.CreateAsync();
-
-            SplashHelper.CloseSplash(true);
+            VolumeReportForm2 form;
+            try
+            {
+                form = await VolumeReportForm2.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
 
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
@@ -111,9 +153,15 @@ namespace LIS.Forms.Main
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                 null, false, false, ParentFormState.Locked);
 
-            var form = await AuditMetricsForm.CreateAsync();
-
-            SplashHelper.CloseSplash(true);
+            AuditMetricsForm form;
+            try
+            {
+                form = await AuditMetricsForm.CreateAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
 
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
