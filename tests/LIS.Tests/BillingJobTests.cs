@@ -254,6 +254,33 @@ namespace LIS.Tests
 
             // The QC control editor stops in its grid's layout combo (hidden string reads empty); its document button
             // calls this helper with the selected control ids. The user adds one document in the picker and presses OK.
+            AddInPicker(added, () => ExpressDocumentHelper.SelectQcControlDocuments(new[] { control }, main));
+            Pump(() => DocumentIds(control).Contains(added), 20000);
+
+            Assert.Equal(new[] { sheet.Id, added }, DocumentIds(control));
+        }
+
+        [Fact]
+        public void QualityControl_AddADocumentToTwoControls_AddsItToBoth()
+        {
+            SignIn();
+            var first = new Document { Name = "Insert sheet 1", DocumentId = Guid.NewGuid(), Active = true };
+            var second = new Document { Name = "Insert sheet 2", DocumentId = Guid.NewGuid(), Active = true };
+            int low = Seed(new QCControl { Code = "QC-1", Name = "Chem level 1", ShortName = "CH1", Active = true, Documents = new List<Document> { first } });
+            int high = Seed(new QCControl { Code = "QC-2", Name = "Chem level 2", ShortName = "CH2", Active = true, Documents = new List<Document> { second } });
+            int added = Seed(new Document { Name = "Target values", DocumentId = Guid.NewGuid(), Active = true });
+            ExpressMainForm main = MainWindow();
+
+            AddInPicker(added, () => ExpressDocumentHelper.SelectQcControlDocuments(new[] { high, low }, main));
+            Pump(() => DocumentIds(high).Contains(added), 20000);
+
+            Assert.Equal(new[] { first.Id, added }, DocumentIds(low));
+            Assert.Equal(new[] { second.Id, added }, DocumentIds(high));
+        }
+
+        /// <summary>Opens the document picker, and in it adds the document and presses OK.</summary>
+        private static void AddInPicker(int added, Action open)
+        {
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (sender, e) =>
@@ -267,11 +294,9 @@ namespace LIS.Tests
                     picker.OkButton.PerformClick();
                 };
                 timer.Start();
-                ExpressDocumentHelper.SelectQcControlDocuments(new[] { control }, main);
-                Pump(() => DocumentIds(control).Contains(added), 20000);
+                open();
+                Pump(() => !timer.Enabled, 20000);
             }
-
-            Assert.Equal(new[] { sheet.Id, added }, DocumentIds(control));
         }
 
         private int[] DocumentIds(int control)

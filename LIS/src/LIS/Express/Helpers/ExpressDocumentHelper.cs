@@ -85,9 +85,9 @@ namespace LIS.Express.Helpers
         }
 
         /// <summary>
-        /// Shared flow for entity types with a single-entity setter: load the documents of the
-        /// lowest id, let the user pick, then hand all sorted ids and the picked document ids to
-        /// the update delegate.
+        /// Shared flow for entity types with a single-entity setter: load the documents of a single
+        /// entity (several start from an empty picker, as orders do), let the user pick, then hand
+        /// all sorted ids and the picked document ids to the update delegate.
         /// </summary>
         private static async Task SelectDocumentsAsync(
             IEnumerable<int> entityIds,
@@ -100,16 +100,16 @@ namespace LIS.Express.Helpers
             var ids = entityIds.ToList();
             ids.Sort();
 
-            // ids.First() throws when entityIds is empty. Only the result and transaction entry
-            // points check for items before calling here.
-            var documents = await Task.Run(() => getDocumentsFunc(documentService, ids.First()).ToList());
+            // An empty entityIds opens an empty picker whose documents go to no entity. Only the
+            // result and transaction entry points check for items before calling here.
+            var documents = ids.Count == 1 ? await Task.Run(() => getDocumentsFunc(documentService, ids.First()).ToList()) : new List<DocumentPickerDTO>();
 
             var selectedDocuments = await SelectDocuments(parentForm, documents, documentService, false, ids.FirstOrDefault());
             if (selectedDocuments == null) return;
 
             var documentIds = selectedDocuments.Select(e => e.Id).ToList();
-            // The delegates below pass only ids.First() to their service, so with several entities
-            // selected only the lowest id gets the new documents.
+            // The delegates below replace the documents of a single entity and add the picked
+            // documents to each of several entities.
             await Task.Run(() => updateDocumentsFunc(ids, documentIds));
         }
 
@@ -192,7 +192,8 @@ namespace LIS.Express.Helpers
                 (ids, documentIds) =>
                 {
                     using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientService>();
-                    service.UpdateDocuments(ids.First(), documentIds);
+                    if (ids.Count == 1) service.UpdateDocuments(ids.First(), documentIds);
+                    else service.AddDocuments(ids, documentIds);
                 }
             );
         }
@@ -206,7 +207,8 @@ namespace LIS.Express.Helpers
                 (ids, documentIds) =>
                 {
                     using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<QCControlService>();
-                    service.UpdateDocuments(ids.First(), documentIds);
+                    if (ids.Count == 1) service.UpdateDocuments(ids.First(), documentIds);
+                    else service.AddDocuments(ids, documentIds);
                 }
             );
         }
@@ -220,7 +222,8 @@ namespace LIS.Express.Helpers
                 (ids, documentIds) =>
                 {
                     using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<QCLotService>();
-                    service.UpdateDocuments(ids.First(), documentIds);
+                    if (ids.Count == 1) service.UpdateDocuments(ids.First(), documentIds);
+                    else service.AddDocuments(ids, documentIds);
                 }
             );
         }
@@ -237,7 +240,8 @@ namespace LIS.Express.Helpers
                 (ids, documentIds) =>
                 {
                     using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<StandingOrderService>();
-                    service.UpdateDocuments(ids.First(), documentIds);
+                    if (ids.Count == 1) service.UpdateDocuments(ids.First(), documentIds);
+                    else service.AddDocuments(ids, documentIds);
                 }
             );
         }
@@ -249,7 +253,7 @@ namespace LIS.Express.Helpers
         {
 
             // Returns without showing a dialog when there are no ids, because SelectDocumentsAsync
-            // would throw on ids.First().
+            // would show a picker whose documents go to no result.
             if (!resultIds.HasItems()) return;
 
             await SelectDocumentsAsync(
@@ -259,7 +263,8 @@ namespace LIS.Express.Helpers
                 (ids, documentIds) =>
                 {
                     using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ResultService>();
-                    service.UpdateDocuments(ids.First(), documentIds);
+                    if (ids.Count == 1) service.UpdateDocuments(ids.First(), documentIds);
+                    else service.AddDocuments(ids, documentIds);
                 }
             );
         }
