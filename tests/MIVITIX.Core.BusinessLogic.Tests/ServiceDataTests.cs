@@ -1,7 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using MIVITIX.Core.BusinessLogic.Archive.Helpers;
 using MIVITIX.Core.BusinessLogic.Archive.PriceManagers;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
@@ -10,6 +13,7 @@ using MIVITIX.Core.BusinessLogic.Services.Vendors.ReferenceLabs;
 using MIVITIX.Core.DataTransferObjects.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
+using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
@@ -41,11 +45,27 @@ namespace MIVITIX.Core.BusinessLogic.Tests
 
         public void Dispose()
         {
+            WaitForQueuedAudits();
             System.Data.SQLite.SQLiteConnection.ClearAllPools();
             foreach (var file in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(_file) + "*"))
             {
                 File.Delete(file);
             }
+        }
+
+        /// <summary>
+        /// AuditManager writes audits on a thread of its own. An empty batch queued behind this test's audits is taken
+        /// only once they are written, so no write is left running on a deleted database when the test domain unloads
+        /// (Mono's unload then waits on that thread for good).
+        /// </summary>
+        internal static void WaitForQueuedAudits()
+        {
+            var manager = typeof(EfUnitOfWork).Assembly.GetType("MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.AuditManager");
+            var instance = manager.GetProperty("Instance").GetValue(null);
+            if (instance == null) return;
+            manager.GetMethod("InsertAudits").Invoke(instance, new object[] { null, null, new AuditEntry[0] });
+            var queue = (ICollection)manager.GetField("_batchQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(instance);
+            SpinWait.SpinUntil(() => queue.Count == 0, TimeSpan.FromSeconds(30));
         }
 
         private IUnitOfWork Data() => new EfUnitOfWork(_connectionString);

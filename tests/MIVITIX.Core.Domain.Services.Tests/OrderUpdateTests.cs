@@ -1,10 +1,14 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Common.Documents;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
@@ -28,11 +32,27 @@ namespace MIVITIX.Core.Domain.Services.Tests
 
         public void Dispose()
         {
+            WaitForQueuedAudits();
             System.Data.SQLite.SQLiteConnection.ClearAllPools();
             foreach (var file in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(_file) + "*"))
             {
                 File.Delete(file);
             }
+        }
+
+        /// <summary>
+        /// AuditManager writes audits on a thread of its own. An empty batch queued behind this test's audits is taken
+        /// only once they are written, so no write is left running on a deleted database when the test domain unloads
+        /// (Mono's unload then waits on that thread for good).
+        /// </summary>
+        internal static void WaitForQueuedAudits()
+        {
+            var manager = typeof(EfUnitOfWork).Assembly.GetType("MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.AuditManager");
+            var instance = manager.GetProperty("Instance").GetValue(null);
+            if (instance == null) return;
+            manager.GetMethod("InsertAudits").Invoke(instance, new object[] { null, null, new AuditEntry[0] });
+            var queue = (ICollection)manager.GetField("_batchQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(instance);
+            SpinWait.SpinUntil(() => queue.Count == 0, TimeSpan.FromSeconds(30));
         }
 
         [Fact]
