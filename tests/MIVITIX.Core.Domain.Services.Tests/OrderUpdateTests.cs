@@ -45,7 +45,7 @@ namespace MIVITIX.Core.Domain.Services.Tests
         /// only once they are written, so no write is left running on a deleted database when the test domain unloads
         /// (Mono's unload then waits on that thread for good).
         /// </summary>
-        internal static void WaitForQueuedAudits()
+        private static void WaitForQueuedAudits()
         {
             var manager = typeof(EfUnitOfWork).Assembly.GetType("MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.AuditManager");
             var instance = manager.GetProperty("Instance").GetValue(null);
