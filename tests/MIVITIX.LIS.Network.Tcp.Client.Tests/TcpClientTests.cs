@@ -6,8 +6,10 @@ using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using MIVITIX.LIS.Network.Tcp.Client;
 using MIVITIX.LIS.Network.Tcp.Core;
 using MIVITIX.LIS.Network.Tcp.Core.Compresion.Impl;
@@ -51,6 +53,31 @@ namespace MIVITIX.LIS.Network.Tcp.Client.Tests
 
             client.Disconnect();
             Assert.False(client.IsConnected);
+            client.Disconnect();
+        }
+
+        [Fact]
+        public void DisconnectEndsThePollingLoopAndAReconnectPollsAgain()
+        {
+            var received = new BlockingCollection<NetworkMessagePayload>();
+            ITcpClient client = Configuration.With()
+                .Network(network => network.RegisterHandler(received.Add))
+                .Build();
+            FieldInfo pollingTask = client.GetType().GetField("pollingTask", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            client.Connect("127.0.0.1", Port);
+            _listener.AcceptTcpClient().Close();
+            var firstLoop = (Task)pollingTask.GetValue(client);
+            client.Disconnect();
+            Assert.True(SpinWait.SpinUntil(() => firstLoop.IsCompleted, TimeSpan.FromSeconds(5)));
+
+            client.Connect("127.0.0.1", Port);
+            using (TcpClient server = _listener.AcceptTcpClient())
+            {
+                server.GetStream().Write(Encoding.ASCII.GetBytes("ACK"), 0, 3);
+                Assert.True(received.TryTake(out NetworkMessagePayload reply, TimeSpan.FromSeconds(10)));
+                Assert.Equal("ACK", Encoding.ASCII.GetString(reply.Payload));
+            }
             client.Disconnect();
         }
 

@@ -371,11 +371,12 @@ namespace ClientInternal
                 if (MessagePayloadHandlers.Any())
                 {
                     pollingCancellation = new CancellationTokenSource();
-                    // The token is passed to Task.Run, so it can stop the task only before it
-                    // starts; the loop body never reads it.
+                    // The loop keeps its own token, since Disconnect cancels the source and drops
+                    // it; the loop then ends, so a later Connect starts the only loop.
+                    CancellationToken token = pollingCancellation.Token;
                     pollingTask = Task.Run(async () =>
                     {
-                        while (true)
+                        while (!token.IsCancellationRequested)
                         {
                             // Each pass drains whatever data is available, hands every payload to
                             // every handler in order, then waits one second, so delivery can lag
@@ -384,9 +385,9 @@ namespace ClientInternal
                                 foreach (InboundNetworkMessageEventHandler handler in MessagePayloadHandlers)
                                     handler(payload);
 
-                            await Task.Delay((int)TimeSpan.FromSeconds(1).TotalMilliseconds);
+                            await Task.Delay((int)TimeSpan.FromSeconds(1).TotalMilliseconds, token);
                         }
-                    }, pollingCancellation.Token);
+                    }, token);
                 }
             }
             catch (Exception ex)
@@ -424,8 +425,8 @@ namespace ClientInternal
         {
             lock (disconnectLock)
             {
-                // Polling is cancelled before the client is closed, so a pending start of the
-                // polling task is abandoned first.
+                // Polling is cancelled before the client is closed, so the polling loop ends (or its
+                // pending start is abandoned) first.
                 pollingCancellation?.Cancel();
                 pollingCancellation?.Dispose();
                 pollingCancellation = null;
