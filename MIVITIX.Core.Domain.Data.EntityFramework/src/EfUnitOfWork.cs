@@ -303,13 +303,15 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework {
 
     /// <summary>
     /// The bulk update runs first. Audit is best-effort afterwards, and an audit failure is logged
-    /// without undoing the update.
+    /// without undoing the update. The updated rows' ids are taken before the update, so a filter on
+    /// a column the update changes still audits the rows it updated.
     /// </summary>
     public int Update<T>(Expression<Func<T, bool>> filterBy, Expression<Func<T, T>> setExpression) where T : LISEntity {
+      var ids = this.Set<T>().Where(filterBy).Select(x => x.Id).ToList();
       int result = this.Set<T>().Where(filterBy).Update(setExpression);
 
       try {
-        this.AuditBulkExpression(filterBy, setExpression);
+        this.AuditBulkExpression<T>(x => ids.Contains(x.Id), setExpression);
       } catch (Exception exp) {
         LISLogger.WriteErrorLog(exp);
       }
@@ -1352,8 +1354,8 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework {
       var valueList = this.ResolveUpdateFromQueryDictValues(setExpression);
       var fromQuery = this.Set<T>().Where(filterBy);
 
-      // ids is a deferred query. It runs after Update has already executed, so a filter on a
-      // column the update changed can select different rows than the ones that were updated.
+      // ids is a deferred query that runs after Update has already executed; Update passes a filter
+      // on the ids it took before, so it selects the rows that were updated.
       var ids = fromQuery.Select(x => x.Id);
 
       var entityList = new List<AuditEntry>();

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
+using System.Reflection;
 using System.Threading;
 using Audit.EntityFramework;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
@@ -153,6 +155,54 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        /// <summary>
+        /// AuditManager writes audits on a thread of its own: an empty batch queued behind the test's audits is taken
+        /// only once they are written.
+        /// </summary>
+        private static void WaitForQueuedAudits()
+        {
+            var manager = typeof(EfUnitOfWork).Assembly.GetType("MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.AuditManager");
+            var instance = manager.GetProperty("Instance").GetValue(null);
+            manager.GetMethod("InsertAudits").Invoke(instance, new object[] { null, null, new AuditEntry[0] });
+            var queue = (System.Collections.ICollection)manager.GetField("_batchQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(instance);
+            SpinWait.SpinUntil(() => queue.Count == 0, TimeSpan.FromSeconds(30));
+        }
+
+        [Fact]
+        public void ABulkUpdateWhoseFilterTestsTheColumnItChangesAuditsTheUpdatedRows()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "mivitix-" + Guid.NewGuid().ToString("N") + ".db");
+            var connectionString = "Data Source=" + file + ";Initial Catalog=LIS;Integrated Security=True";
+            try
+            {
+                int testId;
+                using (var data = new EfUnitOfWork(connectionString))
+                {
+                    var test = new Test { Code = "GLU", Name = "GLU", ShortName = "GLU", Active = true };
+                    data.Insert(test);
+                    data.Commit();
+                    testId = test.Id;
+
+                    Assert.Equal(1, data.Update<Test>(t => t.Name == "GLU", t => new Test { Name = "Glucose" }));
+                }
+                WaitForQueuedAudits();
+
+                using (var data = new EfUnitOfWork(connectionString))
+                {
+                    var audit = Assert.Single(data.Set<TestAuditEntry>().Include(a => a.Changes).Where(a => a.TestId == testId && a.Type == ActionType.Update).ToList());
+                    Assert.Equal("Glucose", Assert.Single(audit.Changes).Value);
+                }
+            }
+            finally
+            {
+                System.Data.SQLite.SQLiteConnection.ClearAllPools();
+                foreach (var path in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(file) + "*"))
+                {
+                    File.Delete(path);
+                }
             }
         }
     }
