@@ -39,6 +39,12 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
                 .PrimaryKey(t => t.IntegrationId)
                 .ForeignKey("dbo.IntegrationSettings", t => t.IntegrationId)
                 .Index(t => t.IntegrationId);
+
+            Sql(@"INSERT INTO dbo.IxtevoPublisherIntegrationSetting (IntegrationId, GenerateReportForEHR, IsProductionProcessingMode, IncludePendingResults, UseOnlyFinalResults,
+                IncludeStandardResults, IncludeMicrobiologyResults, IncludeToxicologyResults, ReportFormat, ReportExport, ReportEncoding)
+                SELECT IntegrationId, ISNULL(GenerateReportForEHR, 0), ISNULL(IsProductionProcessingMode, 0), ISNULL(IncludePendingResults, 0), ISNULL(UseOnlyFinalResults, 0),
+                ISNULL(IncludeStandardResults, 0), ISNULL(IncludeMicrobiologyResults, 0), ISNULL(IncludeToxicologyResults, 0), ReportFormat, ReportExport, ReportEncoding
+                FROM dbo.IntegrationSettings");
             
             DropColumn("dbo.IntegrationSettings", "GenerateReportForEHR");
             DropColumn("dbo.IntegrationSettings", "IsProductionProcessingMode");
@@ -66,6 +72,10 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
             AddColumn("dbo.IntegrationSettings", "IncludePendingResults", c => c.Boolean());
             AddColumn("dbo.IntegrationSettings", "IsProductionProcessingMode", c => c.Boolean());
             AddColumn("dbo.IntegrationSettings", "GenerateReportForEHR", c => c.Boolean());
+            Sql(@"UPDATE s SET GenerateReportForEHR = p.GenerateReportForEHR, IsProductionProcessingMode = p.IsProductionProcessingMode, IncludePendingResults = p.IncludePendingResults,
+                UseOnlyFinalResults = p.UseOnlyFinalResults, IncludeStandardResults = p.IncludeStandardResults, IncludeMicrobiologyResults = p.IncludeMicrobiologyResults,
+                IncludeToxicologyResults = p.IncludeToxicologyResults, ReportFormat = p.ReportFormat, ReportExport = p.ReportExport, ReportEncoding = p.ReportEncoding
+                FROM dbo.IntegrationSettings s INNER JOIN dbo.IxtevoPublisherIntegrationSetting p ON p.IntegrationId = s.IntegrationId");
             DropForeignKey("dbo.IxtevoPublisherIntegrationSetting", "IntegrationId", "dbo.IntegrationSettings");
             DropForeignKey("dbo.IxtevoSubscriberIntegrationSetting", "IntegrationId", "dbo.IntegrationSettings");
             DropIndex("dbo.IxtevoPublisherIntegrationSetting", new[] { "IntegrationId" });
