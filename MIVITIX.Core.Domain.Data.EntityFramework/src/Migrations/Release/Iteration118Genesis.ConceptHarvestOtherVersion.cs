@@ -63,11 +63,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
         public override void Down()
         {
             DropForeignKey("dbo.ConceptHarvest", "EpisodeId", "dbo.EpisodeDetail");
-            DropForeignKey("dbo.CombinedConceptHarvestAnswer", "ConceptHarvestId", "dbo.ConceptHarvest");
-            DropForeignKey("dbo.ConceptHarvestAnswer", "ConceptHarvestId", "dbo.ConceptHarvest");
             DropIndex("dbo.ConceptHarvest", new[] { "EpisodeId" });
-            DropIndex("dbo.ConceptHarvestAnswer", new[] { "ConceptHarvestId" });
-            DropIndex("dbo.CombinedConceptHarvestAnswer", new[] { "ConceptHarvestId" });
             DropColumn("dbo.Clinician", "DeletedDate");
             DropColumn("dbo.Clinician", "DeletedBy");
             DropColumn("dbo.Clinician", "IsDeleted");
