@@ -8,8 +8,8 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Transmissio
     {
         public ToxicologyResultTransmissionsItemsMap()
         {
-            // Which rows load as this class depends on this type condition and the shared
-            // TransmissionOrderItems table.
+            // The table and EF's Discriminator column decide which rows load as this class.
+            // Requires(...).Equals adds no condition: Type is a plain column, set by the constructors.
             Map(t =>
             {
                 t.Requires(m => m.Type).Equals(TransmissionItemsType.LaboratoryOrder);
