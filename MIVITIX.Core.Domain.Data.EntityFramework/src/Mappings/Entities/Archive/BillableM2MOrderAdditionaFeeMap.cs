@@ -9,8 +9,9 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
 	{
 		public BillableM2MOrderAdditionaFeeMap()
 		{
-			// Billables whose BillableType equals AdditionalFee become this type, and each needs
-			// an existing fee through AditionalFeeId.
+			// Billables with a row in this table become this type; Requires(...).Equals adds no
+			// condition, as BillableType is a plain column set by the constructor. Each needs an
+			// existing fee through AditionalFeeId.
 			Map(t =>
 				{ t.Requires(m => m.BillableType).Equals(BillableType.AdditionalFee); });
 

@@ -5,8 +5,8 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Transmissions.TransmissionItems
 {
     /// <summary>
-    /// Base mapping for every item-set type; the derived maps add a condition on Type and their own
-    /// tables.
+    /// Base mapping for every item-set type; the derived maps add their own tables, and EF's
+    /// Discriminator column tells the types that share one apart.
     /// </summary>
     internal class TransmissionItemsMap : LISEntityMap<global::MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems.TransmissionItems>
     {
@@ -16,8 +16,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Transmissio
             // saving.
             Property(t => t.Id)
                 .HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
-            // Type is required because the derived mappings use it to decide which class a row
-            // becomes.
+            // Type is required; it is a plain column and does not decide which class a row becomes.
             Property(t => t.Type).IsRequired();
             ToTable("TransmissionItems");
         }
