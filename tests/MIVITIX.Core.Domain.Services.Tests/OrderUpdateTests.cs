@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
+using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Common.Documents;
@@ -15,6 +16,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Services.Orders;
 using Xunit;
@@ -91,6 +93,35 @@ namespace MIVITIX.Core.Domain.Services.Tests
                 Assert.Equal(new[] { report }, tests.Single(t => t.TestId == listed).Documents.Select(d => d.Id));
                 Assert.Equal(new[] { consent }, tests.Single(t => t.TestId == absent).Documents.Select(d => d.Id));
                 Assert.Equal("fasting", data.GetRepository<Order>().GetById(orderId).ReportComment);
+            }
+        }
+
+        [Fact]
+        public void Update_AnAdditionalCopyWithANewEmail_StoresTheEmail()
+        {
+            int orderId, copyId;
+            using (IUnitOfWork data = new EfUnitOfWork(ConnectionString))
+            {
+                var client = new Client { Code = "C-1", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+                var copy = new OrderAdditionalCopy { Email = "old@clinic.example", Active = true };
+                var order = new Order { CodeValue = "O-1", Patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, Active = true },
+                    PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client, AdditionalCopies = new List<OrderAdditionalCopy> { copy } };
+                data.Insert(order);
+                data.Commit();
+                orderId = order.Id;
+                copyId = copy.Id;
+            }
+
+            using (var dao = new DAOOrder(ConnectionString, null))
+            {
+                dao.UpdateOrder(new OrderDTO { Id = orderId,
+                    AdditionalCopies = new List<OrderAdditionalCopyDTO> { new OrderAdditionalCopyDTO { Id = copyId, OrderId = orderId, Email = "new@clinic.example" } } });
+            }
+
+            using (IUnitOfWork data = new EfUnitOfWork(ConnectionString))
+            {
+                Assert.Equal("new@clinic.example", data.GetRepository<OrderAdditionalCopy>().GetById(copyId).Email);
             }
         }
     }

@@ -73,9 +73,8 @@ namespace MIVITIX.Core.Domain.Services.Orders
                 }
                 else
                 {
-                    // Email is set only on new copies; an update leaves the stored Email as it
-                    // was.
                     orderTest.Status = m2m.Status;
+                    orderTest.Email = m2m.Email;
                     orderTest.Attention = m2m.Attention;
                     orderTest.Body = m2m.Body;
                     orderTest.DestinationId = m2m.DestinationId;
