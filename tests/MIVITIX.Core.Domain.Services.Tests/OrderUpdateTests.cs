@@ -97,6 +97,35 @@ namespace MIVITIX.Core.Domain.Services.Tests
         }
 
         [Fact]
+        public void InsertOrder_AFilledDto_StoresItsFields()
+        {
+            int patientId, clientId, orderId;
+            using (IUnitOfWork data = new EfUnitOfWork(ConnectionString))
+            {
+                var client = new Client { Code = "C-1", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+                var patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, Active = true };
+                data.Insert(patient);
+                data.Commit();
+                patientId = patient.Id;
+                clientId = client.Id;
+            }
+
+            using (var dao = new DAOOrder(ConnectionString, null))
+            {
+                orderId = dao.InsertOrder(new OrderDTO { PatientId = patientId, PatientClientId = clientId, PatientFirstName = "Ann", PatientLastName = "Lee",
+                    OrderDate = new DateTime(2024, 3, 1), ReportComment = "fasting", Active = true });
+            }
+
+            using (IUnitOfWork data = new EfUnitOfWork(ConnectionString))
+            {
+                var order = data.GetRepository<Order>().GetById(orderId);
+                Assert.Equal(patientId, order.PatientId);
+                Assert.Equal("fasting", order.ReportComment);
+            }
+        }
+
+        [Fact]
         public void Update_AnAdditionalCopyWithANewEmail_StoresTheEmail()
         {
             int orderId, copyId;

@@ -78,8 +78,37 @@ namespace MIVITIX.Core.Domain.Services.Orders
 
         public int InsertOrder(OrderDTO dto)
         {
-            Order order = new Order();
+            // The order's own fields are copied from the DTO; Id, code and creation stamps stay
+            // as the new entity and the database set them.
+            Order order = new Order
+            {
+                Priority = dto.Priority,
+                OrderDate = dto.OrderDate,
+                CollectionDate = dto.CollectionDate,
+                SendNotification = dto.SendNotification,
+                NotifiedDate = dto.NotifiedDate,
+                Status = dto.Status,
+                BillingStatus = dto.BillingStatus,
+                PatientId = dto.PatientId,
+                PatientClientId = dto.PatientClientId,
+                Fasting = dto.Fasting,
+                ReceivedDate = dto.ReceivedDate,
+                PatientFirstName = dto.PatientFirstName,
+                PatientLastName = dto.PatientLastName,
+                PatientPrimaryPhysicianId = dto.PatientPrimaryPhysicianId,
+                ReportComment = dto.ReportComment,
+                RequisitionComments = dto.RequisitionComments,
+                OrderEntryAlert = dto.OrderEntryAlert,
+                BillingInfoType = dto.BillingType,
+                TravelFeeType = dto.TravelFeeType,
+                BillingUnits = dto.BillingUnits,
+                Active = dto.Active,
+                OrderStatusJob = dto.OrderStatusJob
+            };
 
+            // As in UpdateOrder, the additional options and copies follow the order fields.
+            UpdateAdditionalOptions(order, dto);
+            UpdateAdditionalCopies(order, dto);
 
             if (dto.OrderTest != null)
             {
@@ -95,9 +124,9 @@ namespace MIVITIX.Core.Domain.Services.Orders
 
             BuildActionLogs(order, dto);
 
-            // Tests and action logs are attached to the new order before Insert, so one BulkCommit
-            // writes the order and its children together. The generated Id is only set after the
-            // commit, so read order.Id after it.
+            // Tests, copies and action logs are attached to the new order before Insert, so one
+            // BulkCommit writes the order and its children together. The generated Id is only set
+            // after the commit, so read order.Id after it.
             _context.Insert(order);
             _context.BulkCommit(true);
 
