@@ -185,8 +185,9 @@ public partial class DAORequisition : DAO<Requisition>, IDAORequisition
         }).ToArray();
 
         // Only tests that received at least one non-empty answer are flagged as complete in the
-        // second context below.
-        var testIdsToAdd = answersDTO.Where(t => !string.IsNullOrEmpty(t.Text)).Select(t => t.TestId).Distinct();
+        // second context below. Each test is paired with the requisition its detail id names, as
+        // RemoveAOE decodes it.
+        var testIdsToAdd = answersDTO.Where(t => !string.IsNullOrEmpty(t.Text)).Select(t => new { t.TestId, RequisitionId = t.ParentTestId.DecodeAccession() }).Distinct();
         var toRemove = answersDTO.Where(t => string.IsNullOrEmpty(t.Text)).Select(t => new RequisitionAnswer
         {
             TestId = t.TestId,
@@ -231,10 +232,10 @@ public partial class DAORequisition : DAO<Requisition>, IDAORequisition
         {
             foreach (var t in testIdsToAdd)
             {
-                // First throws if no RequisitionTest has this TestId. The entity is detached
-                // before the flag is set, so AddOrUpdate writes it back as an upsert instead of
-                // being tracked twice.
-                var testEntity = ctx.Set<RequisitionTest>().Where(x => x.TestId == t).First();
+                // First throws if the answer's requisition has no RequisitionTest with this
+                // TestId. The entity is detached before the flag is set, so AddOrUpdate writes it
+                // back as an upsert instead of being tracked twice.
+                var testEntity = ctx.Set<RequisitionTest>().Where(x => x.RequisitionId == t.RequisitionId && x.TestId == t.TestId).First();
                 ctx.Entry(testEntity).State = EntityState.Detached;
                 testEntity.AreAnswersComplete = true;
                 ctx.Set<RequisitionTest>().AddOrUpdate(testEntity);
