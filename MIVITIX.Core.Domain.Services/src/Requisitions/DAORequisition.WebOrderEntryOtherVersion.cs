@@ -578,13 +578,15 @@ public partial class DAORequisition : DAO<Requisition>, IDAORequisition
         // match, either by the same client id or, for an external collection site, by a specimen
         // ExtCode that is already on the stored requisition and registered in ClientCollectionCode
         // for this client with the same code type. The code type is Primary if the specimen is
-        // primary, otherwise Insurance when billing is Insurance, otherwise Client.
+        // primary, otherwise Insurance when billing is Insurance, otherwise Client. The exact
+        // matches run in the database; the client and test checks and the result built from them
+        // cannot be translated to SQL, so they run in memory on the rows it returns.
         return this.Context<IQueryable<RequisitionDAODTO>>(ctx => ctx.Set<Requisition>().Where(x =>
              x.CollectionDate == requisition.Collection.Date &&
              x.PatientFirstName == requisition.Patient.FirstName &&
              x.PatientLastName == requisition.Patient.LastName &&
              x.PhysicianNpis == requisition.Physician.Npi &&
-             x.PatientBirthdate == requisition.Patient.BirthDate &&
+             x.PatientBirthdate == requisition.Patient.BirthDate).AsEnumerable().Where(x =>
              (requisition.Client.Id == x.PatientClientId ||
              (requisition.Client.ExtCollectionSite &&
              requisition.Specimens
@@ -625,7 +627,7 @@ public partial class DAORequisition : DAO<Requisition>, IDAORequisition
              {nameof(RequisitionDAODTO.PhysicianNPIs) , x.PhysicianNpis},
              {nameof(RequisitionDAODTO.Tests) , "" +( x.Tests.Where(t => t.ParentTestId == null).Select(t => t.Test.ShortName).ToList()).Aggregate((s1, s2) => s1 + ", " + s2) }
          } : null
-     }));
+     }).AsQueryable());
     }
 
     private void UpdateStatus(DAOContext context, IEnumerable<RequisitionTestCancelDTO> testsToCancel, int? parentTestId)
