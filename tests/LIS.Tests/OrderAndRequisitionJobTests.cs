@@ -449,5 +449,53 @@ namespace LIS.Tests
             Field<Button>(control, "btnSave").PerformClick();
             Assert.Equal(1, saved);
         }
+
+        [Fact]
+        public void AoeAnswerPanel_CheckTwoAnswersOfASingleAnswerQuestion_KeepsTheLast()
+        {
+            var question = new ReferenceLabQuestion { AnswerType = AnswerType.YesNo, AnswerList = "A;B;C" };
+            using (var form = new Form())
+            {
+                var control = new AnswerControl { Question = question };
+                form.Controls.Add(control);
+                form.Show();
+
+                Assert.Equal("B", CheckInAnswerList(control, 0, 1));
+            }
+        }
+
+        [Fact]
+        public void AoeAnswerPanel_ClearAMultipleAnswerQuestionThenCheckTwoAnswers_KeepsBoth()
+        {
+            var question = new ReferenceLabQuestion { AnswerType = AnswerType.YesNo, Multiple = true, AnswerList = "A;B;C" };
+            using (var form = new Form())
+            {
+                var control = new AnswerControl { Question = question };
+                form.Controls.Add(control);
+                form.Show();
+                Field<Button>(control, "btnClear").PerformClick();
+
+                Assert.Equal("A;B", CheckInAnswerList(control, 0, 1));
+            }
+        }
+
+        /// <summary>Opens the panel's answer list, checks the given items in turn and closes it; returns the list's value.</summary>
+        private static object CheckInAnswerList(AnswerControl control, params int[] items)
+        {
+            var answers = Field<CheckedComboBoxEdit>(control, "cmbSelectableAnswers");
+            EventHandler check = (s, e) =>
+            {
+                var list = answers.PopupWindow.Controls.OfType<PopupContainerControl>().Single().Controls.OfType<CheckedListBoxControl>().Single();
+                foreach (int item in items)
+                {
+                    list.SetItemChecked(item, true);
+                }
+                answers.PopupWindow.Shown += (p, a) => ((Form)p).Close();
+            };
+            answers.Popup += check;
+            typeof(CheckedComboBoxEdit).GetMethod("ShowCheckList", Private).Invoke(answers, null);
+            answers.Popup -= check;
+            return answers.EditValue;
+        }
     }
 }

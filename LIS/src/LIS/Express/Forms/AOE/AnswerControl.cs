@@ -208,7 +208,7 @@ namespace LIS.Express.Forms.AOE
             // The other checked items are gathered into a separate list before any are unchecked,
             // because unchecking while walking CheckedIndices would change that collection
             // mid-loop. The item being checked is skipped so it stays on.
-            foreach (int checkedIndex in (IEnumerable<int>)checkedListBoxControl.CheckedIndices)
+            foreach (int checkedIndex in checkedListBoxControl.CheckedIndices)
             {
                 if (checkedIndex != e.Index)
                 {
@@ -302,7 +302,8 @@ namespace LIS.Express.Forms.AOE
 
         /// <summary>
         /// Unchecking inside BeginUpdate/EndUpdate repaints once instead of once per item. The
-        /// multi-select flag is also reset, so the next popup attaches the single-check handler.
+        /// multi-select flag is set again from the bound question, so the next popup attaches the
+        /// single-check handler only when that question takes one answer.
         /// </summary>
         public void Clear()
         {
@@ -314,7 +315,7 @@ namespace LIS.Express.Forms.AOE
             }
 
             this.cmbSelectableAnswers.Properties.Items.EndUpdate();
-            this.m_MultiCheckedListBoxItemChecked = false;
+            this.m_MultiCheckedListBoxItemChecked = this.m_Answer != null && this.m_Answer.AnswerType == AnswerType.YesNo && this.m_Answer.Multiple;
         }
 
         private void OnAnswerSaved(object sender, EventArgs e)
