@@ -10,6 +10,8 @@ using MIVITIX.Core.BusinessLogic.Archive.PriceManagers;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests;
 using MIVITIX.Core.BusinessLogic.Services.Vendors.ReferenceLabs;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders;
+using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;
 using MIVITIX.Core.DataTransferObjects.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
@@ -18,9 +20,11 @@ using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Results;
 using MIVITIX.Core.Domain.Data.Entities.Results.ClinicalRanges;
+using MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Shared.Enums;
@@ -170,6 +174,41 @@ namespace MIVITIX.Core.BusinessLogic.Tests
                 Assert.Equal(30, test.GetBestPricingRule(BillingType.Cash)?.Price);
                 Assert.Equal(30, PriceManager.GetVirtualPriceWithUnits(test, BillingType.Cash));
             }
+        }
+
+        // Standing orders: the copies saved for a standing order replace those of its pending requisitions as they replace its
+        // own, so a copy whose e-mail is corrected is no longer sent to the old address too.
+        [Fact]
+        public void StandingOrders_UpdateCopies_ReplacesThoseOfItsPendingRequisitions()
+        {
+            int standingOrderId, requisitionId, testId;
+            using (var data = Data())
+            {
+                var client = new Client { Code = "C-1", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+                var patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, Active = true };
+                var test = NewTest("GLU");
+                var standingOrder = new StandingOrder { Patient = patient, PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client, Test = test, Active = true };
+                var requisition = new Requisition { CodeValue = "R-1", OrderDate = DateTime.Today, CollectionDate = DateTime.Today, Priority = "ROUTINE", Status = RequisitionStatus.Pending,
+                    Patient = patient, PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client, Active = true,
+                    Tests = new List<RequisitionTest> { new RequisitionTest { Test = test, StandingOrderOwner = standingOrder, Active = true } } };
+                data.Insert(requisition);
+                data.Commit();
+                (standingOrderId, requisitionId, testId) = (standingOrder.Id, requisition.Id, test.Id);
+            }
+            var copy = new StandingOrderAdditionalCopyDTO { Email = "old@clinic.example", Tests = new List<TestSelectedDTO> { new TestSelectedDTO { TestId = testId, IsSelected = true } } };
+
+            using (var service = new StandingOrderService(_connectionString, null))
+            {
+                service.UpdateAdditionalCopies(standingOrderId, new List<StandingOrderAdditionalCopyDTO> { copy });
+                using (var data = Data())
+                    copy.Id = data.GetRepository<StandingOrderAdditionalCopy>().GetAll(true).Single().Id;
+                copy.Email = "new@clinic.example";
+                service.UpdateAdditionalCopies(standingOrderId, new List<StandingOrderAdditionalCopyDTO> { copy });
+            }
+
+            using (var data = Data())
+                Assert.Equal(new[] { "new@clinic.example" }, data.GetRepository<RequisitionAdditionalCopy>().GetAll(true).Where(c => c.RequisitionId == requisitionId).Select(c => c.Email));
         }
 
         // Results: a specific-cut run of a test that is neither test nor profile takes the flag of the range its changed

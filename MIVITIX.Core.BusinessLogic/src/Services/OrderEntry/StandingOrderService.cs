@@ -381,6 +381,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
         public void UpdateAdditionalCopies(int id, List<StandingOrderAdditionalCopyDTO> additionalCopies)
         {
             _daoStandingOrder.UpdateAdditionalCopies(id, additionalCopies);
+
+            // The pending requisitions' copies are replaced as the standing order's are: cleared
+            // here, then the new set is added.
+            using (var service = new RequisitionService(_connectionString, _configuration))
+            {
+                GetPendingRequisitions(new[] { id }).ForEach(requisitionId => service.SetAdditionalCopiesTab(requisitionId, new List<RequisitionAdditionalCopyDTO>()));
+            }
+
             UpdateAdditionalCopiesForFutureRequisition(new[] { id }, additionalCopies);
         }
 
@@ -461,8 +469,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
         }
 
         /// <summary>
-        /// Copies on pending requisitions are added, not replaced, so calling
-        /// UpdateAdditionalCopies twice adds the same copies to a requisition twice. The
+        /// Copies are added to pending requisitions, an existing one being matched by its e-mail
+        /// and fax (UpdateAdditionalCopies clears the requisitions' copies first). The
         /// requisition copy keeps the destination, contact, test and status fields only.
         /// </summary>
         private void UpdateAdditionalCopiesForFutureRequisition(IEnumerable<int> ids, List<StandingOrderAdditionalCopyDTO> additionalCopies)
