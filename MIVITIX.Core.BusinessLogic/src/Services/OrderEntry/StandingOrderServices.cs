@@ -163,9 +163,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
                 var testsToDelete = itemsToDelete.OfType<RequisitionTest>().ToList();
 
                 // Tests are deleted before the standing order links, the order this method keeps
-                // for the deletes.
-                _context.BulkDeleteMultiple(testsToDelete);
-                _context.BulkDeleteMultiple(standingOrdersToDelete);
+                // for the deletes. Both leave the tracked requisitions at once, so the specimens
+                // below are rebuilt without the removed tests, and are saved by the commit.
+                testsToDelete.ForEach(_context.DeleteAttached);
+                standingOrdersToDelete.ForEach(_context.DeleteAttached);
 
                 foreach (var requisition in requisitions)
                 {
