@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Express.BuilderExpress;
 using Xunit;
@@ -44,6 +48,22 @@ namespace MIVITIX.LIS.Reports.Express.Tests
                 Assert.Contains("Rivera, Ana", pdf);
                 Assert.Contains("P-77", pdf);
                 Assert.Contains("CBC BMP", pdf);
+            }
+        }
+
+        // The order log as the locator gives it for selected order ids: a cancelled order shows its first cancellation reason.
+        [Fact]
+        public void OrderLogReportShowsTheCancellationReasonOfACancelledOrder()
+        {
+            var order = NewOrder(11, "ORD-0011");
+            order.Status = OrderStatus.Cancelled;
+            order.CancellationReasons.Add(new CancellationReason { Name = "Specimen lost" });
+            using (var builder = new ReportBuilderExpressLocator().Resolve<int>(ReportTypeEnum.OrderLogReport, ReportFormat.Pdf))
+            {
+                builder.ConfigureFor(new[] { 11 }, Database.Over<ISqlProviderService>(order));
+                builder.Build();
+
+                Assert.Contains("Specimen lost", System.Text.Encoding.ASCII.GetString(builder.ExportToPdf()));
             }
         }
 
@@ -89,6 +109,30 @@ namespace MIVITIX.LIS.Reports.Express.Tests
                 var tests = new List<Test> { new Test { Id = 1, ShortName = "CBC" }, new Test { Id = 6, ShortName = "HIV" } };
 
                 Assert.Equal(new[] { "CBC" }, builder.ApplyDomainRestrinctions((System.Collections.IEnumerable)tests).Cast<Test>().Select(t => t.ShortName));
+            }
+        }
+
+        // A database whose repositories read the given orders; nothing else is called.
+        private sealed class Database : RealProxy
+        {
+            private readonly Order[] _orders;
+
+            private Database(Type type, Order[] orders) : base(type) { _orders = orders; }
+
+            internal static T Over<T>(params Order[] orders) => (T)new Database(typeof(T), orders).GetTransparentProxy();
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                var type = ((MethodInfo)call.MethodBase).ReturnType;
+                object value = call.MethodName switch
+                {
+                    "Create" or "GetRepository" => new Database(type, _orders).GetTransparentProxy(),
+                    "GetAll" => _orders.AsQueryable(),
+                    "Dispose" => null,
+                    _ => throw new NotSupportedException(call.MethodName),
+                };
+                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
             }
         }
     }

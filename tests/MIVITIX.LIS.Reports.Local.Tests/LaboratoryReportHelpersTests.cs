@@ -168,9 +168,10 @@ namespace MIVITIX.LIS.Reports.Local.Tests
         }
 
         // The cumulative report screen hands the builder entries with no client list (SelectedClientToFilter null);
-        // the report keeps a patient's ordinary tests and leaves out the calculated ones (testsToExclude).
+        // the report keeps a patient's ordinary tests and leaves out the calculated ones (testsToExclude), and
+        // those of a cancelled order.
         [Fact]
-        public void CumulativeResultsKeepOrdinaryTestsWithoutClientList()
+        public void CumulativeResultsKeepOrdinaryTestsOfOrdersNotCancelledWithoutClientList()
         {
             var client = new Client
             {
@@ -195,6 +196,9 @@ namespace MIVITIX.LIS.Reports.Local.Tests
             var results = CummulativeReportHelper.GetResults(entries, 7, UnitOfWork.Over(tests)).ToList();
 
             Assert.Equal(new[] { 10 }, results.Select(r => r.Id));
+
+            order.Status = OrderStatus.Cancelled; // as OrderService stores a cancelled order
+            Assert.Empty(CummulativeReportHelper.GetResults(entries, 7, UnitOfWork.Over(tests)));
         }
 
         // A patient's medication row of the toxicology results preview notes the order's medication entries

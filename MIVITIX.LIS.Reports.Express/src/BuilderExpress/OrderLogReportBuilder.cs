@@ -67,7 +67,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
                     UnitName = x.PatientUnit?.Name ?? string.Empty,
                     ReportComment = x.ReportComment,
                     StatusValue = x.Status.GetCategoryStatusOrder(),
-                    CancellationReason = x.Status == OrderStatus.OrderCancelled &&
+                    CancellationReason = x.Status == OrderStatus.Cancelled &&
                         x.CancellationReasons != null && x.CancellationReasons.Any() ?
                     x.CancellationReasons.First().Name : string.Empty
                 }).ToList();

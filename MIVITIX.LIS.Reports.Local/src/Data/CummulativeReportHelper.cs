@@ -57,7 +57,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
             {
                 // Both sides are cast to int so the status check is a plain integer comparison in
                 // the query.
-                return m2mot => (int)m2mot.Order.Status != (int)OrderStatus.Cancel
+                return m2mot => (int)m2mot.Order.Status != (int)OrderStatus.Cancelled
                                     && !testsToExclude.Contains(m2mot.Test.Type);
             }
         }
