@@ -24,6 +24,7 @@ using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
 using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Results;
 using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
@@ -68,6 +69,20 @@ namespace MIVITIX.Core.BusinessLogic.Tests
             Assert.Equal("new", mine.Text);
             Assert.Equal(0, started.Id);
             Assert.Equal((1, 9, "other"), (started.OrderId, started.EmployeeId.Value, started.Text));
+        }
+
+        // StandingOrderHelper cancels a requisition by giving it a reason; the requisition screens and reports read it as Cancelled.
+        [Fact]
+        public void OrderEntry_RequisitionStatus_FollowsItsCancellationReasons()
+        {
+            var requisition = new Requisition { Status = RequisitionStatus.Active };
+            requisition.CancellationReasons.Add(new CancellationReason { Name = "Standing order cancelled" });
+            RequisitionHelper.UpdateStatus(requisition);
+            Assert.Equal(RequisitionStatus.Cancelled, requisition.Status);
+
+            requisition.CancellationReasons.Clear();
+            RequisitionHelper.UpdateStatus(requisition);
+            Assert.Equal(RequisitionStatus.Active, requisition.Status);
         }
 
         [Fact]

@@ -5,9 +5,11 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.AOEs;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;
+using MIVITIX.Core.DataTransferObjects.Vendors.IxteVo;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Common.Documents;
@@ -19,6 +21,8 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Services.Orders;
+using MIVITIX.Core.Domain.Services.Requisitions;
+using MIVITIX.Core.Shared.Enums;
 using Xunit;
 
 namespace MIVITIX.Core.Domain.Services.Tests
@@ -122,6 +126,37 @@ namespace MIVITIX.Core.Domain.Services.Tests
                 var order = data.GetRepository<Order>().GetById(orderId);
                 Assert.Equal(patientId, order.PatientId);
                 Assert.Equal("fasting", order.ReportComment);
+            }
+        }
+
+        [Fact]
+        public void InsertFromIxtevo_ACancelledTest_IsStoredCancelled()
+        {
+            int patientId, clientId, testId, requisitionId;
+            using (IUnitOfWork data = new EfUnitOfWork(ConnectionString))
+            {
+                var client = new Client { Code = "C-1", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+                var patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, Active = true };
+                var test = new Test { Code = "GLU", Name = "GLU", ShortName = "GLU", Active = true };
+                data.Insert(patient);
+                data.Insert(test);
+                data.Commit();
+                patientId = patient.Id;
+                clientId = client.Id;
+                testId = test.Id;
+            }
+
+            using (var dao = new DAORequisition(ConnectionString, null))
+            {
+                requisitionId = dao.InsertFromIxtevo(new RequisitionIxtevoDTO { PatientId = patientId, ClientId = clientId, CollectionDate = new DateTime(2024, 3, 1),
+                    Tests = new List<RequisitionTestDTO> { new RequisitionTestDTO { TestId = testId, Status = TestStatus.Cancelled } },
+                    AOEs = new List<RequisitionsAnswerDTO>(), Physicians = new List<int>(), Medications = new List<int>(), Comments = new List<string>() });
+            }
+
+            using (IUnitOfWork data = new EfUnitOfWork(ConnectionString))
+            {
+                Assert.True(data.GetRepository<RequisitionTest>().GetAll().Single(t => t.RequisitionId == requisitionId).Cancelled);
             }
         }
 

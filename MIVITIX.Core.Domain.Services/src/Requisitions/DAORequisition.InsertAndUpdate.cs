@@ -67,8 +67,8 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
                 EnteredManually = false,
                 Level = x.Level,
                 Status = x.Status,
-                Cancelled = x.Status == TestStatus.Cancel,
-                CancelledDate = x.Status == TestStatus.Cancel ? DateTime.UtcNow : null,
+                Cancelled = x.Status == TestStatus.Canceled,
+                CancelledDate = x.Status == TestStatus.Canceled ? DateTime.UtcNow : null,
                 PlacerOrderNumber = x.PlacerOrderNumber,
                 Active = true
             }).ToList();

@@ -161,14 +161,14 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                 .ToList();
         }
         /// <summary>
-        /// Brings Status in line with the cancellation reasons. Cancel persists only while at least
+        /// Brings Status in line with the cancellation reasons. Canceled persists only while at least
         /// one reason exists, and Done is forced whenever RelatedEntryId is set.
         /// </summary>
         public static void UpdateStatus(Requisition self)
         {
             // When a cancelled requisition has no reasons left, it reverts to Active and clears
             // its cancelled date, then continues so the later rules can still apply.
-            if (self.Status == RequisitionStatus.Cancel)
+            if (self.Status == RequisitionStatus.Canceled)
             {
                 if (self.CancellationReasons.Any())
                 {
@@ -181,9 +181,9 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
 
             // This returns early, so additional copies are not refreshed and RelatedEntryId does
             // not override a cancellation.
-            if (self.Status != RequisitionStatus.Cancel && self.CancellationReasons.Any())
+            if (self.Status != RequisitionStatus.Canceled && self.CancellationReasons.Any())
             {
-                self.Status = RequisitionStatus.Cancel;
+                self.Status = RequisitionStatus.Canceled;
                 self.CancelledDate = DateTime.Now;
 
                 return;
