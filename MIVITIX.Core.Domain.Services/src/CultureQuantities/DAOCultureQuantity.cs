@@ -36,7 +36,7 @@ namespace MIVITIX.Core.Domain.Services.CultureQuantities
 
         public IQueryable<CultureQuantityDTO> GetAllCultureQuantities()
         {
-            // Passing includeDisabled false leaves disabled records out.
+            // Every record, active or not, tracked; GetActiveCultureQuantities gives the active ones.
             return Projection(GetAll(noTracking: false));
         }
 
@@ -47,8 +47,8 @@ namespace MIVITIX.Core.Domain.Services.CultureQuantities
 
         public string GetCommentById(int id)
         {
-            // SingleOrDefault returns null when no enabled record has this id and throws if more
-            // than one matches.
+            // SingleOrDefault returns null when no record has this id and throws if more than one
+            // matches.
             return GetAll(noTracking: false).Where(t => t.Id == id).Select(t => t.Comments).SingleOrDefault();
         }
 
