@@ -61,14 +61,16 @@ namespace MIVITIX.Core.Domain.Services.Tests
             SpinWait.SpinUntil(() => queue.Count == 0, TimeSpan.FromSeconds(30));
         }
 
+        private static Client NewClient() => new Client { Code = "C-1", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+            ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+
         [Fact]
         public void PartialUpdate_ATestMissingFromTheDto_KeepsItsDocuments()
         {
             int orderId, listed, absent, report, consent;
             using (IUnitOfWork data = new EfUnitOfWork(ConnectionString))
             {
-                var client = new Client { Code = "C-1", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
-                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+                var client = NewClient();
                 var consentForm = new Document { Name = "Consent", DocumentId = Guid.NewGuid(), Active = true };
                 var glucose = new M2MOrderTest { Test = new Test { Code = "GLU", Name = "GLU", ShortName = "GLU", Active = true } };
                 var sodium = new M2MOrderTest { Test = new Test { Code = "NA", Name = "NA", ShortName = "NA", Active = true }, Documents = new List<Document> { consentForm } };
@@ -106,8 +108,7 @@ namespace MIVITIX.Core.Domain.Services.Tests
             int patientId, clientId, orderId;
             using (IUnitOfWork data = new EfUnitOfWork(ConnectionString))
             {
-                var client = new Client { Code = "C-1", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
-                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+                var client = NewClient();
                 var patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, Active = true };
                 data.Insert(patient);
                 data.Commit();
@@ -135,8 +136,7 @@ namespace MIVITIX.Core.Domain.Services.Tests
             int patientId, clientId, testId, requisitionId;
             using (IUnitOfWork data = new EfUnitOfWork(ConnectionString))
             {
-                var client = new Client { Code = "C-1", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
-                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+                var client = NewClient();
                 var patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, Active = true };
                 var test = new Test { Code = "GLU", Name = "GLU", ShortName = "GLU", Active = true };
                 data.Insert(patient);
@@ -166,8 +166,7 @@ namespace MIVITIX.Core.Domain.Services.Tests
             int orderId, copyId;
             using (IUnitOfWork data = new EfUnitOfWork(ConnectionString))
             {
-                var client = new Client { Code = "C-1", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
-                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+                var client = NewClient();
                 var copy = new OrderAdditionalCopy { Email = "old@clinic.example", Active = true };
                 var order = new Order { CodeValue = "O-1", Patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, Active = true },
                     PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client, AdditionalCopies = new List<OrderAdditionalCopy> { copy } };
